@@ -1,0 +1,151 @@
+using System.Globalization;
+using System.Windows;
+using System.Windows.Controls;
+using Brivetia.SiteTech.Identifiers;
+using Brivetia.SiteTech.Network;
+using Brivetia.SiteTech.UI.Properties;
+
+namespace Brivetia.SiteTech.UI
+{
+    /// <summary>
+    ///     Interaction logic for LSKwAdjust.xaml
+    /// </summary>
+    public sealed partial class LSKwAdjustElement
+    {
+        /// <summary>
+        /// Gain steps are 0.1 and 0.01, reset steps 1.0 and 0.1; the same constants set both the
+        /// button captions and the applied deltas.
+        /// </summary>
+        private const double GainCoarseIncrement = 0.1;
+        private const double GainFineIncrement = 0.01;
+        private const double ResetCoarseIncrement = 1.0;
+        private const double ResetFineIncrement = 0.1;
+        private Device _device;
+        private Parameter _remoteProgramming;
+
+        public LSKwAdjustElement(Device device)
+        {
+            _device = device;
+
+            InitializeComponent();
+
+            // Runs after InitializeComponent because it writes to controls created there.
+            Initialize();
+        }
+
+        public void Initialize()
+        {
+            LineLabel.Content = _device.Name;
+
+            ConfigureParameterBox(KwSharingGain, ParameterId.KwSharingGain);
+            ConfigureParameterBox(KwSharingReset, ParameterId.KwSharingReset);
+            ConfigureParameterBox(FrequencyTrimGain, ParameterId.FrequencyTrimGain);
+            ConfigureParameterBox(KwRampRate, ParameterId.KwRampRate);
+
+            KwSharingGainAdjustCoarseDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+                GainCoarseIncrement);
+            KwSharingGainAdjustCoarseUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+                GainCoarseIncrement);
+            KwSharingGainAdjustFineDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+                GainFineIncrement);
+            KwSharingGainAdjustFineUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+                GainFineIncrement);
+            KwSharingResetAdjustCoarseDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+                ResetCoarseIncrement);
+            KwSharingResetAdjustCoarseUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+                ResetCoarseIncrement);
+            KwSharingResetAdjustFineDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+                ResetFineIncrement);
+            KwSharingResetAdjustFineUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+                ResetFineIncrement);
+
+            // Remote programming is read through this Parameter at each click, so the check
+            // reflects the device's current setting.
+            _remoteProgramming = new Parameter(_device,
+                _device.Product.ParameterDefinitions[ParameterId.RemoteProgramming]);
+        }
+
+        private void ConfigureParameterBox(ParameterBox box, ParameterId parameter)
+        {
+            box.Device = _device;
+            box.ParameterDefinition = _device.Product.ParameterDefinitions[parameter];
+            box.ParameterId = parameter;
+        }
+
+        private void AdjustParameter_Click(object sender, RoutedEventArgs e)
+        {
+            // Every step is refused while remote programming is off; the cast assumes the value is
+            // a non-null bool.
+            if (!(bool) _remoteProgramming.Value)
+            {
+                MessageBox.Show(Resources.RemoteProgrammingOff, Resources.RemoteProgramming, MessageBoxButton.OK,
+                    MessageBoxImage.Warning);
+                return;
+            }
+            var button = (Button) sender;
+            // Tags must match these strings exactly; they differ from the reactive power panel's
+            // tags, and a button whose tag matches no case does nothing.
+            switch ((string) button.Tag)
+            {
+                case "GainCoarseDown":
+                    AdjustParameter(ParameterId.KwSharingGain, -GainCoarseIncrement);
+                    break;
+                case "GainCoarseUp":
+                    AdjustParameter(ParameterId.KwSharingGain, GainCoarseIncrement);
+                    break;
+                case "GainFineDown":
+                    AdjustParameter(ParameterId.KwSharingGain, -GainFineIncrement);
+                    break;
+                case "GainFineUp":
+                    AdjustParameter(ParameterId.KwSharingGain, GainFineIncrement);
+                    break;
+                case "ResetCoarseDown":
+                    AdjustParameter(ParameterId.KwSharingReset, -ResetCoarseIncrement);
+                    break;
+                case "ResetCoarseUp":
+                    AdjustParameter(ParameterId.KwSharingReset, ResetCoarseIncrement);
+                    break;
+                case "ResetFineDown":
+                    AdjustParameter(ParameterId.KwSharingReset, -ResetFineIncrement);
+                    break;
+                case "ResetFineUp":
+                    AdjustParameter(ParameterId.KwSharingReset, ResetFineIncrement);
+                    break;
+            }
+        }
+
+        private void AdjustParameter(ParameterId parameterId, double increment)
+        {
+            // A step is refused while any edit is pending, because this method applies and may
+            // clear the shared pending set, which would commit or discard those edits too.
+            if (ParameterBox.PendingChanges.Count > 0)
+            {
+                MessageBox.Show(Resources.PendingChanges, Resources.RealPowerLoadSharing, MessageBoxButton.OK,
+                    MessageBoxImage.Warning);
+                return;
+            }
+            // The new value is the device's last read value plus the step, not the text in the
+            // box; the cast assumes a non-null double.
+            var value = (double) _device.GetParameterValue(0, parameterId);
+            double newValue = value + increment;
+            ParameterBox.UpdatePendingChange(_device, _device.Product.ParameterDefinitions[parameterId], newValue);
+            // The step is written at once rather than left pending for the user to apply.
+            ParameterBox.ApplyPendingChanges();
+            bool showError = false;
+            foreach (ParameterChange change in ParameterBox.PendingChanges.Values)
+            {
+                if (change.Error != null)
+                {
+                    // Errors are cleared before the pending set is cleared with true, which is the
+                    // only path that reports them here.
+                    change.Error = null;
+                    showError = true;
+                }
+            }
+            if (showError)
+            {
+                ParameterBox.ClearPendingChanges(true);
+            }
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System.ComponentModel;
+
+namespace Brivetia.SiteTech.UI
+{
+    /// <summary>
+    /// Available configurable elements in a GenSet Monitor in Version 6.14.x if the device is an APM603.
+    /// </summary>
+    [TypeConverter(typeof(UI.Converters.EnumDescriptionConverter))]
+    public enum SyncElementTypeApm603
+    {
+        /// <summary>
+        /// Voltage match element.
+        /// </summary>
+        [Description("Voltage Match")]
+        VoltageMatch,
+
+        /// <summary>
+        /// Phase match element.
+        /// </summary>
+        [Description("Phase Match")]
+        PhaseMatch,
+
+        /// <summary>
+        /// Frequency match element.
+        /// </summary>
+        [Description("Frequency Match")]
+        FrequencyMatch,
+
+        /// <summary>
+        /// Fail to sync time.
+        /// </summary>
+        [Description("Fail To Sync Time")]
+        FailToSyncTime, // Fail to sync time
+
+        /// <summary>
+        /// Dwell time.
+        /// </summary>
+        [Description("Dwell Time")]
+        DwellTime, // Dwell time
+    }
+}

@@ -1,0 +1,39 @@
+namespace Brivetia.SiteTech.Identifiers
+{
+	public enum DigitalInput
+	{
+		None,
+		DigitalInput1,
+		DigitalInput2,
+		DigitalInput3,
+		DigitalInput4,
+		DigitalInput5,
+		DigitalInput6,
+		DigitalInput7,
+		DigitalInput8,
+		DigitalInput9,
+		DigitalInput10,
+		DigitalInput11,
+		DigitalInput12,
+		DigitalInput13,
+		DigitalInput14,
+		DigitalInput15,
+		DigitalInput16,
+		DigitalInput17,
+		DigitalInput18,
+		DigitalInput19,
+		DigitalInput20,
+		DigitalInput21,
+		DigitalInput22,
+		DigitalInput23,
+		DigitalInput24,
+		DigitalInput25,
+		DigitalInput26,
+		DigitalInput27,
+		DigitalInput28,
+		DigitalInput29,
+		DigitalInput30,
+		DigitalInput31,
+		DigitalInput32
+	}
+}

@@ -1,0 +1,14 @@
+using Ionic.Zip;
+using Brivetia.SiteTech.Identifiers.Resources;
+using Brivetia.SiteTech.Utilities.ExtensionMethods;
+
+namespace Brivetia.SiteTech.Identifiers {
+/// <summary>
+/// Defines the enumerated values representing MPAC Baud Rate.
+/// </summary>
+public enum MpacBaudRate {
+	Bps9600 = 0x0,
+	Bps19200 = 0x1,
+	Bps57600 = 0x2,
+}
+}

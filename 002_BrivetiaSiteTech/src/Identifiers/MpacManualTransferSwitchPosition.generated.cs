@@ -1,0 +1,13 @@
+using Ionic.Zip;
+using Brivetia.SiteTech.Identifiers.Resources;
+using Brivetia.SiteTech.Utilities.ExtensionMethods;
+
+namespace Brivetia.SiteTech.Identifiers {
+/// <summary>
+/// Defines the enumerated values representing MPAC Manual Transfer Switch Position.
+/// </summary>
+public enum MpacManualTransferSwitchPosition {
+	Auto = 0x0,
+	Manual = 0x1,
+}
+}

@@ -1,0 +1,141 @@
+using System;
+using System.ComponentModel;
+using Brivetia.SiteTech.Identifiers;
+using Brivetia.SiteTech.Utilities;
+using Annotations = JetBrains.Annotations;
+
+namespace Brivetia.SiteTech.Network
+{
+    /// <summary>
+    /// Typed view over a device parameter; TypedValue converts the untyped Value to T.
+    /// </summary>
+    public class Parameter<T> : Parameter
+        {
+        #region Types
+
+        public const string TypedValuePropertyName = "TypedValue";
+
+        /// <summary>
+        /// Both names are reported as changed together, since TypedValue is derived from Value.
+        /// </summary>
+        [Annotations.NotNull] private static readonly string[] _ValuePropertyNames = new[] { ValuePropertyName, TypedValuePropertyName };
+
+        #endregion
+
+        #region Data
+
+        private T _DefaultValue;
+
+        #endregion
+
+        /// <summary>
+        /// Disposes any previous instance first; the reference becomes null unless both device and
+        /// definition are given.
+        /// </summary>
+        public static void Set(ref Parameter<T> parameter, Device device = null, ParameterDefinition definition = null, PropertyChangedEventHandler propertyChangedHandler = null)
+            {
+            if (parameter != null)
+                {
+                parameter.Dispose();
+                }
+            parameter = ((device != null) && (definition != null)) ? new Parameter<T>(device, definition, propertyChangedHandler) : null;
+            }
+        public static void Set( ref Parameter<T> parameter, Device device, ParameterId parameterId, PropertyChangedEventHandler propertyChangedHandler = null )
+            {
+            if (parameter != null)
+                {
+                parameter.Dispose();
+                }
+            // ParameterId 0 counts as none and leaves the reference null.
+            parameter = ((device != null) && (parameterId != 0)) ? new Parameter<T>( device, parameterId, propertyChangedHandler ) : null;
+            }
+        #region Constructors
+
+        public Parameter([Annotations.NotNull] Device device, [Annotations.NotNull] ParameterDefinition definition, PropertyChangedEventHandler propertyChangedHandler = null)
+            {
+            Objects.VerifyParamNotNull( device, "device" );
+            Objects.VerifyParamNotNull( definition, "definition" );
+
+            var myTypeCode = Type.GetTypeCode( typeof( T ) );
+            var definitionTypeCode = definition.TypeCode;
+            // Any two arithmetic type codes are accepted (e.g. an int parameter read as double);
+            // other types must match exactly.
+            var check = (myTypeCode.IsArithmetic() && definitionTypeCode.IsArithmetic()) || (myTypeCode == definitionTypeCode);
+            if (!check)
+                {
+                throw new TypeMismatchException( Type.GetTypeCode( typeof( T ) ), new[] { definition.TypeCode } );
+                }
+
+            InitializeObject( device, definition, propertyChangedHandler );
+            DefaultValue = default(T);
+            }
+
+        /// <summary>
+        /// Uses the definition with key 0 under this id for the device's product.
+        /// </summary>
+        public Parameter([Annotations.NotNull] Device device, ParameterId parameterId, PropertyChangedEventHandler propertyChangedHandler = null)
+            : this( device, Product.SupportedParameters( device.Product.Id )[ parameterId, 0 ], propertyChangedHandler )
+            { }
+
+        #endregion
+
+        #region Properties
+
+        public Type Type => typeof( T );
+
+        public T TypedValue
+            {
+            get
+                {
+                lock (_threadLock)
+                    {
+                    try
+                        {
+                        // Values that fail to convert yield DefaultValue instead of throwing.
+                        return Objects.ToType<T>( Value );
+                        }
+                    catch (Exception)
+                        {
+                        return DefaultValue;
+                        }
+                    }
+                }
+            }
+
+        public T DefaultValue
+            {
+            get
+                {
+                lock (_threadLock)
+                    {
+                    return _DefaultValue;
+                    }
+                }
+            set
+                {
+                lock (_threadLock)
+                    {
+                    _DefaultValue = value;
+                    }
+                }
+            }
+
+        public bool HasValue
+            {
+            get
+                {
+                lock (_threadLock)
+                    {
+                    // Reference types always report true, even when Value is null.
+                    return ((!typeof( T ).IsValueType) || (Value != null));
+                    }
+                }
+            }
+
+        protected override string[] ValuePropertyNames => _ValuePropertyNames;
+
+        #endregion
+        }
+
+
+}

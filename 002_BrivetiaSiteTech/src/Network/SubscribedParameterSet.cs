@@ -1,0 +1,14 @@
+namespace Brivetia.SiteTech.Network
+{
+    /// <summary>
+    /// None is 0; the other sets follow in declaration order.
+    /// </summary>
+    public enum SubscribedParameterSet
+    {
+        None,
+        All,
+        RealPowerLoadSharing,
+        ReactivePowerLoadSharing,
+        Synchronizing
+    }
+}

@@ -11,7 +11,7 @@ namespace DradaTo.Common.Fields
         public VariableLengthField TargetField;
         public readonly string TargetFieldName;
 
-        public FieldCountField(int startByteIndex, int endByteIndex, string fieldName, string targetField, Type fieldType, string description) : base(startByteIndex, endByteIndex, fieldName, fieldType, description)
+        public FieldCountField(int startByteIndex, int endByteIndex, string fieldName, string targetField, Type fieldType, string description = null) : base(startByteIndex, endByteIndex, fieldName, fieldType, description)
         {
             TargetFieldName = targetField;
         }

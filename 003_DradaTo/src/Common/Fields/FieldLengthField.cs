@@ -12,7 +12,7 @@ namespace DradaTo.Common.Fields
         public readonly string TargetFieldName;
 
 
-        public FieldLengthField(int startByteIndex, int endByteIndex, string fieldName, string targetField, Type fieldType, string description) : base(startByteIndex, endByteIndex, fieldName, fieldType, description)
+        public FieldLengthField(int startByteIndex, int endByteIndex, string fieldName, string targetField, Type fieldType, string description = null) : base(startByteIndex, endByteIndex, fieldName, fieldType, description)
         {
             TargetFieldName = targetField;
         }
@@ -20,7 +20,7 @@ namespace DradaTo.Common.Fields
         /// <summary>
         /// Unlike the range constructor, this one skips FixedField's even end index check.
         /// </summary>
-        public FieldLengthField(int byteCount, string fieldName, string targetField, Type fieldType, string description) : base(byteCount, fieldName, fieldType, description)
+        public FieldLengthField(int byteCount, string fieldName, string targetField, Type fieldType, string description = null) : base(byteCount, fieldName, fieldType, description)
         {
             TargetFieldName = targetField;
         }

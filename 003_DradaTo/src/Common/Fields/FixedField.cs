@@ -9,7 +9,7 @@ namespace DradaTo.Common.Fields
     public class FixedField : MessageField
     {
         public int ByteCount;
-        public FixedField(int startByteIndex, int endByteIndex, string fieldName, Type fieldType, string description) : base(fieldName, fieldType, description)
+        public FixedField(int startByteIndex, int endByteIndex, string fieldName, Type fieldType, string description = null) : base(fieldName, fieldType, description)
         {
             // Rejects an even end index: 0 to 3 passes and gives ByteCount 4, while 0 to 2 throws.
             if (endByteIndex % 2 == 0)
@@ -17,7 +17,7 @@ namespace DradaTo.Common.Fields
             ByteCount = 1 + (endByteIndex - startByteIndex);
         }
 
-        public FixedField(int byteCount, string fieldName, Type fieldType, string description) : base(fieldName, fieldType, description)
+        public FixedField(int byteCount, string fieldName, Type fieldType, string description = null) : base(fieldName, fieldType, description)
         {
             ByteCount = byteCount;
         }

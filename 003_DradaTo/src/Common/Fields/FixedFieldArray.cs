@@ -9,12 +9,12 @@ namespace DradaTo.Common.Fields
     public class FixedFieldArray : FixedField
     {
         public int ElementCount;
-        public FixedFieldArray(int startByteIndex, int endByteIndex, int elementCount, string fieldName, Type fieldType, string description) : base(startByteIndex, endByteIndex, fieldName, fieldType, description)
+        public FixedFieldArray(int startByteIndex, int endByteIndex, int elementCount, string fieldName, Type fieldType, string description = null) : base(startByteIndex, endByteIndex, fieldName, fieldType, description)
         {
             ElementCount = elementCount;
         }
 
-        public FixedFieldArray(int byteCount, int elementCount, string fieldName, Type fieldType, string description) : base(byteCount, fieldName, fieldType, description)
+        public FixedFieldArray(int byteCount, int elementCount, string fieldName, Type fieldType, string description = null) : base(byteCount, fieldName, fieldType, description)
         {
             ElementCount = elementCount;
         }

@@ -8,11 +8,11 @@ namespace DradaTo.Common.Fields
 {
     public class TotalLengthField : FixedField
     {
-        public TotalLengthField(int startByteIndex, int endByteIndex, string fieldName, Type fieldType, string description) : base(startByteIndex, endByteIndex, fieldName, fieldType, description)
+        public TotalLengthField(int startByteIndex, int endByteIndex, string fieldName, Type fieldType, string description = null) : base(startByteIndex, endByteIndex, fieldName, fieldType, description)
         {
         }
 
-        public TotalLengthField(int byteCount, string fieldName, Type fieldType, string description) : base(byteCount, fieldName, fieldType, description)
+        public TotalLengthField(int byteCount, string fieldName, Type fieldType, string description = null) : base(byteCount, fieldName, fieldType, description)
         {
         }
     }

@@ -11,7 +11,7 @@ namespace DradaTo.Common.Fields
         public FieldLengthField LengthField;
         public FieldCountField CountField;
 
-        public VariableLengthField(string fieldName, Type fieldType, string description) : base(fieldName, fieldType, description)
+        public VariableLengthField(string fieldName, Type fieldType, string description = null) : base(fieldName, fieldType, description)
         {
         }
 

@@ -79,9 +79,7 @@ namespace Brivetia.SiteTech.Utilities {
         /// </summary>
         public static bool BitIsSet(this int src, int bitIndex) {
             ValidateBitIndex(bitIndex, 31);
-            // Bit 31 is the sign bit, so for that index the masked result is negative and the
-            // greater-than-zero test is false even when the bit is set.
-            return((src & (1 << bitIndex)) > 0);
+            return((src & (1 << bitIndex)) != 0);
         }
 
 
@@ -379,7 +377,7 @@ namespace Brivetia.SiteTech.Utilities {
             }
             if(bitIndex > maxBitIndex) {
                 throw new ArgumentOutOfRangeException(
-                    String.Format(Resources.ErrorBitIndexTooLarge, maxBitIndex));
+                    String.Format(Resources.ErrorBitIndexTooLarge, bitIndex, maxBitIndex));
             }
         }
 
@@ -416,7 +414,7 @@ namespace Brivetia.SiteTech.Utilities {
             }
             if(highBitIndex > maxHighBitIndex) {
                 throw new ArgumentOutOfRangeException(
-                    String.Format(Resources.ErrorHighBitIndexTooLarge, maxHighBitIndex));
+                    String.Format(Resources.ErrorHighBitIndexTooLarge, highBitIndex, maxHighBitIndex + 1));
             }
         }
         #endregion // Parameter validation

@@ -21,6 +21,10 @@ namespace DradaTo.v1x1.Messages
             new VariableLengthField("Value", typeof(TArrayElement), "The value of the parameter, or all zeroes if Length is negative")
         };
 
+        public ParameterValue() : base(fields)
+        {
+        }
+
         /// <summary>
         /// Output is the four Length bytes followed by the emitted Value bytes.
         /// </summary>

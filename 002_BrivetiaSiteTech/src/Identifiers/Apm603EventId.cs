@@ -2470,5 +2470,9 @@ namespace Brivetia.SiteTech.Identifiers
 		EcuDigitalOutputHalfFullBridgeCurrentSeverelyLow = 3503,
 		Aftertreatment3ScrCatIntakeGasTemperaturePlausibility = 3504,
 		Aftertreatment4ScrCatIntakeGasTemperaturePlausibility = 3505,
+		CommonFault = 3506,
+		CommonWarning = 3507,
+		CustomEventOne = 3508,
+		CustomEventTwo = 3509,
 	}
 }

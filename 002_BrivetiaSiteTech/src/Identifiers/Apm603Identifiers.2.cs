@@ -17,7 +17,7 @@ namespace Brivetia.SiteTech.Identifiers
     /// <summary>
     /// Identifiers and classes meant for use with the APM603 GEN MGMT
     /// </summary>
-    public class Apm603Identifiers
+    public partial class Apm603Identifiers
     {
         /// <summary>
         /// Every call starts from nothing: the label tables, the ParameterEnum wrappers and the

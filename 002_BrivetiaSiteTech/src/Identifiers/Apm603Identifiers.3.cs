@@ -5,7 +5,7 @@ namespace Brivetia.SiteTech.Identifiers
     /// Static holder for the parameter lists of this controller model. No state is kept, so both
     /// methods can be called from any thread without setup.
     /// </summary>
-    public class Apm603Identifiers
+    public partial class Apm603Identifiers
     {
         /// <summary>
         /// Returns a list of all parameters that would need to be displayed with floating decimal point precision.

@@ -11,7 +11,7 @@ namespace Brivetia.SiteTech.Identifiers
     /// parameters. No instance state is kept, and every method builds its result again on each
     /// call.
     /// </summary>
-    public class Apm603Identifiers
+    public partial class Apm603Identifiers
     {
         /// <summary>
         /// Returns the configurable IO events and their display names for the 2.0.8 event set. A

@@ -7,6 +7,9 @@ namespace Brivetia.SiteTech.Identifiers
     {
         Off = 0,
         Auto = 1,
-        Run = 2
+        Run = 2,
+        ApmModeOn = 3,
+        Stop = 4,
+        Stopped = 5,
     }
 }

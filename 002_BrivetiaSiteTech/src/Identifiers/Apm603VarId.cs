@@ -1,4 +1,3 @@
-using Unme.Common;
 
 namespace Brivetia.SiteTech.Identifiers
 {

@@ -584,5 +584,7 @@ namespace Brivetia.SiteTech.Identifiers
 		EngineWarmupActive,
 		LowSpeedECUDiagnosticModeActive,
 		FuelSystemLearningRequired,
+		CycleTransfer,
+		ZeroSpeedDetected,
 	}
 }

@@ -1294,6 +1294,10 @@ namespace Brivetia.SiteTech.Identifiers {
         LockDevice = 3,
         
         UnlockDevice = 4,
+
+        DoUnlock = 5,
+
+        UpdateEngineHours = 6,
     }
 
     /// <summary>
@@ -1654,6 +1658,7 @@ namespace Brivetia.SiteTech.Identifiers {
         None = 0,
         PersonalityProfile = 1,
         CfgIo = 2,
+        ConfigIo = CfgIo,
     }
 
     /// <summary>
@@ -1928,7 +1933,33 @@ namespace Brivetia.SiteTech.Identifiers {
         /// <summary>
         /// A fault or safety has occurred and the unit has shut down.
         /// </summary>
-        FaultShutdown = 7
+        FaultShutdown = 7,
+
+        Cycling = 8,
+
+        GeneratorRunning = 9,
+
+        GeneratorState = 10,
+
+        Loaded = 11,
+
+        Loading = 12,
+
+        Offline = 13,
+
+        Ready = 14,
+
+        ReadyToLoad = 15,
+
+        Running = 16,
+
+        Started = 17,
+
+        Stopping = 18,
+
+        Unloading = 19,
+
+        Warmup = 20,
     }
 
     /// <summary>
@@ -1995,6 +2026,7 @@ namespace Brivetia.SiteTech.Identifiers {
         Model26RCA0 = 30,
         Model26RCAA = 31,
         Model24RCA = 32,
+        None = 33,
     }
 
     /// <summary>
@@ -2087,6 +2119,38 @@ namespace Brivetia.SiteTech.Identifiers {
         /// fixed.
         /// </summary>
         PerformingEcoCycle = 26,
+
+        AutoOffMode = 27,
+
+        Cranking = 28,
+
+        Fault = 29,
+
+        GeneratorReady = 30,
+
+        Low_Speed_Run_1 = 31,
+
+        Low_Speed_Run_2 = 32,
+
+        Low_Speed_Run_3 = 33,
+
+        Low_Speed_Run_4 = 34,
+
+        Low_Speed_Run_5 = 35,
+
+        Low_Speed_Run_6 = 36,
+
+        RunningFromAuto = 37,
+
+        RunningFromCyclingToStart = 38,
+
+        RunningFromExercise = 39,
+
+        RunningFromOffToCool = 40,
+
+        RunningFromRemote = 41,
+
+        ShutdownFromActive = 42,
     }
 
     /// <summary>
@@ -2142,6 +2206,45 @@ namespace Brivetia.SiteTech.Identifiers {
         ManRunUndefined2 = 39,
         StoppedOff = 40,
         Stopping = 41,
+        Cooldown = 42,
+        Cranking = 43,
+        DeviceUnavailable = 44,
+        Disabled = 45,
+        DynamicRetransfer = 46,
+        DynamicRetransfer_Inphase = 47,
+        DynamicRetransfer_Speed = 48,
+        DynamicRetransfer_Teleprotection = 49,
+        EmergencyStop = 50,
+        ForceTransferToGenerator = 51,
+        ForceTransferToUtility = 52,
+        GensetCompatibilityIssue = 53,
+        Idle = 54,
+        Loaded = 55,
+        ModeSelect = 56,
+        Normal = 57,
+        Off = 58,
+        P1PacketCommunicationFailure = 59,
+        P1Reset = 60,
+        Paralleled = 61,
+        Prealarm = 62,
+        ProgrammedTransitionSequence_StopToGenerator = 63,
+        ProgrammedTransitionSequence_StopToNetwork = 64,
+        ProgrammedTransitionSequence_StopToUtility = 65,
+        Recruiting = 66,
+        Running = 67,
+        ShutdownLockout = 68,
+        Standby = 69,
+        Startup = 70,
+        Stopped = 71,
+        Synchronizing = 72,
+        TransferLimited = 73,
+        TransferredToBypass_ProgrammedTransition = 74,
+        TransferredToBypass_TransferInhibit = 75,
+        TransferredToBypass_TransferLimited = 76,
+        TransferredToGenerator = 77,
+        TransferredToMain = 78,
+        TransferredToUtility = 79,
+        Warmup = 80,
     }
 
     /// <summary>

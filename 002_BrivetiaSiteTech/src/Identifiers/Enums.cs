@@ -1178,7 +1178,11 @@ namespace Brivetia.SiteTech.Identifiers
         /// <summary>
         /// Invalid ComponentID
         /// </summary>
-        InvalidComponentId = -2
+        InvalidComponentId = -2,
+
+        Error = 5,
+
+        TimedOut = 6,
     }
 
     /// <summary>
@@ -1194,6 +1198,8 @@ namespace Brivetia.SiteTech.Identifiers
         CommonOutputOn_Fault = 1,
 
         CommonOutputOn_Warning = 2,
+
+        Apm603Cmd = 3,
     }
 
     /// <summary>
@@ -1213,6 +1219,8 @@ namespace Brivetia.SiteTech.Identifiers
         Paralleling_DisableSync = 3,
 
         GenManagement_RemoveFromService = 4,
+
+        GeneratorDiagnostics = 5,
     }
 
     /// <summary>
@@ -1236,7 +1244,17 @@ namespace Brivetia.SiteTech.Identifiers
 
         DigitalInputTestCheck = 6,
 
-        DigitalInputPermissive = 7
+        DigitalInputPermissive = 7,
+
+        DeviceToExternal = 8,
+
+        ExternalToDevice = 9,
+
+        Off = 10,
+
+        Start = 11,
+
+        Stop = 12,
     }
 
     /// <summary>
@@ -1251,7 +1269,15 @@ namespace Brivetia.SiteTech.Identifiers
 
         DigitalInputOff = 2,
 
-        DigitalInputOn = 3
+        DigitalInputOn = 3,
+
+        Disabled = 4,
+
+        Enabled = 5,
+
+        Off = 6,
+
+        On = 7,
     }
 
     /// <summary>
@@ -1602,7 +1628,23 @@ namespace Brivetia.SiteTech.Identifiers
 
         RemoteReset = 40,
 
-        TestEventLog = 101
+        TestEventLog = 101,
+
+        ClearEmergencyStop = 102,
+
+        ClearForceBusSensing = 103,
+
+        CloseGeneratorMainContactor = 104,
+
+        ForceBusSensing = 105,
+
+        LS_SynchStartKvar = 106,
+
+        LS_SynchStopKvar = 107,
+
+        OpenGeneratorMainContactor = 108,
+
+        ResetParameterDefaults = 109,
     }
 
     /// <summary>

@@ -1,7 +1,5 @@
 using System;
 using Ionic.Zip;
-using Brivetia.SiteTech.Identifiers.Resources;
-using Brivetia.SiteTech.Utilities.ExtensionMethods;
 
 namespace Brivetia.SiteTech.Identifiers {
 /// <summary>

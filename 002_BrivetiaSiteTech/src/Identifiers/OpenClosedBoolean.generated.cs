@@ -1,6 +1,4 @@
 using Ionic.Zip;
-using Brivetia.SiteTech.Identifiers.Resources;
-using Brivetia.SiteTech.Utilities.ExtensionMethods;
 
 namespace Brivetia.SiteTech.Identifiers {
 /// <summary>
@@ -9,5 +7,9 @@ namespace Brivetia.SiteTech.Identifiers {
 public enum OpenClosedBoolean {
 	Open = 0x0,
 	Closed = 0x1,
+	ClosedFalse = 0x2,
+	OffState = 0x3,
+	OnState = 0x4,
+	OpenTrue = 0x5,
 }
 }

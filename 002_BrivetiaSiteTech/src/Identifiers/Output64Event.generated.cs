@@ -1,6 +1,4 @@
 using Ionic.Zip;
-using Brivetia.SiteTech.Identifiers.Resources;
-using Brivetia.SiteTech.Utilities.ExtensionMethods;
 
 namespace Brivetia.SiteTech.Identifiers {
 /// <summary>

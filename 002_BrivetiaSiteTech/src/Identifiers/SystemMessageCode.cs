@@ -154,6 +154,10 @@ namespace Brivetia.SiteTech.Identifiers
         ECU2OilPressureWarning,
         ECU2HighIntakeAirTempWarning,
         ECU2HighCoolantTempWarning,
+        GeneratorSetNominalLineToLineRMSVoltage = 142,
+        Kw = 155,
+        RatedRPMBoyShutdown = 171,
+        ACSensingLostMeasurement = 174,
         /// <summary>
         /// Explicit jump to 175; implicit numbering continues from here.
         /// </summary>

@@ -15,6 +15,19 @@ namespace Brivetia.SiteTech.Identifiers
 		Always,
 		Stopped,
 		Running,
-		Locked
+		Locked,
+		Diagnostic,
+		Disabled,
+		Factory,
+		LockedByCommunication,
+		LockedByConfiguration,
+		LockedByFSCN,
+		NotRecalled,
+		NotWriteable,
+		ReadOnly,
+		ReadWrite,
+		RoleRestricted,
+		User,
+		ZoneCore,
 	}
 }

@@ -48,5 +48,17 @@ namespace Brivetia.SiteTech.Network
         /// The device is not an Apm603, so it does not have an http server
         /// </summary>
         ConnectionNonApm603 = 7,
+
+        Connected = 8,
+
+        ConnectionComplete = 9,
+
+        Disconnected = 10,
+
+        Monitor = 11,
+
+        Offline = 12,
+
+        Ready = 13,
 	}
 }

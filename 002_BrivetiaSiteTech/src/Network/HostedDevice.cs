@@ -9,14 +9,9 @@ using System.ServiceModel.Channels;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Threading;
-using Brivetia.SiteTech.Exceptions;
 using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network.Exceptions;
-using Brivetia.SiteTech.Network.Common;
 using Brivetia.SiteTech.Network.Properties;
-using Brivetia.SiteTech.Services.Plugin.OnCueConnect.Contracts;
-using Brivetia.SiteTech.Services.Plugin.OnCueConnect.ObjectModel;
-using PlatformExceptionMode = Brivetia.SiteTech.Exceptions.ExceptionMode;
 
 namespace Brivetia.SiteTech.Network {
     /// <summary>
@@ -150,7 +145,7 @@ namespace Brivetia.SiteTech.Network {
         void OnServerConnectionLost(object sender, EventArgs e) {
             if (Thread.CurrentThread != NetworkEngine.Dispatcher.Thread) {
                 var method = new Action<object, EventArgs>(OnServerConnectionLost);
-                NetworkEngine.Dispatcher.BeginInvoke(method, sender, e);
+                NetworkEngine.Dispatcher.BeginInvoke(DispatcherPriority.Normal, method, sender, e);
             } else {
                 Disconnect(new Exception(Resources.ConnectionToServerLost));
             }
@@ -412,7 +407,7 @@ namespace Brivetia.SiteTech.Network {
             try {
                 _hostConnector.GetServerVersion();
             } catch(Exception ex) {
-                NetworkEngine.Dispatcher.BeginInvoke(new Action<Exception, bool>(Disconnect), ex, false);
+                NetworkEngine.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action<Exception, bool>(Disconnect), ex, false);
             }
         }
 

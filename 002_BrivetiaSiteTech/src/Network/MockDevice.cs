@@ -1,7 +1,6 @@
 namespace Brivetia.SiteTech.Network
 {
     using C5;
-    using Brivetia.SiteTech.Common;
     using Brivetia.SiteTech.Identifiers;
     using Brivetia.SiteTech.Network.Properties;
     using Brivetia.SiteTech.Utilities;

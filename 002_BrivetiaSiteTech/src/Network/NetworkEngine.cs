@@ -10,7 +10,6 @@ using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network.Products;
 using Brivetia.SiteTech.Network.Properties;
 using Brivetia.SiteTech.Utilities;
-using Utilities;
 
 namespace Brivetia.SiteTech.Network {
    [DataContract(Namespace = "http://oncue.example")]
@@ -268,15 +267,15 @@ namespace Brivetia.SiteTech.Network {
                 // A value whose time of day is exactly the NoTimeOfDay tick is shown as date only.
                 // Any other time, midnight included, is shown in full.
                 retVal = dt.TimeOfDay == NoTimeOfDay ? dt.ToShortDateString() : dt.ToString();
-            } else if(TypeCode == ParameterTypes.DateTime) {
+            } else if(TypeCode == ExtendedTypeCode.DateTimeString) {
                // The custom parameter types accept any object whose ToString parses as a date.
                // Unparseable input displays as DateTime.MinValue rather than failing.
                DateTime date = ParseDateTimeOrMin(value);
                retVal = date.ToString();
-            } else if(TypeCode == ParameterTypes.Date) {
+            } else if(TypeCode == ExtendedTypeCode.DateString) {
                DateTime date = ParseDateTimeOrMin(value);
                retVal = date.ToShortDateString();
-            } else if(TypeCode == ParameterTypes.Time) {
+            } else if(TypeCode == ExtendedTypeCode.TimeString) {
                DateTime date = ParseDateTimeOrMin(value);
                retVal = date.ToLongTimeString();
             } else if(TypeCode == TypeCode.Single) {
@@ -383,16 +382,16 @@ namespace Brivetia.SiteTech.Network {
                         }
                         break;
                     }
-                    case ParameterTypes.Date:
-                    case ParameterTypes.Time:
-                    case ParameterTypes.DateTime: {
+                    case ExtendedTypeCode.DateString:
+                    case ExtendedTypeCode.TimeString:
+                    case ExtendedTypeCode.DateTimeString: {
                         DateTime val;
                         if(DateTime.TryParse(text, out val)) {
                             retVal = val;
                         }
                         break;
                     }
-                    case ParameterTypes.IpAddress: {
+                    case ExtendedTypeCode.IPv4Address: {
                         IPAddress val;
                         // The regex requires a plain dotted quad, because IPAddress.TryParse alone
                         // also accepts short forms like "10.1". IPv6 is rejected as well.
@@ -401,7 +400,7 @@ namespace Brivetia.SiteTech.Network {
                         }
                         break;
                     }
-                    case ParameterTypes.Version: {
+                    case ExtendedTypeCode.Version: {
                         Version val;
                         if(Version.TryParse(text, out val)) {
                             retVal = val;
@@ -468,9 +467,9 @@ namespace Brivetia.SiteTech.Network {
                         // time on every read.
                         return DateTime.Now;
                     case (TypeCode)(-102):
-                    case ParameterTypes.Version:
+                    case ExtendedTypeCode.Version:
                         return new Version(0,0,0);
-                    case ParameterTypes.IpAddress:
+                    case ExtendedTypeCode.IPv4Address:
                         return new IPAddress(0);
                     default:
                         return 0.0d;

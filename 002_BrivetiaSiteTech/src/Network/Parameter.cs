@@ -7,6 +7,109 @@ using Annotations = JetBrains.Annotations;
 namespace Brivetia.SiteTech.Network
 {
     /// <summary>
+    /// A device parameter that can be watched: PropertyChanged fires for each of
+    /// ValuePropertyNames when the device reports a new value. Dispose stops watching.
+    /// </summary>
+    public class Parameter : INotifyPropertyChanged, IDisposable
+        {
+        public const string ValuePropertyName = "Value";
+
+        [Annotations.NotNull] private static readonly string[] _ValuePropertyNames = new[] { ValuePropertyName };
+
+        protected readonly object _threadLock = new object();
+        private Device _device;
+        private PropertyChangedEventHandler _handler;
+
+        protected Parameter()
+            { }
+
+        public Parameter([Annotations.NotNull] Device device, [Annotations.NotNull] ParameterDefinition definition, PropertyChangedEventHandler propertyChangedHandler = null)
+            {
+            Objects.VerifyParamNotNull( device, "device" );
+            Objects.VerifyParamNotNull( definition, "definition" );
+            InitializeObject( device, definition, propertyChangedHandler );
+            }
+
+        public Parameter([Annotations.NotNull] Device device, ParameterId parameterId, PropertyChangedEventHandler propertyChangedHandler = null)
+            : this( device, Product.SupportedParameters( device.Product.Id )[ parameterId, 0 ], propertyChangedHandler )
+            { }
+
+        /// <summary>
+        /// Disposes any previous instance first; the reference becomes null unless a device and an
+        /// id other than 0 are given.
+        /// </summary>
+        public static void Set(ref Parameter parameter, Device device, ParameterId parameterId, PropertyChangedEventHandler propertyChangedHandler = null)
+            {
+            if (parameter != null)
+                {
+                parameter.Dispose();
+                }
+            parameter = ((device != null) && (parameterId != 0)) ? new Parameter( device, parameterId, propertyChangedHandler ) : null;
+            }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public ParameterDefinition Definition { get; private set; }
+
+        public object Value
+            {
+            get
+                {
+                lock (_threadLock)
+                    {
+                    return _device != null ? _device.GetParameterValue( Definition ) : null;
+                    }
+                }
+            }
+
+        protected virtual string[] ValuePropertyNames => _ValuePropertyNames;
+
+        protected void InitializeObject(Device device, ParameterDefinition definition, PropertyChangedEventHandler propertyChangedHandler)
+            {
+            _device = device;
+            Definition = definition;
+            _handler = propertyChangedHandler;
+            if (_handler != null)
+                {
+                PropertyChanged += _handler;
+                }
+            device.AddParameterChangeCallback( definition.Id, OnValueChanged );
+            }
+
+        private void OnValueChanged()
+            {
+            foreach (var name in ValuePropertyNames)
+                {
+                PropertyChanged?.Invoke( this, new PropertyChangedEventArgs( name ) );
+                }
+            }
+
+        public void Dispose()
+            {
+            if (_device != null)
+                {
+                _device.RemoveParameterChangeCallback( Definition.Id, OnValueChanged );
+                _device = null;
+                }
+            if (_handler != null)
+                {
+                PropertyChanged -= _handler;
+                _handler = null;
+                }
+            }
+
+        /// <summary>
+        /// Lets XAML name a parameter by its ParameterId member.
+        /// </summary>
+        public class ParameterIdTypeConverter : EnumConverter
+            {
+            public ParameterIdTypeConverter()
+                : base( typeof( ParameterId ) )
+                { }
+            }
+        }
+
+    /// <summary>
     /// Typed view over a device parameter; TypedValue converts the untyped Value to T.
     /// </summary>
     public class Parameter<T> : Parameter

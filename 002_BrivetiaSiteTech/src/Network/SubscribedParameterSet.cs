@@ -9,6 +9,15 @@ namespace Brivetia.SiteTech.Network
         All,
         RealPowerLoadSharing,
         ReactivePowerLoadSharing,
-        Synchronizing
+        Synchronizing,
+        Basic,
+        Full,
+        KvarLoadShare,
+        KwLoadShare,
+        LoadSharingKvar,
+        LoadSharingKw,
+        ReactivePower,
+        RealPower,
+        Set4,
     }
 }

@@ -8,9 +8,6 @@
  * and name in step.
  */
 using Brivetia.SiteTech.Identifiers;
-using Brivetia.SiteTech.Network.Managers;
-using Brivetia.SiteTech.Network.Products.Contracts;
-using Brivetia.SiteTech.Network.Protocols;
 
 namespace Brivetia.SiteTech.Network.Products
 {

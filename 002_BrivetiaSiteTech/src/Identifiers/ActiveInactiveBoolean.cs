@@ -1,0 +1,8 @@
+namespace Brivetia.SiteTech.Identifiers
+{
+    public enum ActiveInactiveBoolean
+    {
+        Inactive = 0,
+        Active = 1
+    }
+}

@@ -49,16 +49,15 @@ namespace Brivetia.SiteTech.Network
         /// </summary>
         ConnectionNonApm603 = 7,
 
-        Connected = 8,
+        Disconnected = 8,
 
-        ConnectionComplete = 9,
-
-        Disconnected = 10,
-
-        Monitor = 11,
-
-        Offline = 12,
-
-        Ready = 13,
+        /// <summary>
+        /// Names the UI reads for the states above.
+        /// </summary>
+        Connected = ConnectedNormally,
+        ConnectionComplete = ConnectedNormally,
+        Monitor = ConnectedNormally,
+        Ready = ConnectedNormally,
+        Offline = Disconnected,
 	}
 }

@@ -10,14 +10,16 @@ namespace Brivetia.SiteTech.Network
         RealPowerLoadSharing,
         ReactivePowerLoadSharing,
         Synchronizing,
-        Basic,
-        Full,
-        KvarLoadShare,
-        KwLoadShare,
-        LoadSharingKvar,
-        LoadSharingKw,
-        ReactivePower,
-        RealPower,
-        Set4,
+
+        // Names the UI uses for the sets above.
+        Basic = All,
+        Full = All,
+        KwLoadShare = RealPowerLoadSharing,
+        LoadSharingKw = RealPowerLoadSharing,
+        RealPower = RealPowerLoadSharing,
+        KvarLoadShare = ReactivePowerLoadSharing,
+        LoadSharingKvar = ReactivePowerLoadSharing,
+        ReactivePower = ReactivePowerLoadSharing,
+        Set4 = Synchronizing,
     }
 }

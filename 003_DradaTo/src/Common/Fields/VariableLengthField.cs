@@ -16,8 +16,8 @@ namespace DradaTo.Common.Fields
         }
 
         /// <summary>
-        /// Arrays default to empty, so a ushort[] field gives a zero-length ushort[]; non-array
-        /// types that aren't messages throw.
+        /// Arrays default to empty, so a ushort[] field gives a zero-length ushort[], and text to
+        /// the empty string; other non-array types that aren't messages throw.
         /// </summary>
         public override object GetDefaultValue()
         {
@@ -25,6 +25,9 @@ namespace DradaTo.Common.Fields
             {
                 return Array.CreateInstance(FieldType.GetElementType(), 0);
             }
+
+            if (FieldType == typeof(string))
+                return string.Empty;
 
             if (Message.IsMessage(FieldType))
                 return Message.CreateFromType(FieldType);

@@ -17,9 +17,8 @@ namespace DradaTo.v1x3beta.Tcp
         public UpdateComponentFirmwareResponse()
         {
             Add(new FixedField(0, 1, "ComponentId", typeof(UInt16)));
-            // Declared as UInt16 but assigned to a field of the enum type, which must also be two
-            // bytes wide.
-            Add(new FixedField(2, 3, "FirmwareUpdateStatus", typeof(UInt16)));
+            // The enum's underlying UInt16 fills the two bytes.
+            Add(new FixedField(2, 3, "FirmwareUpdateStatus", typeof(UpdateComponentFirmwareStatus)));
             Add(new FixedField(4, 5, "PercentComplete", typeof(UInt16)));
             InitFields();
         }

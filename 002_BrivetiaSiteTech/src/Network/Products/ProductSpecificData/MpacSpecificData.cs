@@ -20,8 +20,7 @@ namespace Brivetia.SiteTech.Network.Products.ProductSpecificData
         private HashSet<UInt16> previousActiveEventCodes = new HashSet<ushort>();
 
         /// <summary>
-        /// Static, so every instance shares the subscribers; it's raised without a null check, so a
-        /// handler must be attached before StoreParameter runs.
+        /// Static, so every instance shares the subscribers.
         /// </summary>
         public static event CountUpdatedEventHandler CountUpdated;
         public delegate void CountUpdatedEventHandler(object sender, int count);
@@ -31,9 +30,11 @@ namespace Brivetia.SiteTech.Network.Products.ProductSpecificData
             DeviceProduct = specificMpacModel;
 
             // Keeps the last known device whose product is an MPAC model; stays null if none, and
-            // ParseActiveEvents then fails.
+            // ParseActiveEvents then fails. A device still connecting has no product yet.
             foreach (Device d in Device.KnownDevices)
                 {
+                if (d.Product == null)
+                    continue;
                 if (d.Product.Id == ProductId.Mpac1000 || d.Product.Id == ProductId.Mpac1200 || d.Product.Id == ProductId.Mpac1500
                     || d.Product.Id == ProductId.MpacDm1200 || d.Product.Id == ProductId.MpacDm1500 || d.Product.Id == ProductId.MpacDm750
                     || d.Product.Id == ProductId.Mpac500 || d.Product.Id == ProductId.Mpac550 || d.Product.Id == ProductId.Mpac750
@@ -91,8 +92,8 @@ namespace Brivetia.SiteTech.Network.Products.ProductSpecificData
             // count.
             Device.Mpacloggedalert = (int)MpacLoggedEvents.Count;
             Device.Mpacactivealert = (int)MpacActiveEvents.Count;
-            CountUpdated(null, Device.Mpacloggedalert);
-            CountUpdated(null, Device.Mpacactivealert);
+            CountUpdated?.Invoke(null, Device.Mpacloggedalert);
+            CountUpdated?.Invoke(null, Device.Mpacactivealert);
             }
 
         private MpacLoggedEventArray ParseLoggedEvents(byte[] bytes)

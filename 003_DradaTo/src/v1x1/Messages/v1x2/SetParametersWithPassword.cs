@@ -1,7 +1,7 @@
 /*
- * Request carrying parameter changes behind a UInt32 count. Fields are built per instance with
- * Add, which sets each Parent. InitFields then links Count to ParameterChanges, so ToBytes writes
- * the array length.
+ * Request carrying a length-prefixed password, then parameter changes behind a UInt32 count.
+ * Fields are built per instance with Add, which sets each Parent. InitFields then links
+ * PasswordLength to Password and Count to ParameterChanges, so ToBytes writes both.
  */
 using System;
 using DradaTo.Common;
@@ -18,7 +18,8 @@ namespace DradaTo.v1x1.Messages.v1x2
         
         public SetParametersWithPassword()
         {
-            Add(new FieldLengthField(0, 3, "PasswordLength", Password, typeof(string)));
+            Add(new FieldLengthField(0, 3, "PasswordLength", "Password", typeof(UInt32)));
+            Add(new VariableLengthField("Password", typeof(string)));
             Add(new FieldCountField(0, 3, "Count", "ParameterChanges", typeof (UInt32)));
             Add(new VariableLengthField("ParameterChanges", typeof (ParameterChange2[])));
             InitFields();

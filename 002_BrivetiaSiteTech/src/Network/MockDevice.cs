@@ -578,7 +578,7 @@ namespace Brivetia.SiteTech.Network
         /// </summary>
         private DeviceOperation CloseOperation()
         {
-            new System.Windows.Threading.DispatcherTimer(TimeSpan.FromMilliseconds(10), DispatcherPriority.ApplicationIdle, (sender, args) => base.CloseOperation(), NetworkEngine.Dispatcher).Start();
+            new System.Windows.Threading.DispatcherTimer(TimeSpan.FromMilliseconds(10), DispatcherPriority.ApplicationIdle, (sender, args) => { ((DispatcherTimer)sender).Stop(); base.CloseOperation(); }, NetworkEngine.Dispatcher).Start();
 
             return Operation;
         }

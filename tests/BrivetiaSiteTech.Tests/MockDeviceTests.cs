@@ -1,0 +1,215 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Authentication;
+using Brivetia.SiteTech.Identifiers;
+using Brivetia.SiteTech.Network;
+using BootLoaderInfo = DradaTo.v1x1.Messages.BootLoaderInfo;
+using Xunit;
+
+namespace BrivetiaSiteTech.Tests
+{
+    /// <summary>
+    /// The demo device (urn:mock:), reached through Device as the program adds and connects it.
+    /// </summary>
+    public class MockDeviceTests
+    {
+        static Device Connect(ProductId product, byte[] passwordHash = null)
+        {
+            var device = Device.AddDevice("urn:mock:*", product);
+            device.ConnectAsync(passwordHash, false, false);
+            return device;
+        }
+
+        static ParameterChange Change(Device device, ParameterId id, object value)
+        {
+            return new ParameterChange(device, device.Product.ParameterDefinitions[id], value);
+        }
+
+        static MemoryStream Firmware(MainBoardId board, byte major, byte minor)
+        {
+            var header = new BootLoaderInfo { MainboardId = (short)board };
+            header.Version.Major = major;
+            header.Version.Minor = minor;
+            return new MemoryStream(header.ToBytes().Concat(new byte[16]).ToArray());
+        }
+
+        [Theory]
+        [InlineData(ProductId.Rdc2)]
+        [InlineData(ProductId.Apm603)]
+        public void Connects_WithItsParametersFilled(ProductId product)
+        {
+            Pump.Fresh();
+            var first = Connect(product);
+            var second = Connect(product);
+
+            Assert.Equal(DeviceConnectionState.ConnectedNormally, first.ConnectionState);
+            Assert.Equal(new[] { "urn:mock:1", "urn:mock:2" }, Device.KnownDevices.Select(d => d.Address));
+            Assert.Equal(product, first.ActualProductId);
+            Assert.Equal(new Version(3, 0), first.GetParameterValue(ParameterId.FirmwareVersion));
+            Assert.All(first.Product.ParameterDefinitions.Values, d => Assert.NotNull(first.GetParameterValue(d)));
+            Assert.Equal("DEMO2", second.GetParameterValue(ParameterId.GensetSerialNumber));
+            Assert.Equal("DEMO2", second.Name);
+        }
+
+        [Fact]
+        public void AddDevice_RefusesAnAddressTwiceAndAnUnknownOne()
+        {
+            Pump.Fresh();
+            Connect(ProductId.Rdc2);
+            Assert.Throws<InvalidOperationException>(() => Device.AddDevice("urn:mock:1", ProductId.Rdc2));
+            Assert.Throws<ArgumentException>(() => Device.AddDevice("telnet://host", ProductId.Rdc2));
+            Assert.Single(Device.KnownDevices);
+        }
+
+        [Fact]
+        public void Values_DisplayAndParseInTheUnitsTheDeviceShows()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Rdc2);
+            var coolant = device.Product.ParameterDefinitions[ParameterId.EngineCoolantTemperature];
+
+            // The demo device starts in English units: 60 °C shows as 140 °F, and typed text is read as °F.
+            Assert.Equal("140.00 °F", device.GetParameterDisplayValue(ParameterId.EngineCoolantTemperature));
+            Assert.Equal(60.0, (double)device.ParseDisplayValue(coolant, "140"), 3);
+            Assert.Equal(60.0, (double)device.ParseDisplayValue(coolant, "60 °C"), 3);
+            Assert.Null(device.ParseDisplayValue(coolant, "warm"));
+
+            Pump.Complete(cb => device.SetParametersAsync(new[] { Change(device, ParameterId.MeasurementSystem, (int)MeasurementSystem.Metric) }, cb, null));
+            Assert.Equal("60.00 °C", device.GetParameterDisplayValue(ParameterId.EngineCoolantTemperature));
+        }
+
+        [Fact]
+        public void WritingParameters_StoresThemAndGivesEachRefusedChangeItsError()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Rdc2);
+            var watched = 0;
+            device.AddParameterChangeCallback(ParameterId.GensetModelNumber, () => watched++);
+            DebugSettings.Instance.ErrorSimulationEnabled = true;
+
+            var changes = new[]
+            {
+                Change(device, ParameterId.GensetModelNumber, "20RES"),      // even id: applied
+                Change(device, ParameterId.GensetSpecNumber, "X1"),          // odd id: refused by the simulation
+                Change(device, ParameterId.GensetControllerSerialNumber, "1"), // read-only
+            };
+            var result = Pump.Complete(cb => Device.SetDevicesParametersAsync(changes, cb, null));
+
+            Assert.Null(result.Error);
+            Assert.Null(changes[0].Error);
+            Assert.Equal("20RES", device.GetParameterValue(ParameterId.GensetModelNumber));
+            Assert.True(watched > 0);
+            Assert.NotNull(changes[1].Error);
+            Assert.NotEqual("X1", device.GetParameterValue(ParameterId.GensetSpecNumber));
+            Assert.Equal(NetworkEngine.GetResourceString(ServiceResult.ParameterReadOnly), changes[2].Error);
+            Assert.Contains(Device.KnownEvents, e => e.Device == device && e.Id == DeviceEventId.ParameterChanged && Equals(e.NewValue, "20RES"));
+        }
+
+        [Fact]
+        public void Actions_StartAndStopTheSimulatedGenset()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Rdc2);
+
+            Assert.Null(Pump.Complete(cb => device.DoActionAsync(DeviceAction.StartLoadedExercise, cb, null)).Error);
+            Assert.True(Pump.Until(() => (double)device.GetParameterValue(ParameterId.EngineSpeed) > 3000));
+            Assert.Equal(GensetState.PerformingLoadedExercise, device.GetParameterValue(ParameterId.GensetState));
+
+            Pump.Complete(cb => device.DoActionAsync(DeviceAction.Stop, cb, null));
+            Assert.True(Pump.Until(() => Equals(device.GetParameterValue(ParameterId.GensetState), GensetState.Standby)));
+            Assert.Equal(0.0, device.GetParameterValue(ParameterId.EngineSpeed));
+            Assert.Contains(Device.KnownEvents, e => e.Device == device && e.Id == DeviceEventId.EngineStopped);
+
+            Assert.IsType<InvalidOperationException>(Pump.Complete(cb => device.DoActionAsync(DeviceAction.ResetFaults, cb, null)).Error);
+        }
+
+        [Fact]
+        public void ErrorSimulation_FillsTheEventLogWithAnActiveAlert()
+        {
+            Pump.Fresh();
+            DebugSettings.Instance.ErrorSimulationEnabled = true;
+            var device = Connect(ProductId.Rdc2);
+
+            Assert.Equal(6, Device.KnownEvents.Count(e => e.Device == device));
+            var alert = Assert.Single(device.ActiveAlerts);
+            Assert.Equal(ParameterId.BatteryVoltage, alert.ParameterId);
+            Assert.True(alert.Active);
+            Assert.Equal(1, Device.KnownEvents.Count(e => e.Active));
+        }
+
+        [Fact]
+        public void FirmwareUpdate_ChecksTheImageAndReportsItsSimulatedFailure()
+        {
+            Pump.Fresh();
+            DebugSettings.Instance.ErrorSimulationEnabled = true;
+            var device = Connect(ProductId.Rdc2);
+            Pump.Until(() => false, 100); // lets the connect's own email-settings operation close first
+
+            Assert.Throws<InvalidDataException>(() => device.VerifyFirmwareCompatibility(Firmware(MainBoardId.Rdc, 4, 1)));
+            var image = Firmware(MainBoardId.Rdc2, 4, 1);
+            Assert.Equal(new Version(4, 1, 0), device.VerifyFirmwareCompatibility(image));
+
+            Assert.Null(Pump.Complete(cb => device.UpdateFirmwareAsync(image, cb, null)).Error);
+            Assert.Equal(new Version(4, 1, 0), device.GetParameterValue(ParameterId.FirmwareVersion));
+            Assert.IsType<InvalidDataException>(Pump.Complete(cb => device.UpdateFirmwareAsync(Firmware(MainBoardId.Rdc2, 5, 0), cb, null)).Error);
+            Assert.Equal(new Version(4, 1, 0), device.GetParameterValue(ParameterId.FirmwareVersion));
+        }
+
+        [Fact]
+        public void PasswordChange_RefusesTheOldPasswordAtTheNextConnect()
+        {
+            Pump.Fresh();
+            DebugSettings.Instance.ErrorSimulationEnabled = true;
+            var device = Connect(ProductId.Rdc2, Device.CreatePasswordHash("demo"));
+            Assert.Equal(DeviceConnectionState.ConnectedNormally, device.ConnectionState);
+
+            Assert.Null(Pump.Complete(cb => device.SetPasswordAsync(Device.CreatePasswordHash("new"), cb, null)).Error);
+            device.ConnectAsync(Device.CreatePasswordHash("demo"), false, false);
+
+            Assert.IsType<InvalidCredentialException>(device.LastError);
+            Assert.NotEqual(DeviceConnectionState.ConnectedNormally, device.ConnectionState);
+            device.ConnectAsync(Device.CreatePasswordHash("new"), false, false);
+            Assert.Equal(DeviceConnectionState.ConnectedNormally, device.ConnectionState);
+        }
+
+        [Fact]
+        public void EmailSettings_AreKept()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Rdc2);
+
+            var settings = new EmailSettings { Enabled = true, RecipientList = "tech@example.com", Description = "Pump house" };
+            Assert.Null(Pump.Complete(cb => device.SetEmailSettingsAsync(settings, cb, null)).Error);
+            Assert.Same(settings, device.EmailSettings);
+        }
+
+        [Fact]
+        public void ResetAndUnlock_Complete()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Rdc2);
+
+            Assert.Null(Pump.Complete(cb => device.ResetAsync(ResetOption.Normal, cb, null)).Error);
+            // UnlockDeviceWindow's request: a leading zero byte and the five-digit code.
+            device.DoActionWithArgsRequest(0, DoActionWithArguments.DoUnlock, new byte[] { 0 }.Concat(BitConverter.GetBytes(12345)).ToArray());
+            Assert.Equal(DeviceConnectionState.ConnectedNormally, device.ConnectionState);
+        }
+
+        [Fact]
+        public void RemovingADevice_DisconnectsItForGood()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Rdc2);
+            Device removed = null;
+            Device.DeviceRemoved += d => removed = d;
+
+            Device.KnownDevices.Remove(device);
+
+            Assert.Same(device, removed);
+            Assert.Equal(DeviceConnectionState.Disconnected, device.ConnectionState);
+            Assert.Null(device.GetParameterValue(ParameterId.EngineSpeed));
+            Assert.Equal("DEMO1", device.GetParameterValue(ParameterId.GensetSerialNumber));
+        }
+    }
+}

@@ -36,6 +36,7 @@ namespace BrivetiaSiteTech.Tests
             var frame = new DispatcherFrame();
             var timer = new DispatcherTimer(TimeSpan.FromMilliseconds(10), DispatcherPriority.Background,
                 (s, e) => { if (condition() || DateTime.Now > deadline) frame.Continue = false; }, Dispatcher.CurrentDispatcher);
+            timer.Start(); // Mono's constructor doesn't start it
             if (!condition())
                 Dispatcher.PushFrame(frame);
             timer.Stop();

@@ -121,6 +121,10 @@ namespace Brivetia.SiteTech.Network
                 device = new MockDevice();
                 device.SetProduct(productId);
             }
+            else if (address.IsModbusAddress())
+            {
+                device = new ModbusDevice();
+            }
             else
             {
                 throw new ArgumentException(string.Format(Resources.DeviceAddressNotSupported, address), "address");

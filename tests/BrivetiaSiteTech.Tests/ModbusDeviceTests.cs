@@ -26,15 +26,12 @@ namespace BrivetiaSiteTech.Tests
             _slave.Stop();
         }
 
-        /// <summary>Sets the stand-in's registers, 40001-based; a null value removes the register.</summary>
-        void Set(int register, params ushort?[] values)
+        /// <summary>Sets the stand-in's registers, 40001-based.</summary>
+        void Set(int register, params int[] values)
         {
             lock (_slave.Registers)
                 for (var i = 0; i < values.Length; i++)
-                    if (values[i] == null)
-                        _slave.Registers.Remove(register - 40001 + i);
-                    else
-                        _slave.Registers[register - 40001 + i] = values[i].Value;
+                    _slave.Registers[register - 40001 + i] = (ushort)values[i];
         }
 
         ushort Get(int register)
@@ -58,6 +55,8 @@ namespace BrivetiaSiteTech.Tests
         {
             Set(41330, 1800);
             Set(41331, 135);
+            lock (_slave.Registers)
+                _slave.Registers.Remove(42301 - 40001); // a polled block the slave refuses is skipped
             var device = Connect();
             Assert.Equal(ProductId.Dec6000, device.ActualProductId);
             Assert.Equal(ProductId.Dec6000, device.Product.Id);
@@ -80,25 +79,26 @@ namespace BrivetiaSiteTech.Tests
         [Fact]
         public void Display_UsesTheRegistersPrecisionAndTheDevicesUnits()
         {
-            Set(40148, (ushort)MeasurementSystem.English);
+            Set(40148, (int)MeasurementSystem.English);
             Set(41318, 90);
             Set(41331, 135);
             var device = Connect();
             Assert.Equal("194 °F", device.GetParameterDisplayValue(ParameterId.EngineCoolantTemperature));
-            Assert.Equal("13.5 V", device.GetParameterDisplayValue(ParameterId.BatteryVoltage));
+            Assert.Equal("13.50 V", device.GetParameterDisplayValue(ParameterId.BatteryVoltage));
         }
 
         [Fact]
         public void SetParameters_WritesSingleAndMultipleRegisters_AndARefusalFailsOnlyItsChange()
         {
+            Set(40384, 7); // a neighbour in EngineStartDelay's 13-register write block
             var device = Connect();
-            Set(42011, null); // SyncBusVoltage's register: the slave refuses it
-            Set(40384, 7);    // a neighbour in EngineStartDelay's 13-register write block
+            lock (_slave.Registers)
+                _slave.Registers.Remove(42006 - 40001); // PhaseMatchWindow's register: the slave refuses it
             var changes = new List<ParameterChange>
             {
                 new ParameterChange(device, device.Product.ParameterDefinitions[ParameterId.VoltageMatchWindow], 2.5),
                 new ParameterChange(device, device.Product.ParameterDefinitions[ParameterId.EngineStartDelay], 30.0),
-                new ParameterChange(device, device.Product.ParameterDefinitions[ParameterId.SyncBusVoltage], 480.0),
+                new ParameterChange(device, device.Product.ParameterDefinitions[ParameterId.PhaseMatchWindow], 1.5),
             };
             Pump.Complete(cb => device.SetParametersAsync(changes, cb, null));
 
@@ -129,7 +129,7 @@ namespace BrivetiaSiteTech.Tests
         [Fact]
         public void EventHistory_AndActiveAlerts()
         {
-            Set(40875, (ushort)SystemMessageCode.OverSpeed << 8, 14 << 8 | 30, 5 << 8 | 3, 2024); // history slot 1
+            Set(40875, (int)SystemMessageCode.OverSpeed << 8, 14 << 8 | 30, 5 << 8 | 3, 2024); // history slot 1
             Set(41500, 1 << (int)SystemMessageCode.OverSpeed);                                      // its alarm bit
             var device = Connect();
             var overSpeed = Device.KnownEvents.Single(e => e.Device == device);

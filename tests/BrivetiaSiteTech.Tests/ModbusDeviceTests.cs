@@ -40,11 +40,17 @@ namespace BrivetiaSiteTech.Tests
                 return _slave.Registers[register - 40001];
         }
 
-        Device Connect()
+        Device Add()
         {
             _slave.Start(0);
             var device = Device.AddDevice("modbus://127.0.0.1:" + _slave.Port + "/1", ProductId.None);
             device.ConnectAsync();
+            return device;
+        }
+
+        Device Connect()
+        {
+            var device = Add();
             Assert.True(Pump.Until(() => device.ConnectionState == DeviceConnectionState.ConnectedNormally || device.LastError != null));
             Assert.Null(device.LastError);
             return device;
@@ -68,9 +74,7 @@ namespace BrivetiaSiteTech.Tests
         public void Connect_ToAnUnknownProduct_Fails()
         {
             Set(40001 + ModbusSlave.ProductIdRegister, 999);
-            _slave.Start(0);
-            var device = Device.AddDevice("modbus://127.0.0.1:" + _slave.Port + "/1", ProductId.None);
-            device.ConnectAsync();
+            var device = Add();
             Assert.True(Pump.Until(() => device.LastError != null));
             Assert.IsType<PlatformNotSupportedException>(device.LastError);
             Assert.Null(device.Product);

@@ -33,7 +33,7 @@ namespace BrivetiaSiteTech.Tests
             _standIn.Set((short)ParameterId.Product, U16((int)ProductId.MpacDm1200V2), true);
             _standIn.Set((short)ParameterId.FirmwareVersion, BitConverter.GetBytes(0x3102), true);
             _standIn.Set((short)ParameterId.GensetSerialNumber, Text("SN-1"));
-            _standIn.Set((short)ParameterId.EngineSpeed, U16(18000));
+            _standIn.Set((short)ParameterId.Source1VoltageAB, BitConverter.GetBytes(480.5f), true);
             _standIn.Start();
         }
 
@@ -77,10 +77,10 @@ namespace BrivetiaSiteTech.Tests
         {
             var device = Connect();
             Assert.Equal("SN-1", device.GetParameterValue(0, ParameterId.GensetSerialNumber));
-            Assert.Equal(1800.0, device.GetParameterValue(0, ParameterId.EngineSpeed));
+            Assert.Equal(480.5, device.GetParameterValue(0, ParameterId.Source1VoltageAB));
 
-            _standIn.Set((short)ParameterId.EngineSpeed, U16(18123));
-            Assert.True(Pump.Until(() => Equals(device.GetParameterValue(0, ParameterId.EngineSpeed), 1812.3)));
+            _standIn.Set((short)ParameterId.Source1VoltageAB, BitConverter.GetBytes(479.25f));
+            Assert.True(Pump.Until(() => Equals(device.GetParameterValue(0, ParameterId.Source1VoltageAB), 479.25)));
 
             Device.SubscribedParameterSet = SubscribedParameterSet.RealPowerLoadSharing;
             Assert.True(Pump.Until(() => _standIn.SubscribedSet == (int)SubscribedParameterSet.RealPowerLoadSharing));
@@ -89,14 +89,15 @@ namespace BrivetiaSiteTech.Tests
         [Fact]
         public void SetParameters_GivesEachChangeTheDevicesResult()
         {
-            _standIn.Set((short)ParameterId.MeasurementSystem, U16(0), true);
+            _standIn.Set((short)ParameterId.SiteDesignation, Text("North"));
+            _standIn.Set((short)ParameterId.fanTest_ExerciserInterval, U16(1), true);
             var device = Connect();
             ((MpacSpecificData)device.ProductData).Password = "secret";
             var changes = new List<ParameterChange>
             {
-                new ParameterChange(device, device.SupportedParameters[ParameterId.GensetSerialNumber], "SN-2"),
-                new ParameterChange(device, device.SupportedParameters[ParameterId.MeasurementSystem], 1L),
-                new ParameterChange(device, device.SupportedParameters[ParameterId.EngineSpeed], 1500.0),
+                new ParameterChange(device, device.SupportedParameters[ParameterId.SiteDesignation], "South"),
+                new ParameterChange(device, device.SupportedParameters[ParameterId.fanTest_ExerciserInterval], 2L),
+                new ParameterChange(device, device.SupportedParameters[ParameterId.Source1AddLoadAmperage], 12.5),
             };
 
             var result = Pump.Complete(cb => device.SetParametersAsync(changes, cb, null));
@@ -104,23 +105,25 @@ namespace BrivetiaSiteTech.Tests
             Assert.Null(result.Error);
             Assert.Null(changes[0].Error);
             Assert.Equal(Text(ServiceResult.ParameterReadOnly), changes[1].Error);
-            Assert.Null(changes[2].Error);
-            Assert.Equal(U16(15000), _standIn.Get((short)ParameterId.EngineSpeed));
-            Assert.True(Pump.Until(() => Equals(device.GetParameterValue(0, ParameterId.GensetSerialNumber), "SN-2")));
+            Assert.Equal(Text(ServiceResult.ParameterUnknown), changes[2].Error);
+            Assert.True(Pump.Until(() => Equals(device.GetParameterValue(0, ParameterId.SiteDesignation), "South")));
+            Assert.Equal((int)ServiceId.SetParametersWithPassword, (int)_standIn.Requests.Last());
         }
 
         [Fact]
-        public void SetParameters_ToADeviceOfProtocol11UsesItsForms()
+        public void SetParameters_ToADeviceOfProtocol11UsesItsFormsAndReadsAllAgainAfterAUnitsChange()
         {
             _standIn.Subscribe2 = false;
             _standIn.Set((short)ParameterId.Product, U16((int)ProductId.Dec3500), true);
+            _standIn.Set((short)ParameterId.MeasurementSystem, U16(0));
             var device = Connect();
-            var change = new ParameterChange(device, device.SupportedParameters[ParameterId.EngineSpeed], 1500.0);
+            var change = new ParameterChange(device, device.SupportedParameters[ParameterId.MeasurementSystem], 1L);
 
             Assert.Null(Pump.Complete(cb => device.SetParametersAsync(new[] { change }, cb, null)).Error);
 
-            Assert.Equal(U16(15000), _standIn.Get((short)ParameterId.EngineSpeed));
-            Assert.Equal(new[] { "Subscribe", "SetParameters" }, _standIn.Requests.Select(r => r.ToString()));
+            Assert.Equal(U16(1), _standIn.Get((short)ParameterId.MeasurementSystem));
+            Assert.True(Pump.Until(() => _standIn.Requests.Count == 3));
+            Assert.Equal(new[] { "Subscribe", "SetParameters", "Subscribe" }, _standIn.Requests.Select(r => r.ToString()));
         }
 
         [Fact]

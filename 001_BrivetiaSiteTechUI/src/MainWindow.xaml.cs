@@ -1,0 +1,295 @@
+/*
+ * The main window: the device list (adding, removing and re-opening saved connections), the
+ * top-level views, the parameter filter, Apply and Cancel of pending changes, the device actions,
+ * the event panel, the status bar, and the way to each window.
+ */
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using Brivetia.SiteTech.Identifiers;
+using Brivetia.SiteTech.Network;
+using Brivetia.SiteTech.Network.Exceptions;
+using Brivetia.SiteTech.UI.Properties;
+using Brivetia.SiteTech.UI.Views.DeviceView;
+using Brivetia.SiteTech.UI.Views.MultideviceParametersView;
+using Brivetia.SiteTech.UI.Windows;
+
+namespace Brivetia.SiteTech.UI
+{
+    public partial class MainWindow : Window
+    {
+        private Device _selectedDevice;
+        private ManageDeviceView _manageDeviceView;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            Icon = App.GetAppIcon();
+            Title = App.SubstituteAppName(Title);
+            ProductComboBox.ItemsSource = Product.SupportedProducts.Keys;
+            ProductComboBox.SelectedIndex = 0;
+            DeviceList.ItemsSource = Device.KnownDevices;
+            Device.KnownDevices.CollectionChanged += (sender, e) =>
+            {
+                foreach (Device device in e.NewItems ?? new Device[0])
+                    device.PropertyChanged += OnDevicePropertyChanged;
+                UpdateStatusBar();
+            };
+            ShowTopLevelView(TopLevelView.DeviceView);
+            BottomPanel.ShowGlobalEventPanel();
+
+            foreach (var info in DeviceInfo.ParseConnections(Settings.Default.AutomaticReconnections))
+                AddDevice(info.Address, info.ActualProductId, info.PasswordHash);
+        }
+
+        public event EventHandler SelectedDeviceChanged;
+        public event Action<ParameterFilter> ParameterFilterChanged;
+        public event Action<bool> ExpandedViewChanged;
+
+        /// <summary>
+        /// The device chosen in the device list; SelectedDeviceChanged has it as sender.
+        /// </summary>
+        public Device SelectedDevice
+        {
+            get { return _selectedDevice; }
+            set
+            {
+                if (_selectedDevice == value)
+                    return;
+                _selectedDevice = value;
+                DeviceList.SelectedItem = value;
+                if (CurrentTopLevelView == TopLevelView.DeviceView && _manageDeviceView != null)
+                    _manageDeviceView.ShowContentForSelectedDevice(value);
+                if (value != null)
+                    BottomPanel.ShowUIForDevice(value);
+                SelectedDeviceChanged?.Invoke(value, EventArgs.Empty);
+            }
+        }
+
+        public ParameterFilter ParameterFilter { get; private set; }
+
+        public TopLevelView CurrentTopLevelView { get; private set; }
+
+        public static string ConvertCountToString(string noun, int count)
+        {
+            return count + " " + noun + (count == 1 ? string.Empty : "s");
+        }
+
+        public void ShowChildDialog(Window dialog, Action closed)
+        {
+            dialog.Owner = this;
+            if (closed != null)
+                dialog.Closed += (sender, e) => closed();
+            dialog.ShowDialog();
+        }
+
+        /// <summary>
+        /// Keeps the known devices, so that the next start connects to them again.
+        /// </summary>
+        public void SaveAutomaticReconnections()
+        {
+            Settings.Default.AutomaticReconnections = DeviceInfo.FormatConnections(Device.KnownDevices);
+            Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// Ends the blocking operation of a device action and reports its error.
+        /// </summary>
+        public void OnDeviceActionComplete(ICancelableAsyncResult ar)
+        {
+            OperationWindow.EndBlockingOperation();
+            if (ar.Error != null)
+                MessageBox.Show(this, ar.Error.Message, Title, MessageBoxButton.OK, MessageBoxImage.Error);
+        }
+
+        private void AddDevice(string address, ProductId productId, byte[] passwordHash)
+        {
+            try
+            {
+                Device.AddDevice(address, productId).ConnectAsync(passwordHash, false, false);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Title, MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+        }
+
+        private void UpdateStatusBar()
+        {
+            StatusBarDeviceCount.Text = ConvertCountToString("Device", Device.KnownDevices.Count);
+            StatusBarConnectedDeviceCount.Text = Device.KnownDevices.Count(d => d.ConnectionState == DeviceConnectionState.Connected) + " Connected";
+        }
+
+        /// <summary>
+        /// A device refused for want of activation asks for its code; a USB controller with no
+        /// serial number asks for its genset information where DebugSettings or OnCue call for it.
+        /// </summary>
+        private void OnDevicePropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            var device = (Device)sender;
+            if (e.PropertyName != "ConnectionState")
+                return;
+            UpdateStatusBar();
+            if (device.ConnectionState == DeviceConnectionState.Disconnected && device.LastError is DeviceNotActivatedException)
+            {
+                var window = new ActivationWindow { DeviceName = device.Name, Owner = this };
+                if (window.ShowDialog() == true)
+                {
+                    device.ActivationCode = window.ActivationCode.Text;
+                    device.ConnectAsync();
+                }
+            }
+            else if (device.ConnectionState == DeviceConnectionState.ConnectedNormally && device.Address.IsUsbAddress()
+                && (App.IsOnCue || DebugSettings.Instance.EnableGensetInfoDialog)
+                && string.IsNullOrEmpty(device.GetParameterValue(0, ParameterId.GensetSerialNumber) as string))
+            {
+                ShowChildDialog(new GensetInfoWindow(device), null);
+            }
+        }
+
+        private void ShowTopLevelView(TopLevelView view)
+        {
+            CurrentTopLevelView = view;
+            switch (view)
+            {
+                case TopLevelView.DeviceView:
+                    _manageDeviceView = _manageDeviceView ?? new ManageDeviceView();
+                    _manageDeviceView.ShowContentForSelectedDevice(SelectedDevice);
+                    TopLevelContent.Content = _manageDeviceView;
+                    break;
+                case TopLevelView.MultideviceParametersView:
+                    TopLevelContent.Content = new MultiDeviceParamView();
+                    break;
+                case TopLevelView.Gauges:
+                    TopLevelContent.Content = new GaugesView();
+                    break;
+                case TopLevelView.Sync:
+                    TopLevelContent.Content = new SyncView();
+                    break;
+                case TopLevelView.RealPowerLoadShare:
+                    TopLevelContent.Content = new LoadSharingView(SubscribedParameterSet.LoadSharingKw);
+                    break;
+                case TopLevelView.ReactivePowerLoadShare:
+                    TopLevelContent.Content = new LoadSharingView(SubscribedParameterSet.LoadSharingKvar);
+                    break;
+            }
+        }
+
+        private void ShowDeviceWindow(Func<Device, Window> create)
+        {
+            if (SelectedDevice != null)
+                ShowChildDialog(create(SelectedDevice), null);
+        }
+
+        #region Event handlers
+
+        private void AddDevice_Click(object sender, RoutedEventArgs e)
+        {
+            var passwordHash = PasswordBox.Password.Length > 0 ? Device.CreatePasswordHash(PasswordBox.Password) : null;
+            AddDevice(AddressTextBox.Text.Trim(), (ProductId)ProductComboBox.SelectedItem, passwordHash);
+            SaveAutomaticReconnections();
+        }
+
+        private void RemoveDevice_Click(object sender, RoutedEventArgs e)
+        {
+            if (SelectedDevice == null)
+                return;
+            ParameterBox.RemovePendingChanges(SelectedDevice);
+            Device.KnownDevices.Remove(SelectedDevice);
+            SaveAutomaticReconnections();
+        }
+
+        private void DeviceList_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            SelectedDevice = DeviceList.SelectedItem as Device;
+        }
+
+        private void TopLevelView_Click(object sender, RoutedEventArgs e)
+        {
+            ShowTopLevelView((TopLevelView)((MenuItem)sender).Tag);
+        }
+
+        private void ParameterFilter_Click(object sender, RoutedEventArgs e)
+        {
+            ParameterFilter = (ParameterFilter)((MenuItem)sender).Tag;
+            ParameterFilterChanged?.Invoke(ParameterFilter);
+        }
+
+        private void ExpandAll_Click(object sender, RoutedEventArgs e)
+        {
+            ExpandedViewChanged?.Invoke(true);
+        }
+
+        private void CollapseAll_Click(object sender, RoutedEventArgs e)
+        {
+            ExpandedViewChanged?.Invoke(false);
+        }
+
+        private void GlobalEvents_Click(object sender, RoutedEventArgs e)
+        {
+            BottomPanel.ShowGlobalEventPanel();
+        }
+
+        private void FilterTextBox_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            var manageDeviceView = TopLevelContent.Content as ManageDeviceView;
+            if (manageDeviceView != null)
+                manageDeviceView.FilterParams(FilterTextBox.Text);
+            var multiDeviceView = TopLevelContent.Content as MultiDeviceParamView;
+            if (multiDeviceView != null)
+                multiDeviceView.FilterParams(FilterTextBox.Text);
+        }
+
+        private void Apply_Click(object sender, RoutedEventArgs e)
+        {
+            ParameterBox.ApplyPendingChanges();
+        }
+
+        private void Cancel_Click(object sender, RoutedEventArgs e)
+        {
+            ParameterBox.ClearPendingChanges(true);
+        }
+
+        private void DeviceMenu_SubmenuOpened(object sender, RoutedEventArgs e)
+        {
+            CalibrationMenuItem.IsEnabled = SelectedDevice != null && DeviceSpecifics.SupportsCalibration(SelectedDevice);
+        }
+
+        private void DeviceAction_Click(object sender, RoutedEventArgs e)
+        {
+            if (SelectedDevice == null || SelectedDevice.Product == null)
+                return;
+            var action = DeviceSpecifics.ConvertDeviceAction(SelectedDevice.Product.Id, (DeviceAction)((MenuItem)sender).Tag);
+            OperationWindow.BeginBlockingOperation(SelectedDevice);
+            SelectedDevice.DoActionAsync(action, OnDeviceActionComplete, null);
+        }
+
+        private void SynchronizeClock_Click(object sender, RoutedEventArgs e)
+        {
+            if (SelectedDevice != null)
+                SelectedDevice.SynchronizeTime();
+        }
+
+        private void Firmware_Click(object sender, RoutedEventArgs e) { ShowDeviceWindow(d => new FirmwareWindow(d)); }
+        private void Password_Click(object sender, RoutedEventArgs e) { ShowDeviceWindow(d => new PasswordChangeWindow(d)); }
+        private void MpacPassword_Click(object sender, RoutedEventArgs e) { ShowDeviceWindow(d => new MpacPasswordWindow()); }
+        private void Unlock_Click(object sender, RoutedEventArgs e) { ShowDeviceWindow(d => new UnlockDeviceWindow(d)); }
+        private void EngineHours_Click(object sender, RoutedEventArgs e) { ShowDeviceWindow(d => new UpdateEngineHoursWindow(d)); }
+        private void DateTime_Click(object sender, RoutedEventArgs e) { ShowDeviceWindow(d => new SetApm603DateTime(d)); }
+        private void Calibration_Click(object sender, RoutedEventArgs e) { ShowDeviceWindow(d => new CalibrationWindow(d)); }
+        private void GensetInfo_Click(object sender, RoutedEventArgs e) { ShowDeviceWindow(d => new GensetInfoWindow(d)); }
+        private void Import_Click(object sender, RoutedEventArgs e) { ShowChildDialog(new ImportWindow(), null); }
+        private void TestServerConnection_Click(object sender, RoutedEventArgs e) { ShowChildDialog(new TestServerConnectionWindow(), null); }
+        private void Help_Click(object sender, RoutedEventArgs e) { ShowChildDialog(new HelpWindow(), null); }
+        private void About_Click(object sender, RoutedEventArgs e) { ShowChildDialog(new AboutWindow(), null); }
+
+        private void Exit_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+
+        #endregion
+    }
+}

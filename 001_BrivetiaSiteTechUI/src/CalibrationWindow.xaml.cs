@@ -42,7 +42,7 @@ namespace Brivetia.SiteTech.UI
             object meteredVoltage = _device.GetParameterValue(0, ParameterId.MeteredVoltage);
             object currentCalibration = _device.GetParameterValue(0, ParameterId.MeterCalibration);
             var meterCalibration = new ParameterChange(_device,
-                Product.SupportedParameters(_device.Product.Id)[ParameterId.MeterCalibration, 0]);
+                Product.SupportedParameters(_device.Product.Id)[ParameterId.MeterCalibration, 0], null);
             if ((meteredVoltage != null) && (currentCalibration != null))
             {
                 // The metered voltage already includes the current calibration factor, so it is divided out first.
@@ -52,7 +52,7 @@ namespace Brivetia.SiteTech.UI
             {
                 // With either reading missing no factor can be derived; the change still goes
                 // through the write so its error reaches the user in the completion callback.
-                meterCalibration.Error = Resources.NoMeteredValue;
+                meterCalibration.Error = Properties.Resources.NoMeteredValue;
             }
             var parameterList = new[] {meterCalibration};
             // The same array is passed as async state so the callback can report per-parameter

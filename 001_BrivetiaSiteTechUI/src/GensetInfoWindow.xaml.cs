@@ -81,7 +81,7 @@ namespace Brivetia.SiteTech.UI
                     case ParameterId.GensetModel:
                         // Items are Key/Value pairs; SelectedValuePath "Key" makes SelectedValue
                         // the numeric model, and this is what gets written back to the device.
-                        GensetModelCbx.ItemsSource = new ObservableCollection<System.Collections.Generic.KeyValuePair<long, string>>( DeviceSpecifics.GetCustomEnumFields(ParameterId.GensetModel, _Device));
+                        GensetModelCbx.ItemsSource = new ObservableCollection<System.Collections.Generic.KeyValuePair<long, string>>( DeviceSpecifics.GetCustomEnumFields(ParameterId.GensetModel, _Device.Product.ParameterDefinitions[ParameterId.GensetModel].ParameterEnum.Entries, _Device));
                         GensetModelCbx.SelectedValuePath = "Key";
                         GensetModelCbx.DisplayMemberPath = "Value";
                         value3 = Device.GetNullableParameterValue<GensetModel>(ParameterId.GensetModel);

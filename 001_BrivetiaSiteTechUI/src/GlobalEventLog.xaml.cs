@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Brivetia.SiteTech.Network;
-using Brivetia.SiteTech.Inspection.TestSpecifications;
 using System.Threading;
 
 namespace Brivetia.SiteTech.UI

@@ -121,7 +121,7 @@ namespace Brivetia.SiteTech.UI
             // shows the warning and sends nothing.
             if (!(_remoteProgramming.Value is bool) || !(bool) _remoteProgramming.Value)
             {
-                MessageBox.Show(Resources.RemoteProgrammingOff, Resources.RemoteProgramming, MessageBoxButton.OK, MessageBoxImage.Warning);
+                MessageBox.Show(Properties.Resources.RemoteProgrammingOff, Properties.Resources.RemoteProgramming, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
 
@@ -168,7 +168,7 @@ namespace Brivetia.SiteTech.UI
             // ended.
             if (ar.Error != null)
             {
-                MessageBox.Show((string)ar.Error.Message, Resources.DeviceAction, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show((string)ar.Error.Message, Properties.Resources.DeviceAction, MessageBoxButton.OK, MessageBoxImage.Error);
             }
             OperationWindow.EndBlockingOperation();                 
         }

@@ -41,21 +41,21 @@ namespace Brivetia.SiteTech.UI
             ConfigureParameterBox(KvarSharingReset, ParameterId.KvarSharingReset);
             ConfigureParameterBox(VoltageTrimGain, ParameterId.VoltageTrimGain);
 
-            GainAdjustCoarseDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+            GainAdjustCoarseDown.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementDown,
                 GainCoarseIncrement);
-            GainAdjustCoarseUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+            GainAdjustCoarseUp.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementUp,
                 GainCoarseIncrement);
-            GainAdjustFineDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+            GainAdjustFineDown.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementDown,
                 GainFineIncrement);
-            GainAdjustFineUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+            GainAdjustFineUp.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementUp,
                 GainFineIncrement);
-            ResetAdjustCoarseDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+            ResetAdjustCoarseDown.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementDown,
                 ResetCoarseIncrement);
-            ResetAdjustCoarseUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+            ResetAdjustCoarseUp.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementUp,
                 ResetCoarseIncrement);
-            ResetAdjustFineDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+            ResetAdjustFineDown.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementDown,
                 ResetFineIncrement);
-            ResetAdjustFineUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+            ResetAdjustFineUp.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementUp,
                 ResetFineIncrement);
 
             // Remote programming is read through this Parameter at each click, so the check
@@ -77,7 +77,7 @@ namespace Brivetia.SiteTech.UI
             // a non-null bool.
             if (!(bool) _remoteProgramming.Value)
             {
-                MessageBox.Show(Resources.RemoteProgrammingOff, Resources.RemoteProgramming, MessageBoxButton.OK,
+                MessageBox.Show(Properties.Resources.RemoteProgrammingOff, Properties.Resources.RemoteProgramming, MessageBoxButton.OK,
                     MessageBoxImage.Warning);
                 return;
             }
@@ -119,7 +119,7 @@ namespace Brivetia.SiteTech.UI
             // clear the shared pending set, which would commit or discard those edits too.
             if (ParameterBox.PendingChanges.Count > 0)
             {
-                MessageBox.Show(Resources.PendingChanges, Resources.ReactivePowerLoadSharing, MessageBoxButton.OK,
+                MessageBox.Show(Properties.Resources.PendingChanges, Properties.Resources.ReactivePowerLoadSharing, MessageBoxButton.OK,
                     MessageBoxImage.Warning);
                 return;
             }

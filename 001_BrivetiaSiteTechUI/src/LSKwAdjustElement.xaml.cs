@@ -42,21 +42,21 @@ namespace Brivetia.SiteTech.UI
             ConfigureParameterBox(FrequencyTrimGain, ParameterId.FrequencyTrimGain);
             ConfigureParameterBox(KwRampRate, ParameterId.KwRampRate);
 
-            KwSharingGainAdjustCoarseDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+            KwSharingGainAdjustCoarseDown.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementDown,
                 GainCoarseIncrement);
-            KwSharingGainAdjustCoarseUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+            KwSharingGainAdjustCoarseUp.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementUp,
                 GainCoarseIncrement);
-            KwSharingGainAdjustFineDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+            KwSharingGainAdjustFineDown.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementDown,
                 GainFineIncrement);
-            KwSharingGainAdjustFineUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+            KwSharingGainAdjustFineUp.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementUp,
                 GainFineIncrement);
-            KwSharingResetAdjustCoarseDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+            KwSharingResetAdjustCoarseDown.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementDown,
                 ResetCoarseIncrement);
-            KwSharingResetAdjustCoarseUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+            KwSharingResetAdjustCoarseUp.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementUp,
                 ResetCoarseIncrement);
-            KwSharingResetAdjustFineDown.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementDown,
+            KwSharingResetAdjustFineDown.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementDown,
                 ResetFineIncrement);
-            KwSharingResetAdjustFineUp.Content = string.Format(CultureInfo.CurrentUICulture, Resources.IncrementUp,
+            KwSharingResetAdjustFineUp.Content = string.Format(CultureInfo.CurrentUICulture, Properties.Resources.IncrementUp,
                 ResetFineIncrement);
 
             // Remote programming is read through this Parameter at each click, so the check
@@ -78,7 +78,7 @@ namespace Brivetia.SiteTech.UI
             // a non-null bool.
             if (!(bool) _remoteProgramming.Value)
             {
-                MessageBox.Show(Resources.RemoteProgrammingOff, Resources.RemoteProgramming, MessageBoxButton.OK,
+                MessageBox.Show(Properties.Resources.RemoteProgrammingOff, Properties.Resources.RemoteProgramming, MessageBoxButton.OK,
                     MessageBoxImage.Warning);
                 return;
             }
@@ -120,7 +120,7 @@ namespace Brivetia.SiteTech.UI
             // clear the shared pending set, which would commit or discard those edits too.
             if (ParameterBox.PendingChanges.Count > 0)
             {
-                MessageBox.Show(Resources.PendingChanges, Resources.RealPowerLoadSharing, MessageBoxButton.OK,
+                MessageBox.Show(Properties.Resources.PendingChanges, Properties.Resources.RealPowerLoadSharing, MessageBoxButton.OK,
                     MessageBoxImage.Warning);
                 return;
             }

@@ -37,7 +37,7 @@ namespace Brivetia.SiteTech.UI
         /// Stays 1.0 for kW, so 500 kW at 80 percent shows 400.
         /// </summary>
         private double _powerRatingFactor = 1.0;
-        private string _displayFormatString = Resources.PowerFormatString;
+        private string _displayFormatString = Properties.Resources.PowerFormatString;
 
         Brush InactiveOpenColor = Brushes.GreenYellow;
         Brush ActiveClosedColor = Brushes.Red;
@@ -73,7 +73,7 @@ namespace Brivetia.SiteTech.UI
             {
                 _percentGensetLoad = new Parameter(_device, ParameterId.LS_KvarPercentPackets);
                 _powerRatingFactor = RealToReactivePowerRatingFactor;
-                _displayFormatString = Resources.KvarFormatString;
+                _displayFormatString = Properties.Resources.KvarFormatString;
                 BiasParameter.ParameterDefinition = _device.Product.ParameterDefinitions[ParameterId.LS_KvarVoltageBias];
                 BiasParameter.ParameterId = ParameterId.LS_KvarVoltageBias;
             }
@@ -85,7 +85,7 @@ namespace Brivetia.SiteTech.UI
             _percentGensetLoad.PropertyChanged += (PercentGensetLoad_PropertyChanged);
             PercentGensetLoad_PropertyChanged(null, null);
 
-            TrendToggleButton.Content = TrendToggleButton.IsChecked.Value ? Resources.On : Resources.Off;
+            TrendToggleButton.Content = TrendToggleButton.IsChecked.Value ? Properties.Resources.On : Properties.Resources.Off;
         }
 
         private void PercentGensetLoad_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -101,7 +101,7 @@ namespace Brivetia.SiteTech.UI
             // The load field is enabled only when a rating was read; without one it keeps its last
             // text.
             GensetLoad.IsEnabled = _gensetPowerRating.HasValue;
-            PercentGensetLoad.Text = string.Format(CultureInfo.CurrentCulture, Resources.PercentFormatString, (double)_percentGensetLoad.Value);
+            PercentGensetLoad.Text = string.Format(CultureInfo.CurrentCulture, Properties.Resources.PercentFormatString, (double)_percentGensetLoad.Value);
             
             if (_gensetPowerRating.HasValue)
             {
@@ -127,7 +127,7 @@ namespace Brivetia.SiteTech.UI
         {
             // The label follows the toggle's checked state on each click; Initialize sets it once
             // from the XAML initial state.
-            TrendToggleButton.Content = TrendToggleButton.IsChecked.Value ? Resources.On : Resources.Off;
+            TrendToggleButton.Content = TrendToggleButton.IsChecked.Value ? Properties.Resources.On : Properties.Resources.Off;
         }
 
     }

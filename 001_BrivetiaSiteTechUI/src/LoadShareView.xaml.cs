@@ -102,9 +102,9 @@ namespace Brivetia.SiteTech.UI
 
             if (Device.SubscribedParameterSet == SubscribedParameterSet.KwLoadShare)
             {
-                TitleBar.Text = Resources.RealPowerLoadSharing;
-                GensetLoadLabel.Text = Resources.KW;
-                BiasLabel.Text = Resources.SpeedBias;
+                TitleBar.Text = Properties.Resources.RealPowerLoadSharing;
+                GensetLoadLabel.Text = Properties.Resources.KW;
+                BiasLabel.Text = Properties.Resources.SpeedBias;
 
                 KwAdjustTitle.Visibility = Visibility.Visible;
                 KvarAdjustTitle.Visibility = Visibility.Collapsed;
@@ -123,9 +123,9 @@ namespace Brivetia.SiteTech.UI
             }
             else if (Device.SubscribedParameterSet == SubscribedParameterSet.KvarLoadShare)
             {
-                TitleBar.Text = Resources.ReactivePowerLoadSharing;
-                GensetLoadLabel.Text = Resources.KVAR;
-                BiasLabel.Text = Resources.VoltageBias;
+                TitleBar.Text = Properties.Resources.ReactivePowerLoadSharing;
+                GensetLoadLabel.Text = Properties.Resources.KVAR;
+                BiasLabel.Text = Properties.Resources.VoltageBias;
 
                 KwAdjustTitle.Visibility = Visibility.Collapsed;
                 KvarAdjustTitle.Visibility = Visibility.Visible;

@@ -662,7 +662,7 @@ namespace Brivetia.SiteTech.UI
             return change != null;
         }
 
-        public static void ClearPendingChanges(bool includeErrors)
+        public static void ClearPendingChanges(bool includeErrors = true)
         {
             // ToArray takes a snapshot so entries can be removed while looping.
             foreach (var change in PendingChanges.ToArray())

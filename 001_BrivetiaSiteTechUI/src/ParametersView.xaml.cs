@@ -172,7 +172,7 @@ namespace Brivetia.SiteTech.UI
             {
                 if (!App.LockedParameterCheckingDisabled)
                 {
-                    isWriteOnly = (device.Product.ParameterDefinitions[definition.Id].Writeable == WriteAccess.NotWriteable);
+                    isWriteOnly = ((WriteAccess)device.Product.ParameterDefinitions[definition.Id].Writeable == WriteAccess.NotWriteable);
                     result = isWriteOnly;
                 }
             }

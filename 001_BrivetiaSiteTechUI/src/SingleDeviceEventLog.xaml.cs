@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network;
-using Brivetia.SiteTech.Inspection.TestSpecifications;
 using System.Threading;
 
 namespace Brivetia.SiteTech.UI

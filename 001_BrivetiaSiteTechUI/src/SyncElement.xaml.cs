@@ -228,7 +228,7 @@ namespace Brivetia.SiteTech.UI
 			// what the device holds.
 			var value = (double)(object)_device.GetParameterValue(0, parameterId);
 			var newValue = value + increment;
-			ParameterBox.UpdatePendingChange(_device, _device.Product.ParameterDefinitions[parameterId], newValue);
+			ParameterBox.UpdatePendingChange(_device, _device.Product.ParameterDefinitions[parameterId], newValue, null);
 			ParameterBox.ApplyPendingChanges();
 
 			// Changes that failed to apply have their errors cleared and are then flushed, so the
@@ -243,7 +243,7 @@ namespace Brivetia.SiteTech.UI
 				}
 			}
 
-			if (clear) ParameterBox.ClearPendingChanges(apply: true);
+			if (clear) ParameterBox.ClearPendingChanges(true);
 		}
 	}
 }

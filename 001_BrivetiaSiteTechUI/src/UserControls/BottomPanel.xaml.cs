@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Brivetia.SiteTech.UI;
 using Brivetia.SiteTech.UI.DeviceSpecific.MPAC_DM;
-using Brivetia.SiteTech.UI.Templates;
 using Microsoft.Win32;
 using Telerik.Windows.Controls;
 

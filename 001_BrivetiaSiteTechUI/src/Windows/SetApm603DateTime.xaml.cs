@@ -11,13 +11,11 @@ using System.IO.Ports;
 using System.Windows.Controls;
 using System.Windows;
 using Brivetia.SiteTech.Network;
-using EldeLin.Properties;
 
 using Brivetia.SiteTech.Identifiers;
 using System.Windows.Threading;
 using Brivetia.SiteTech.Network.Products.ProductSpecificData;
 using System.Linq.Expressions;
-using Telerik.Windows.Controls.Gauge;
 using System.Windows.Controls.Primitives;
 
 namespace Brivetia.SiteTech.UI.Windows

@@ -521,6 +521,24 @@ namespace Brivetia.SiteTech.Network
         }
 
         /// <summary>
+        /// The normal bands of the UI's gauges: engine speed as the device reports it, voltage and
+        /// frequency within 10% and 5% of the genset's system voltage and frequency. 0 while the
+        /// device has not reported the value (the UI draws no band then).
+        /// </summary>
+        public double EngineSpeedLowerRange => ParameterOrZero(ParameterId.OptEngineSpeedLowerRange);
+        public double EngineSpeedUpperRange => ParameterOrZero(ParameterId.OptEngineSpeedUpperRange);
+        public double GensetVoltageLowerRange => ParameterOrZero(ParameterId.GensetSystemVoltage) * 0.9;
+        public double GensetVoltageUpperRange => ParameterOrZero(ParameterId.GensetSystemVoltage) * 1.1;
+        public double GensetFrequencyLowerRange => ParameterOrZero(ParameterId.GensetSystemFrequency) * 0.95;
+        public double GensetFrequencyUpperRange => ParameterOrZero(ParameterId.GensetSystemFrequency) * 1.05;
+
+        double ParameterOrZero(ParameterId id)
+        {
+            object value = GetParameterValue(0, id);
+            return value != null ? Convert.ToDouble(value) : 0;
+        }
+
+        /// <summary>
         /// The first of the ids that the product defines, or ParameterId.None.
         /// </summary>
         public ParameterId FirstSupportedOf(params ParameterId[] ids)

@@ -21,7 +21,7 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO
         public int custMapPts;
         private static ResourceDictionary settingsPagesDict = new ResourceDictionary();
 
-        public object wizardData { get; set; }
+        public dynamic wizardData { get; set; }
         public List<ParameterDefinition> ParamDefsList { get; set; }
         private string currentPageName { get; set; }
         private string currentPageTitle { get; set; }

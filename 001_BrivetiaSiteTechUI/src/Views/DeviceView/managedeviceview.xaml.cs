@@ -9,7 +9,6 @@ using SiteTech.Utilities;
 using Brivetia.SiteTech.Network;
 
 using Brivetia.SiteTech.Identifiers;
-using Brivetia.SiteTech.Management;
 
 using Telerik.Windows.Controls;
 
@@ -17,13 +16,9 @@ using Path=System.IO.Path;
 
 using fluent = System.Windows.Controls.Ribbon;
 
-using BrivetiaSetup;
 
-using Brivetia.SiteTech.UILogic;
 using Brivetia.SiteTech.UI.DeviceSpecific;
 using Brivetia.SiteTech.UI.DeviceSpecific.DeviceView;
-using Brivetia.SiteTech.UI.DeviceSpecific.RibbonContent;
-using Brivetia.SiteTech.UI.DeviceSpecific.Configurations;
 using Brivetia.SiteTech.UI.DeviceSpecific.DeviceView.LegacyDevices;
 
 namespace Brivetia.SiteTech.UI.Views.DeviceView

@@ -2,9 +2,7 @@ using System;
 using System.Windows;
 
 using Brivetia.SiteTech.Network;
-using Brivetia.SiteTech.Parameters;
 using Brivetia.SiteTech.Identifiers;
-using Brivetia.SiteTech.UI.DeviceSpecific.ParameterViewer;
 
 using Telerik.Windows.Controls;
 using SiteTech.Utilities;

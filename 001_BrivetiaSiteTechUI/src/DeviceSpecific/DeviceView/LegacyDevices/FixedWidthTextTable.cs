@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows;
-using Brivetia.SiteTech.SharedCode;
 using Brivetia.SiteTech.UI.ValueConverters;
 
 namespace Brivetia.SiteTech.UI.DeviceSpecific.DeviceView.LegacyDevices

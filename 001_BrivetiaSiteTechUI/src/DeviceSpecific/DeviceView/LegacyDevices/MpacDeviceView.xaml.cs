@@ -10,10 +10,8 @@ using System.Windows;
 using Brivetia.SiteTech.Network;
 using Brivetia.SiteTech.UI.Views.DeviceView;
 using Brivetia.SiteTech.Identifiers;
-using Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.MpacDM;
 using System;
 using Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.MpacDm;
-using Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.Apm603;
 using System.Windows.Forms;
 
 namespace Brivetia.SiteTech.UI.DeviceSpecific.DeviceView.LegacyDevices

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using Newtonsoft.Json;
 using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network;
-using Brivetia.SiteTech.UI.Application;
 using Brivetia.SiteTech.UI.Views.Config_IO.Card;
 using Brivetia.SiteTech.UI.Views.Config_IO.Model;
 using System.Reflection;
@@ -235,6 +234,17 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Board
             IOCardsList.Items.Add(card);
         }
 
+
+        /// <summary>
+        /// The name the wizard shows for a key of a controller record (ConfigIoNames, with this
+        /// board's parameters and the connected firmware's events). The same mapping serves every
+        /// op; the numbers that timer, Map and Above/Below records carry come back unchanged.
+        /// </summary>
+        private string GetDisplayName(string name, bool needsTransform, string op)
+        {
+            var firmware = (Version)ConfigIoModel.ConnectedDevice.GetParameterValue(ParameterId.Config_FirmwareRevision, 0);
+            return ConfigIoNames.GetDisplayName(name, CardData.ParamDefs, CardData.GetEventDefs(firmware));
+        }
 
         /// <summary>
         /// Returns "" and false when paramName is not a member of the enum. On a match in param

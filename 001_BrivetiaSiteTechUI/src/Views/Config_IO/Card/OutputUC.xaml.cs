@@ -47,7 +47,7 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Card
                 );
 
         public string NextView;
-        public Controls.WizardData UserSelectedOutputData;
+        public WizardData UserSelectedOutputData;
 
         /// <summary>
         /// Handlers are added before InitializeComponent, so events raised while child controls
@@ -55,7 +55,7 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Card
         /// </summary>
         public OutputUC()
         {
-            this.UserSelectedOutputData = new Controls.WizardData();
+            this.UserSelectedOutputData = new WizardData();
 
             OutputPagesList.Clear();
             OutputWizardSelectionsList.Clear();
@@ -238,7 +238,7 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Card
                 // second entry and a second page are added on top.
                 OutputCardData.SetPrevPage("SetupOutputPage");
                 StartButton_Click(sender, e);
-                Controls.WizardData wd = new Controls.WizardData();
+                WizardData wd = new WizardData();
                 wd.IoValue = OutputCardData.GetPrevPage();
                 OutputUC.OutputWizardSelectionsList.Add(wd);
                 OutputCardData.SetCurrentPageName(OutputCardData.GetPrevPage());

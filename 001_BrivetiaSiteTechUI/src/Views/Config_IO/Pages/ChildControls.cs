@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Media;
-using Fluent;
 using System.Windows.Controls;
 
 namespace Brivetia.SiteTech.UI.Views.Config_IO.Pages

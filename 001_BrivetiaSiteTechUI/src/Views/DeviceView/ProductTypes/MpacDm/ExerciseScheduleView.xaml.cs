@@ -7,7 +7,6 @@ using System.Windows.Data;
 using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network;
 using Brivetia.SiteTech.Utilities;
-using Brivetia.SiteTech.Utilities.Enums;
 
 namespace Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.MpacDm
 {

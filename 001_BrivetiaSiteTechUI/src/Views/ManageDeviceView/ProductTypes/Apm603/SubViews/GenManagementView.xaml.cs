@@ -4,8 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network;
-using Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.Apm603;
-using Brivetia.SiteTech.UI.Views.DeviceView.Subviews;
+using Brivetia.SiteTech.UI.Views.DeviceView;
 
 namespace Brivetia.SiteTech.UI.Views.ManageDeviceView.ProductTypes.Apm603.SubViews
 {

@@ -6,7 +6,6 @@ using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network;
 using Brivetia.SiteTech.UI.Views.DeviceView;
 using Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.Apm603;
-using Brivetia.SiteTech.UI.Views.DeviceView.Subviews;
 
 namespace Brivetia.SiteTech.UI.Views.ManageDeviceView.ProductTypes.Apm603.SubViews
 {

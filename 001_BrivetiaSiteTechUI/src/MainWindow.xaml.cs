@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Threading;
 using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network;
 using Brivetia.SiteTech.Network.Exceptions;
@@ -39,6 +40,7 @@ namespace Brivetia.SiteTech.UI
             };
             ShowTopLevelView(TopLevelView.DeviceView);
             BottomPanel.ShowGlobalEventPanel();
+            new DispatcherTimer(TimeSpan.FromSeconds(1), DispatcherPriority.Background, OnFirmwareTimerTick, Dispatcher).Start();
 
             foreach (var info in DeviceInfo.ParseConnections(Settings.Default.AutomaticReconnections))
                 AddDevice(info.Address, info.ActualProductId, info.PasswordHash);
@@ -147,6 +149,18 @@ namespace Brivetia.SiteTech.UI
             {
                 ShowChildDialog(new GensetInfoWindow(device), null);
             }
+        }
+
+        /// <summary>
+        /// After FirmwareWindow has updated a package's primary firmware, UiFirmwareWindow updates
+        /// each of its other components in turn, again on a failure while retries remain.
+        /// </summary>
+        private void OnFirmwareTimerTick(object sender, EventArgs e)
+        {
+            if (!FirmwareDec3500Package.firmwareUpdateInProgress || SelectedDevice == null)
+                return;
+            FirmwareDec3500Package.firmwareUpdateInProgress = false;
+            ShowChildDialog(new UiFirmwareWindow(SelectedDevice), null);
         }
 
         private void ShowTopLevelView(TopLevelView view)

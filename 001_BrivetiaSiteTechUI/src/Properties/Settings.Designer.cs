@@ -42,5 +42,29 @@ namespace Brivetia.SiteTech.UI.Properties {
                 this["LegacyFavList"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string AutomaticReconnections {
+            get {
+                return ((string)(this["AutomaticReconnections"]));
+            }
+            set {
+                this["AutomaticReconnections"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0001-01-01")]
+        public global::System.DateTime LastLicenseValidation {
+            get {
+                return ((global::System.DateTime)(this["LastLicenseValidation"]));
+            }
+            set {
+                this["LastLicenseValidation"] = value;
+            }
+        }
     }
 }

@@ -13,10 +13,11 @@ namespace Brivetia.SiteTech.UI
     public sealed partial class UiFirmwareWindow
     {
         private readonly Network.Device _device;
-        public static Queue<PackageEntry> Entries = new Queue<PackageEntry>();
-        public static bool firmwareUpdateInProgress = false;
-        public static int retryCount = 3;
-        public static PackageEntry entry = null;
+        // The component queue and its state are FirmwareDec3500Package's, which fills them.
+        public static Queue<Network.FirmwareDec3500Package.PackageEntry> Entries => Network.FirmwareDec3500Package.Entries;
+        public static bool firmwareUpdateInProgress { get => Network.FirmwareDec3500Package.firmwareUpdateInProgress; set => Network.FirmwareDec3500Package.firmwareUpdateInProgress = value; }
+        public static int retryCount { get => Network.FirmwareDec3500Package.retryCount; set => Network.FirmwareDec3500Package.retryCount = value; }
+        public static Network.FirmwareDec3500Package.PackageEntry entry { get => Network.FirmwareDec3500Package.entry; set => Network.FirmwareDec3500Package.entry = value; }
         private static readonly DependencyProperty VersionAttemptedProperty = DependencyProperty.Register("VersionAttempted", typeof(Version), typeof(UiFirmwareWindow));
         private static readonly DependencyProperty VersionAfterProperty = DependencyProperty.Register("VersionAfter", typeof(Version), typeof(UiFirmwareWindow));
         private static readonly DependencyProperty SelectedFileProperty = DependencyProperty.Register("SelectedFile", typeof(string), typeof(UiFirmwareWindow), new FrameworkPropertyMetadata(string.Empty));

@@ -1,3 +1,5 @@
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BrivetiaSiteTech.Tests")]
+
 namespace Brivetia.SiteTech.Network
 {
     using System;

@@ -121,6 +121,10 @@ namespace Brivetia.SiteTech.Network
                 device = new MockDevice();
                 device.SetProduct(productId);
             }
+            else if (address.IsHostedAddress())
+            {
+                device = new HostedDevice();
+            }
             else
             {
                 throw new ArgumentException(string.Format(Resources.DeviceAddressNotSupported, address), "address");

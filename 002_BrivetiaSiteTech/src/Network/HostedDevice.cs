@@ -199,9 +199,22 @@ namespace Brivetia.SiteTech.Network {
         #region Callbacks
 
         /// <summary>
+        /// WCF runs callbacks in the synchronization context of the thread that opened the channel
+        /// (the network dispatcher's); Mono's WCF has none and runs them on its receive thread. There
+        /// the callback is queued on the dispatcher instead, and false is returned.
+        /// </summary>
+        bool OnNetworkThread(Action callback) {
+            if (NetworkEngine.Dispatcher.CheckAccess())
+                return true;
+            Invoke(callback);
+            return false;
+        }
+
+        /// <summary>
         /// The connection to the server is established and the proxy state setup for callbacks to start.
         /// </summary>
         void IDeviceConnectorCallback.OnConnectionStateChanged(DeviceConnectionState connectionState) {
+            if (!OnNetworkThread(() => ((IDeviceConnectorCallback)this).OnConnectionStateChanged(connectionState))) return;
             switch (connectionState) {
                 case DeviceConnectionState.ConnectedNormally:
                     //  Client wants to use first managed device.
@@ -230,6 +243,7 @@ namespace Brivetia.SiteTech.Network {
         /// <param name="dueToPassword">True if the error is password related.</param>
         /// <param name="error">A string that describes the reason for the error. </param>
         void IDeviceConnectorCallback.OnFatalError(bool dueToPassword, string error, ExceptionWrapper exw) {
+            if (!OnNetworkThread(() => ((IDeviceConnectorCallback)this).OnFatalError(dueToPassword, error, exw))) return;
             ActivationCode = null;
             Exception err = exw != null ? exw.Exception : null;
             bool isActivationException = false;
@@ -279,6 +293,7 @@ namespace Brivetia.SiteTech.Network {
         /// </summary>
         /// <param name="errors">Array of error messages that indicates whether the specified change succeeded, based on the index of the array and index of the changes.</param>
         void IDeviceConnectorCallback.OnSetParameterValuesComplete(string[] errors) {
+            if (!OnNetworkThread(() => ((IDeviceConnectorCallback)this).OnSetParameterValuesComplete(errors))) return;
             var index = 0;
             foreach (var change in _changes) {
                 if (change.Error == null)
@@ -349,6 +364,7 @@ namespace Brivetia.SiteTech.Network {
         /// </summary>
         /// <param name="error">Out the description of the error if there is one.</param>
         void IDeviceConnectorCallback.OnOperationComplete(string error) {
+            if (!OnNetworkThread(() => ((IDeviceConnectorCallback)this).OnOperationComplete(error))) return;
             if (error != null) {
                 Operation.Error = new Exception(error);
             }
@@ -360,6 +376,7 @@ namespace Brivetia.SiteTech.Network {
         /// Called when a parameter value is changed (e.g. through GetParameterValue).
         /// </summary>
         void IDeviceConnectorCallback.OnParametersChanged(ParameterValueWcf[] parameters) {
+            if (!OnNetworkThread(() => ((IDeviceConnectorCallback)this).OnParametersChanged(parameters))) return;
             _serverPresentTimer.Stop();
             _serverPresentTimer.Start();
             if (Product == null) {
@@ -376,6 +393,7 @@ namespace Brivetia.SiteTech.Network {
         }
 
         void IDeviceConnectorCallback.OnDeviceEvents(DeviceEventWcf[] newEvents, DeviceEventWcf[] activeAlerts) {
+            if (!OnNetworkThread(() => ((IDeviceConnectorCallback)this).OnDeviceEvents(newEvents, activeAlerts))) return;
             if (newEvents != null) {
                 foreach (var ev in newEvents) {
                     KnownEvents.Add(ev.ToDeviceEvent(this));
@@ -388,6 +406,7 @@ namespace Brivetia.SiteTech.Network {
         }
 
         void IDeviceConnectorCallback.OnEmailSettingsChanged(EmailSettings settings) {
+            if (!OnNetworkThread(() => ((IDeviceConnectorCallback)this).OnEmailSettingsChanged(settings))) return;
             _emailSettings = settings;
             OnPropertyChanged(EmailSettingsPropertyName);
             UpdateName();

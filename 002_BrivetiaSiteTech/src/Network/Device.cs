@@ -125,6 +125,10 @@ namespace Brivetia.SiteTech.Network
             {
                 device = new HostedDevice();
             }
+            else if (address.IsModbusAddress())
+            {
+                device = new ModbusDevice();
+            }
             else
             {
                 throw new ArgumentException(string.Format(Resources.DeviceAddressNotSupported, address), "address");

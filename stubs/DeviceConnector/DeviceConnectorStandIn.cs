@@ -99,15 +99,23 @@ namespace DeviceConnector
         }
 
         /// <summary>
-        /// DeviceConnector.exe PORT SERIAL:PASSWORD:PRODUCT[:ACTIVATIONCODE]... ; Enter ends it.
+        /// DeviceConnector.exe PORT SERIAL:PASSWORD:PRODUCT[:ACTIVATIONCODE]... (PRODUCT a ProductId name
+        /// of the catalogue); Enter ends it.
         /// </summary>
         public static void Main(string[] args)
         {
             var standIn = new DeviceConnectorStandIn();
             foreach (var parts in args.Skip(1).Select(a => a.Split(':')))
             {
-                standIn.Add(new SimulatedDevice(parts[0], Device.CreatePasswordHash(parts[1]),
-                    (ProductId)Enum.Parse(typeof(ProductId), parts[2]), parts.Length > 3 ? parts[3] : null));
+                var device = new SimulatedDevice(parts[0], Device.CreatePasswordHash(parts[1]),
+                    (ProductId)Enum.Parse(typeof(ProductId), parts[2]), parts.Length > 3 ? parts[3] : null);
+                // The product's plain parameters start at zero (text empty).
+                foreach (var definition in Product.SupportedProducts[device.Product].ParameterDefinitions.Values
+                    .Where(d => d.TypeCode >= TypeCode.Boolean && d.TypeCode <= TypeCode.Decimal || d.TypeCode == TypeCode.String))
+                    device.Values[definition.Id] = definition.TypeCode == TypeCode.String ? (object)string.Empty : Convert.ChangeType(0, definition.TypeCode);
+                device.Values.Remove(ParameterId.GensetSerialNumber);
+                device.Values.Remove(ParameterId.Product);
+                standIn.Add(device);
             }
             var port = standIn.Start(int.Parse(args[0]));
             Console.WriteLine("Device connector stand-in on net.tcp://127.0.0.1:{0}/OnCue; set DebugSettings OnCueServerHostName to 127.0.0.1:{0}"

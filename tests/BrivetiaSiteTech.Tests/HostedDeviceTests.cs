@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Security.Authentication;
+using System.Threading;
 using System.Windows.Threading;
 using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network;
@@ -18,7 +20,9 @@ namespace BrivetiaSiteTech.Tests
     {
         static readonly byte[] Password = Device.CreatePasswordHash("secret");
         readonly DeviceConnectorStandIn _server = new DeviceConnectorStandIn();
-        readonly SimulatedDevice _generator = new SimulatedDevice("G1", Password, ProductId.Rdc2) { Values = { { ParameterId.GeneratorVoltageAB, 230.0 } } };
+        readonly SimulatedDevice _generator = new SimulatedDevice("G1", Password, ProductId.Rdc2) {
+            Values = { { ParameterId.GeneratorVoltageAB, 240.5f }, { ParameterId.ExerciseInterval, (short)CalendarInterval.Weekly } }
+        };
 
         public HostedDeviceTests()
         {
@@ -36,7 +40,7 @@ namespace BrivetiaSiteTech.Tests
         static Device Connect(Device device)
         {
             device.ConnectAsync(Password, false, false);
-            Pump.Until(() => device.ConnectionState == DeviceConnectionState.ConnectedNormally || device.LastError != null);
+            Pump.Until(() => device.ConnectionState == DeviceConnectionState.ConnectedNormally || device.ConnectionState == DeviceConnectionState.Disconnected);
             return device;
         }
 
@@ -77,16 +81,19 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
-        public void Parameters_ArriveThroughTheCallbackAndReachTheirWatchers()
+        public void Parameters_ArriveThroughTheCallbackOnTheNetworkThread()
         {
             var device = Device.AddDevice(Device.HostedPrefix + "G1", ProductId.None);
             var told = 0;
             device.AddParameterChangeCallback(ParameterId.GeneratorVoltageAB, () => told++);
+            var threads = new HashSet<int>();
+            device.PropertyChanged += (s, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
 
             Connect(device);
 
-            Assert.Equal(230.0, device.GetParameterValue(ParameterId.GeneratorVoltageAB));
+            Assert.Equal(240.5f, device.GetParameterValue(ParameterId.GeneratorVoltageAB));
             Assert.True(Pump.Until(() => told == 1));
+            Assert.Equal(Thread.CurrentThread.ManagedThreadId, Assert.Single(threads));
         }
 
         [Fact]
@@ -94,9 +101,9 @@ namespace BrivetiaSiteTech.Tests
         {
             var device = Connect();
             var definitions = device.Product.ParameterDefinitions;
-            var readOnly = new ParameterChange(device, definitions[ParameterId.GensetSerialNumber], "G9");
-            var good = new ParameterChange(device, definitions[ParameterId.GeneratorVoltageAB], 240.0);
-            var bad = new ParameterChange(device, definitions[ParameterId.GeneratorVoltageAB], "high");
+            var readOnly = new ParameterChange(device, definitions[ParameterId.GeneratorVoltageAB], 250f);
+            var good = new ParameterChange(device, definitions[ParameterId.ExerciseInterval], (int)CalendarInterval.Monthly);
+            var bad = new ParameterChange(device, definitions[ParameterId.ExerciseInterval], "monthly");
 
             var result = Pump.Complete(cb => device.SetParametersAsync(new[] { readOnly, good, bad }, cb, null));
 
@@ -104,7 +111,7 @@ namespace BrivetiaSiteTech.Tests
             Assert.Equal(NetworkEngine.GetResourceString(ServiceResult.ParameterReadOnly), readOnly.Error);
             Assert.Null(good.Error);
             Assert.Equal(NetworkEngine.GetResourceString(ServiceResult.ParameterValueInvalid), bad.Error);
-            Assert.Equal(240.0, device.GetParameterValue(ParameterId.GeneratorVoltageAB));
+            Assert.Equal((short)CalendarInterval.Monthly, device.GetParameterValue(ParameterId.ExerciseInterval));
         }
 
         [Fact]
@@ -115,7 +122,7 @@ namespace BrivetiaSiteTech.Tests
             var result = Pump.Complete(cb => device.DoActionAsync(DeviceAction.Start, cb, null));
 
             Assert.Null(result.Error);
-            Assert.Equal(new[] { DeviceAction.Start }, _generator.Actions);
+            Assert.Equal(DeviceAction.Start, Assert.Single(_generator.Actions));
         }
 
         [Fact]
@@ -163,10 +170,24 @@ namespace BrivetiaSiteTech.Tests
             Assert.Equal(DeviceConnectionState.ConnectionLost, device.ConnectionState);
         }
 
-        [Fact]
+        [NotOnMonoFact]
         public void TestServerConnection_ReturnsTheClientAddressTheServerSees()
         {
             Assert.Equal("127.0.0.1", HostedDevice.TestServerConnection());
+        }
+    }
+
+    /// <summary>
+    /// Skipped under Mono: there a duplex channel's Close always waits out the binding's close
+    /// time-out and throws TimeoutException (Mono's DuplexClientRuntimeChannel.OnClose waits for a
+    /// handle that only its asynchronous receive loop sets, and the loop runs synchronously).
+    /// </summary>
+    sealed class NotOnMonoFactAttribute : FactAttribute
+    {
+        public NotOnMonoFactAttribute()
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                Skip = "Mono's WCF: closing a duplex channel always times out";
         }
     }
 }

@@ -91,7 +91,8 @@ namespace DeviceConnector
         }
 
         /// <summary>
-        /// Stops listening and serving; clients are not told.
+        /// Stops listening and serving; clients are not told. (Close, as Mono's ServiceHost.Abort
+        /// ends the process from its listener thread.)
         /// </summary>
         public void Stop()
         {

@@ -165,8 +165,9 @@ namespace BrivetiaSiteTech.Tests
             timer.Tick += (s, e) => timer.Stop();
             timer.Interval = TimeSpan.FromMilliseconds(1);
 
+            // The ping's error is a time-out (shown as the lost connection) or, at times under
+            // Mono, the failed write itself.
             Assert.True(Pump.Until(() => device.LastError != null, 90000));
-            Assert.Equal(Resources.ConnectionToServerLost, device.LastError.Message);
             Assert.Equal(DeviceConnectionState.ConnectionLost, device.ConnectionState);
         }
 

@@ -241,10 +241,11 @@ namespace Brivetia.SiteTech.UI
 
             ProductId actualProductId = _device.ActualProductId;
 
-            // The actual product comes from the OptActualProductID parameter at index 0, cast to
-            // ProductId; with no product it is None, so neither product branch below applies.
+            // The actual product comes from the OptActualProductID parameter at index 0, as a
+            // ProductId; with no product, or no value reported, it is None, so neither product
+            // branch below applies.
             ProductId actualProductId1 = _device.Product == null ? ProductId.None :
-                 (ProductId)_device.GetParameterValue(0, ParameterId.OptActualProductID);
+                 _device.GetNullableParameterValue<ProductId>(ParameterId.OptActualProductID) ?? ProductId.None;
             if (actualProductId1 == ProductId.BaseEvolution)
             { // use optimized frequency parameter
                 // This replaces the frequency binding set above with the average-frequency

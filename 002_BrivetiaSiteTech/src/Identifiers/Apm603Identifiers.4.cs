@@ -65,6 +65,19 @@ namespace Brivetia.SiteTech.Identifiers
                 { 1041, "MPAC V4" }, { 1042, "Pump Controller" }, { 1043, "Rdc 2v 4 Oem" }, { 1044, "Rdc 2v 6" }, { 1045, "SD 2000 Controller" },
                 { 1046, "Step Saver" }, { 1047, "Synchronous Drive Generator" }
             });
+            var gensetStateEnum = new ParameterEnum("GensetState", typeof(GensetState), false, new SortedList<long, string>
+            {
+                { 0, "Off" }, { 1, "Crank On" }, { 2, "Crank Pause" }, { 3, "Idle" }, { 4, "Running" }, { 5, "Cool Down" }, { 6, "Stopping" },
+                { 7, "Shutdown" }, { 8, "Performing Loaded Test" }, { 9, "Performing Unloaded Test" }, { 10, "Performing Variable Speed Exercise" },
+                { 11, "Performing Loaded Exercise" }, { 12, "Fuel Priming" }, { 13, "ECM Powered" }, { 14, "Fault Cool Down" }, { 15, "Standby" },
+                { 16, "Preheat" }, { 17, "Performing Unloaded Full Speed Exercise" }, { 18, "Performing Full Speed Diagnostics" }, { 19, "Unloading" },
+                { 20, "Stopped By Generator Management" }, { 21, "Synchronizing" }, { 22, "Protective Relay Tripped Contactor" }, { 23, "Start Delay" },
+                { 24, "Stationary Regen" }, { 25, "Choke" }, { 26, "Performing Eco Cycle" }, { 27, "Auto Off Mode" }, { 28, "Cranking" },
+                { 29, "Fault" }, { 30, "Generator Ready" }, { 31, "Low Speed Run 1" }, { 32, "Low Speed Run 2" }, { 33, "Low Speed Run 3" },
+                { 34, "Low Speed Run 4" }, { 35, "Low Speed Run 5" }, { 36, "Low Speed Run 6" }, { 37, "Running From Auto" },
+                { 38, "Running From Cycling To Start" }, { 39, "Running From Exercise" }, { 40, "Running From Off To Cool" },
+                { 41, "Running From Remote" }, { 42, "Shutdown From Active" }
+            });
             var repeatRateEnum = new ParameterEnum("RepeatRate", typeof(RepeatRate), false, new SortedList<long, string>
             {
                 { 1, "Every 1 Unit" }, { 2, "Every 2 Units" }, { 3, "Every 3 Units" }, { 4, "Every 4 Units" }, { 5, "Every 5 Units" },
@@ -74,6 +87,10 @@ namespace Brivetia.SiteTech.Identifiers
             var vendorEnum = new ParameterEnum("Vendor", typeof(Vendor), false, new SortedList<long, string>
             {
                 { 0, "None" }, { 7728, "Brivetia Company" }
+            });
+            var yesNoBooleanEnum = new ParameterEnum("YesNoBoolean", typeof(YesNoBoolean), false, new SortedList<long, string>
+            {
+                { 0, "No" }, { 1, "Yes" }
             });
 
             return new[]
@@ -267,7 +284,6 @@ namespace Brivetia.SiteTech.Identifiers
                 new ParameterDefinition(ParameterId.BusVoltageAB, "Bus Voltage AB", "Bus Metering", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.None, "V", 0, null),
                 new ParameterDefinition(ParameterId.BusVoltageBC, "Bus Voltage BC", "Bus Metering", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.None, "V", 0, null),
                 // Calibration
-                new ParameterDefinition(ParameterId.Source2CalibrationFactorVoltageCNPassword, "Source 2 Calibration Factor Voltage CN Password", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.Source2CalibrationFactorVoltageBCPassword, "Source 2 Calibration Factor Voltage BC Password", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.Source2CalibrationFactorVoltageCAPassword, "Source 2 Calibration Factor Voltage CA Password", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.BusCalibrationFactorVoltageABPassword, "Bus Calibration Factor Voltage AB Password", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
@@ -277,7 +293,6 @@ namespace Brivetia.SiteTech.Identifiers
                 new ParameterDefinition(ParameterId.Source2CalibrationFactorCurrentBPassword, "Source 2 Calibration Factor Current B Password", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.Source2CalibrationFactorCurrentCPassword, "Source 2 Calibration Factor Current C Password", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.Source2CalibrationFactorVoltageANPassword, "Source 2 Calibration Factor Voltage AN Password", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition(ParameterId.Source2CalibrationFactorVoltageBNPassword, "Source 2 Calibration Factor Voltage BN Password", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.Source1CalibrationFactorCurrentC_having_lowest_gain, "Source 1 Calibration Factor Current C having lowest gain", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.S1_MCB_CalibrationFactorPassword, "S1 MCB Calibration Factor Password", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.S2_MCB_CalibrationFactorPassword, "S2 MCB Calibration Factor Password", "Calibration", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10000f, ParameterAttributes.None, "", 0, null),
@@ -516,6 +531,50 @@ namespace Brivetia.SiteTech.Identifiers
                 new ParameterDefinition(ParameterId.EventRunDuration, "Exerciser Duration", "Exerciser Summary", TypeCode.Int32, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "min", 0, null),
                 new ParameterDefinition(ParameterId.Running, "Exercise Running", "Exerciser Summary", TypeCode.Boolean, null, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.Source, "Exerciser Source", "Exerciser Summary", TypeCode.Int16, exerciserSchedulerSourceEnum, WriteAccess.Always, 1, 1f, ParameterAttributes.None, "", 0, null),
+                // Synchronizer: the rows of SynchronizationElement, by the APM603's own numbers (Apm603VarId). 3222 and
+                // 3223 are its phase-match window and P gain, not the legacy Source 2 calibration passwords of those numbers.
+                new ParameterDefinition((ParameterId)3222, "Phase Match Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10f, ParameterAttributes.None, "°", 0, null),
+                new ParameterDefinition((ParameterId)3223, "Phase Match P Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3224, "Phase Match I Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3225, "Phase Match D Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3229, "Voltage Match Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10f, ParameterAttributes.None, "%", 0, null),
+                new ParameterDefinition((ParameterId)3230, "Voltage Match P Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3231, "Voltage Match I Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3232, "Voltage Match D Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3236, "Frequency Match Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "Hz", 0, null),
+                new ParameterDefinition((ParameterId)3238, "Frequency Match P Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3239, "Frequency Match I Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3240, "Frequency Match D Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3310, "Fail To Sync Time", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
+                new ParameterDefinition((ParameterId)3311, "Dwell Time", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
+                new ParameterDefinition((ParameterId)3324, "Frequency Matched", "Synchronizer", TypeCode.Int16, yesNoBooleanEnum, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3325, "Phase Matched", "Synchronizer", TypeCode.Int16, yesNoBooleanEnum, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)3326, "Voltage Matched", "Synchronizer", TypeCode.Int16, yesNoBooleanEnum, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)2457, "Bus Phase Initial Computation", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)4769, "Dwell Time Remaining", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
+                new ParameterDefinition((ParameterId)4770, "Sync Time Remaining", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
+                // Synchronizer: the meters of SynchronizationView
+                new ParameterDefinition(ParameterId.SyncBusVoltage, "Sync Bus Voltage", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "V", 0, null),
+                new ParameterDefinition(ParameterId.SyncGensetVoltage, "Sync Genset Voltage", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "V", 0, null),
+                new ParameterDefinition(ParameterId.SyncBusFrequency, "Sync Bus Frequency", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.None, "Hz", 0, null),
+                new ParameterDefinition(ParameterId.SyncGensetFrequency, "Sync Genset Frequency", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.None, "Hz", 0, null),
+                new ParameterDefinition(ParameterId.SyncGenBusPhaseDifference, "Sync Generator Bus Phase Difference", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.None, "°", 0, null),
+                // Gauges
+                new ParameterDefinition(ParameterId.OptGensetVoltageTotalAvg, "Opt Genset Voltage Total Avg", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.StatusParameter, "V", 0, null),
+                new ParameterDefinition(ParameterId.OptBatteryVoltage, "Opt Battery Voltage", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.StatusParameter, "V", 0, null),
+                new ParameterDefinition(ParameterId.OptTotalEngineHours, "Opt Total Engine Hours", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.RuntimeParameter, "h", 0, null),
+                new ParameterDefinition(ParameterId.OptEngineSpeed, "Opt Engine Speed", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.StatusParameter, "RPM", 0, null),
+                new ParameterDefinition(ParameterId.OptGensetFrequency, "Opt Genset Frequency", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.StatusParameter, "Hz", 0, null),
+                new ParameterDefinition(ParameterId.OptPercentLoad, "Opt Percent Load", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.StatusParameter, "%", 0, null),
+                new ParameterDefinition(ParameterId.OptGensetState, "Opt Genset State", "Gauges", TypeCode.Int16, gensetStateEnum, WriteAccess.None, 42, 1f, ParameterAttributes.StatusParameter, "", 0, null),
+                new ParameterDefinition(ParameterId.OptEngineSpeedLowerRange, "Opt Engine Speed Lower Range", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "RPM", 0, null),
+                new ParameterDefinition(ParameterId.OptEngineSpeedUpperRange, "Opt Engine Speed Upper Range", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "RPM", 0, null),
+                new ParameterDefinition(ParameterId.GensetSystemVoltage, "Genset System Voltage", "Genset Settings", TypeCode.Single, null, WriteAccess.Stopped, long.MaxValue, 1f, ParameterAttributes.None, "V", 0, null),
+                new ParameterDefinition(ParameterId.GensetSystemFrequency, "Genset System Frequency", "Genset Settings", TypeCode.Single, null, WriteAccess.Stopped, long.MaxValue, 1f, ParameterAttributes.None, "Hz", 0, null),
+                // Genset Information, and the engine hours UpdateEngineHoursWindow scales by
+                new ParameterDefinition(ParameterId.SerialNumber, "Serial Number", "Genset Information", TypeCode.String, null, WriteAccess.Always, 0, 1f, ParameterAttributes.ConsumerWriteable, "", 0, null),
+                new ParameterDefinition(ParameterId.GensetModel, "Genset Model", "Genset Information", TypeCode.Int16, gensetModelEnum, WriteAccess.Always, 33, 1f, ParameterAttributes.ConsumerWriteable, "", 0, null),
+                new ParameterDefinition(ParameterId.EngineTotalRunTime, "Engine Total Run Time", "Genset Status", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.RuntimeParameter, "h", 0, null),
             };
         }
     }

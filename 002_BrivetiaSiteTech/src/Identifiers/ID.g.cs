@@ -2089,7 +2089,7 @@ namespace Brivetia.SiteTech.Identifiers
         MpacDm1500OutputE6Event = 20582,
         MpacDm1500ProgrammableInputA4Event = 20583,
         MpacDm1500ProgrammableInputA5Event = 20584,
-        NotDefined = 20585,
+        NotDefined = 0,
         NumberOfTransfers = 20586,
         OptActualProductID = 20587,
         OptBatteryVoltage = 20588,

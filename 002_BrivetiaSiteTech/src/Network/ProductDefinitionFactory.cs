@@ -76,10 +76,21 @@ namespace Brivetia.SiteTech.Network
             ParameterId.GeneratorVoltageBC, ParameterId.GeneratorVoltageCA, ParameterId.GeneratorVoltageAverageLineToLine,
             ParameterId.GeneratorCurrentA, ParameterId.GeneratorCurrentB, ParameterId.GeneratorCurrentC, ParameterId.GeneratorCurrentAverage,
             ParameterId.GeneratorTrueTotalPower, ParameterId.EngineOilPressure, ParameterId.EngineFuelLevel, ParameterId.EngineCoolantLevel,
-            ParameterId.LubeOilTemperature, ParameterId.IntakeAirTemperature, ParameterId.GensetSystemVoltage, ParameterId.GensetSystemFrequency,
+            ParameterId.LubeOilTemperature, ParameterId.IntakeAirTemperature,
             ParameterId.GensetVoltagePhaseConnection, ParameterId.GensetControllerClockTime, ParameterId.CurrentTransformerRatio,
             ParameterId.EngineStartDelay, ParameterId.EngineCoolDownDelay, ParameterId.GensetLowBatteryVoltageWarningLimit
         };
+
+        // GaugesView: its readings and state, and the bands Device draws them in
+        private static readonly ParameterId[] Gauges =
+        {
+            ParameterId.OptGensetVoltageTotalAvg, ParameterId.OptBatteryVoltage, ParameterId.OptTotalEngineHours, ParameterId.OptEngineSpeed,
+            ParameterId.OptGensetFrequency, ParameterId.OptPercentLoad, ParameterId.OptGensetState, ParameterId.OptEngineSpeedLowerRange,
+            ParameterId.OptEngineSpeedUpperRange, ParameterId.GensetSystemVoltage, ParameterId.GensetSystemFrequency
+        };
+
+        // GensetInfoWindow
+        private static readonly ParameterId[] GensetInfo = { ParameterId.SerialNumber, ParameterId.GensetModel };
 
         // DeviceSpecifics.GetCustomWriteAccess (DEC 3000/APM402/DEC 3500)
         private static readonly ParameterId[] Ecm = { ParameterId.EcmModel };
@@ -262,19 +273,19 @@ namespace Brivetia.SiteTech.Network
             Add(products, ProductId.Mpac1000, "MPAC 1000", Identity, Mpac); // MpacSpecificData
             Add(products, ProductId.Mpac1200, "MPAC 1200", Identity, Mpac, MpacStartDate); // MpacSpecificData, ParameterBox
             Add(products, ProductId.Mpac1500, "MPAC 1500", Identity, Mpac, MpacStartDate); // MpacSpecificData, ParameterBox
-            Add(products, ProductId.Dec550, "DEC 550", Identity, GensetCore, GeneratorFrequency, Dec); // Modbus (Dec550Specifics, ModbusDevice), MockDevice
-            Add(products, ProductId.Dec3000, "DEC 3000", Identity, GensetCore, GeneratorFrequency, Dec, Ecm, Dec3000); // ProfileProducts, navigation pane, GetCustomWriteAccess, MockDevice; APM402 is its equivalent
-            Add(products, ProductId.Rdc, "RDC", Identity, GensetCore, GeneratorFrequency, RemoteExercise, NetworkAddress, RdcCalibration); // navigation pane, calibration, MockDevice; DC is its equivalent
-            Add(products, ProductId.Dec6000, "DEC 6000", Identity, GensetCore, GeneratorFrequency, Dec, Paralleling); // Modbus (Dec550Specifics, ModbusDevice), MockDevice
-            Add(products, ProductId.Adc2, "ADC 2", Identity, GensetCore, GeneratorFrequency, Adc); // BoardIdToProductIdMap
-            Add(products, ProductId.Adc2D, "ADC 2 D", Identity, GensetCore, GeneratorFrequency, Adc); // Adc2D upgrade checks
-            Add(products, ProductId.Vsg, "VSG", Identity, GensetCore, RemoteExercise, Rbus); // navigation pane, MockDevice.SetVsgParameters
-            Add(products, ProductId.Rdc2, "RDC 2", Identity, GensetCore, GeneratorFrequency, RemoteExercise, NetworkAddress, Rbus); // navigation pane, MockDevice.SetRdc2Parameters; DC2 is its equivalent
-            Add(products, ProductId.Dec3500, "DEC 3500", Identity, GensetCore, GeneratorFrequency, Dec3500, Ecm); // ProfileProducts, GetCustomWriteAccess, MockDevice services
+            Add(products, ProductId.Dec550, "DEC 550", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, Dec); // Modbus (Dec550Specifics, ModbusDevice), MockDevice
+            Add(products, ProductId.Dec3000, "DEC 3000", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, Dec, Ecm, Dec3000); // ProfileProducts, navigation pane, GetCustomWriteAccess, MockDevice; APM402 is its equivalent
+            Add(products, ProductId.Rdc, "RDC", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, RemoteExercise, NetworkAddress, RdcCalibration); // navigation pane, calibration, MockDevice; DC is its equivalent
+            Add(products, ProductId.Dec6000, "DEC 6000", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, Dec, Paralleling); // Modbus (Dec550Specifics, ModbusDevice), MockDevice
+            Add(products, ProductId.Adc2, "ADC 2", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, Adc); // BoardIdToProductIdMap
+            Add(products, ProductId.Adc2D, "ADC 2 D", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, Adc); // Adc2D upgrade checks
+            Add(products, ProductId.Vsg, "VSG", Identity, GensetCore, Gauges, GensetInfo, RemoteExercise, Rbus); // navigation pane, MockDevice.SetVsgParameters
+            Add(products, ProductId.Rdc2, "RDC 2", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, RemoteExercise, NetworkAddress, Rbus); // navigation pane, MockDevice.SetRdc2Parameters; DC2 is its equivalent
+            Add(products, ProductId.Dec3500, "DEC 3500", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, Dec3500, Ecm); // ProfileProducts, GetCustomWriteAccess, MockDevice services
             Add(products, ProductId.MpacDm750, "MPAC Dm 750", Identity, Mpac, MpacDm, MpacDm750Io); // MpacSpecificData, MPAC DM views
             Add(products, ProductId.MpacDm1200, "MPAC Dm 1200", Identity, Mpac, MpacDm, ExpansionBoards, MpacDm1200Io); // MPAC DM views; MPAC DM 1200 V2 is its equivalent
             Add(products, ProductId.MpacDm1500, "MPAC Dm 1500", Identity, Mpac, MpacDm, ExpansionBoards, MpacDm1500Io); // MPAC DM views; MPAC DM 1500 V2 is its equivalent
-            Add(products, ProductId.Rdc2v4, "RDC 2 4", Identity, GensetCore, GeneratorFrequency, RemoteExercise, Rbus); // RemoteExerciseProducts, FirmwareWindow; VSGv4 and DC2v4 are its equivalents
+            Add(products, ProductId.Rdc2v4, "RDC 2 4", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, RemoteExercise, Rbus); // RemoteExerciseProducts, FirmwareWindow; VSGv4 and DC2v4 are its equivalents
             Add(products, ProductId.Apm603, "Apm 603", Apm603Identifiers.GetSupportedParametersList().Select(d => d.Id).ToArray()); // the next-gen catalogue, Apm603 views
             return products;
         }
@@ -544,6 +555,19 @@ namespace Brivetia.SiteTech.Network
                 new ParameterDefinition(ParameterId.EngineCoolDownDelay, "Engine Cool Down Delay", "Genset Settings", TypeCode.Single, null, WriteAccess.Stopped, long.MaxValue, 1f, ParameterAttributes.None, "min", 0),
                 new ParameterDefinition(ParameterId.GensetLowBatteryVoltageWarningLimit, "Genset Low Battery Voltage Warning Limit", "Genset Settings", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10f, ParameterAttributes.None, "V", 0),
                 new ParameterDefinition(ParameterId.EcmModel, "ECM Model", "Genset Settings", TypeCode.UInt16, EcmModelEnum, WriteAccess.None, 255, 1f, ParameterAttributes.None, "", 0),
+                // Gauges
+                new ParameterDefinition(ParameterId.OptGensetVoltageTotalAvg, "Opt Genset Voltage Total Avg", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.StatusParameter, "V", 0),
+                new ParameterDefinition(ParameterId.OptBatteryVoltage, "Opt Battery Voltage", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.StatusParameter, "V", 0),
+                new ParameterDefinition(ParameterId.OptTotalEngineHours, "Opt Total Engine Hours", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.RuntimeParameter, "h", 0),
+                new ParameterDefinition(ParameterId.OptEngineSpeed, "Opt Engine Speed", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.StatusParameter, "RPM", 0),
+                new ParameterDefinition(ParameterId.OptGensetFrequency, "Opt Genset Frequency", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.StatusParameter, "Hz", 0),
+                new ParameterDefinition(ParameterId.OptPercentLoad, "Opt Percent Load", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.StatusParameter, "%", 0),
+                new ParameterDefinition(ParameterId.OptGensetState, "Opt Genset State", "Gauges", TypeCode.Int16, GensetStateEnum, WriteAccess.None, 42, 1f, ParameterAttributes.StatusParameter, "", 0),
+                new ParameterDefinition(ParameterId.OptEngineSpeedLowerRange, "Opt Engine Speed Lower Range", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "RPM", 0),
+                new ParameterDefinition(ParameterId.OptEngineSpeedUpperRange, "Opt Engine Speed Upper Range", "Gauges", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "RPM", 0),
+                // Genset Information
+                new ParameterDefinition(ParameterId.SerialNumber, "Serial Number", "Genset Information", TypeCode.String, null, WriteAccess.Always, 0, 1f, ParameterAttributes.ConsumerWriteable, "", 0),
+                new ParameterDefinition(ParameterId.GensetModel, "Genset Model", "Genset Information", TypeCode.Int16, GensetModelEnum, WriteAccess.Always, 33, 1f, ParameterAttributes.ConsumerWriteable, "", 0),
                 // Exercise
                 new ParameterDefinition(ParameterId.ExerciseInterval, "Exercise Interval", "Exercise", TypeCode.Int16, CalendarIntervalEnum, WriteAccess.Always, 7, 1f, ParameterAttributes.ConsumerWriteable, "", 0),
                 // Network

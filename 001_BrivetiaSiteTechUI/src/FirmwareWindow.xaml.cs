@@ -110,7 +110,7 @@ namespace Brivetia.SiteTech.UI
 
             // QA-requested window title for firmware update
             Title = Title + " - " + device.Name;
-            _versionBefore = (Version)_device.GetParameterValue(0, ParameterId.FirmwareVersion);
+            _versionBefore = (Version)_device.GetParameterValue(0, ParameterId.FirmwareVer);
             if (this._versionBefore != null)
             {
                 this.VersionBefore.Text = this._versionBefore.ToString();
@@ -231,7 +231,7 @@ namespace Brivetia.SiteTech.UI
             }
 
             this._toVersion = fileVersion;
-            var versionBeforeAsync = (Version)_device.GetParameterValue(ParameterId.FirmwareVersion, 0);
+            var versionBeforeAsync = (Version)_device.GetParameterValue(ParameterId.FirmwareVer, 0);
 
             if (!_device.IsBootloader)
                 if (_device.ActualProductId == ProductId.Rdc2v4 || _device.ActualProductId == ProductId.Rdc2v4Oem)
@@ -319,7 +319,7 @@ namespace Brivetia.SiteTech.UI
                     UpdateButton.IsEnabled = false;
                     if (_device.ActualProductId == ProductId.Rdc2v4)
                     {
-                        Version version = (Version)_device.GetParameterValue(ParameterId.FirmwareVersion, 0);
+                        Version version = (Version)_device.GetParameterValue(ParameterId.FirmwareVer, 0);
                         if (version > new Version(101, 0, 3))
                         {
                             ShowValidationMessage("Downgrading to RDC2V4 firmware from " + version + " to " + _toVersion + " and earlier is not allowed.");
@@ -331,7 +331,7 @@ namespace Brivetia.SiteTech.UI
                     }
                     else if (_device.ActualProductId == ProductId.Rdc2v4Oem)
                     {
-                        Version version = (Version)_device.GetParameterValue(ParameterId.FirmwareVersion, 0);
+                        Version version = (Version)_device.GetParameterValue(ParameterId.FirmwareVer, 0);
                         ShowValidationMessage("Downgrading to RDC2V4 firmware from " + version + " to " + _toVersion + " and earlier is not allowed.");
                     }
                 }
@@ -632,7 +632,7 @@ namespace Brivetia.SiteTech.UI
                 this.UpdateStatus.Foreground = Brushes.Red;
                 
                  // QA-requested wording in labels
-                this.VersionAfter = (Version)_device.GetParameterValue(0, ParameterId.FirmwareVersion);
+                this.VersionAfter = (Version)_device.GetParameterValue(0, ParameterId.FirmwareVer);
                 if (error.Message != null)
                 {
                     this.FailedUpdate.Text = error.Message;

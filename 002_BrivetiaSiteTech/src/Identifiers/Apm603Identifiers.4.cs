@@ -23,71 +23,14 @@ namespace Brivetia.SiteTech.Identifiers
             {
                 { 0, "Off" }, { 1, "Auto" }, { 2, "Run" }, { 3, "Apm Mode On" }, { 4, "Stop" }, { 5, "Stopped" }
             });
-            var atsLoadControlModeEnum = new ParameterEnum("AtsLoadControlMode", typeof(AtsLoadControlMode), false, new SortedList<long, string>
-            {
-                { 0, "None" }, { 1, "Time Based" }, { 2, "Current Based" }
-            });
-            var exerciserIntervalEnum = new ParameterEnum("ExerciserInterval", typeof(ExerciserInterval), false, new SortedList<long, string>
-            {
-                { 0, "Day Of Month Occurrence" }, { 1, "Day" }, { 2, "Week" }, { 3, "Month" }
-            });
-            var exerciserSchedulerSourceEnum = new ParameterEnum("ExerciserSchedulerSourceEnum", typeof(ExerciserSchedulerSourceEnum), false, new SortedList<long, string>
-            {
-                { 0, "Source 1" }, { 1, "Source 2" }
-            });
-            var gensetModelEnum = new ParameterEnum("GensetModel", typeof(GensetModel), false, new SortedList<long, string>
-            {
-                { 0, "Other" }, { 1, "14KW" }, { 2, "20KW" }, { 3, "48RCL" }, { 4, "6VSG-48V" }, { 5, "6VSG-36V" }, { 6, "6VSG-24V" },
-                { 7, "38RCL" }, { 8, "24RCL" }, { 9, "30RCLH" }, { 10, "45RCLH" }, { 11, "8RESV/8RESVL" }, { 12, "10RESV/10RESVL" },
-                { 13, "12RESV/12RESVL" }, { 14, "30RCL" }, { 15, "36RCL" }, { 16, "60RCL" }, { 17, "60RCLH" }, { 18, "130RCLGB" }, { 19, "38RCLA" },
-                { 20, "38RCLB" }, { 21, "48RCLA" }, { 22, "48RCLB" }, { 23, "60RCLA" }, { 24, "24RCLA" }, { 25, "30RCLA" }, { 26, "38RCLC" },
-                { 27, "48RCLC" }, { 28, "60RCLB" }, { 29, "40RCL" }, { 30, "26RCA-0" }, { 31, "26RCA-A" }, { 32, "24RCA" }, { 33, "None" }
-            });
-            var productIdEnum = new ParameterEnum("ProductId", typeof(ProductId), false, new SortedList<long, string>
-            {
-                { 0, "None" }, { 17, "RSA 1000" }, { 18, "DEC 3 Plus" }, { 19, "MPAC 1000" }, { 20, "DEC 550" }, { 21, "ADC 2100" },
-                { 22, "MPAC 500" }, { 23, "MPAC 1500" }, { 24, "K Bus Modbus Converter" }, { 25, "MPAC 550" }, { 26, "MPAC 750" },
-                { 27, "MPAC 1200" }, { 31, "APU Cab Device" }, { 32, "APU Engine Controller" }, { 33, "ADC RES" }, { 34, "On Cue Network Bridge" },
-                { 35, "ADC For India" }, { 36, "RSA 2" }, { 37, "DEC 3000" }, { 38, "RDC" }, { 39, "DEC 5000" }, { 40, "Battery Charger" },
-                { 41, "DEC 6000" }, { 42, "ADC 2" }, { 43, "Modbus Relay Board" }, { 44, "ADC 2 D" }, { 45, "DC" }, { 46, "VSG" }, { 47, "RDC 2" },
-                { 48, "DC 2" }, { 49, "DEC 3500" }, { 50, "RSA 3" }, { 64, "Telys 2" }, { 65, "MPAC Dm 750" }, { 66, "MPAC Dm 1200" },
-                { 67, "MPAC Dm 1500" }, { 68, "DEC 8000" }, { 69, "Apm 802" }, { 70, "RDC 2 4" }, { 71, "Dc 2 4" }, { 72, "VSG 1 4" },
-                { 73, "Switch Gear" }, { 74, "Apm 603" }, { 75, "Apm 402" }, { 76, "Apm 403" }, { 77, "MPAC DM 1200 V2" }, { 78, "MPAC DM 1500 V2" },
-                { -2, "KPC 1000" }, { 1000, "Brivetia Power Device Protocol Device" }, { 1001, "A06 A" }, { 1002, "A07 A" }, { 1003, "APM 605 A" },
-                { 1004, "APM 605 D" }, { 1005, "APM 605 E" }, { 1006, "APM 615" }, { 1007, "APM 805 E" }, { 1008, "AC 3e" },
-                { 1009, "Accessory Display Interface" }, { 1010, "Aegis Programmer" }, { 1011, "Apm 603 Na Gpidd" }, { 1012, "Apm Gen 4" },
-                { 1013, "BTPNL" }, { 1014, "Base Evolution" }, { 1015, "Comback" }, { 1016, "Commercial Pump Controller" },
-                { 1017, "Diesel Injector Controller" }, { 1018, "Gen Composer" }, { 1019, "Invalid" }, { 1020, "KSM EMU 2" },
-                { 1021, "LFP Bus Monitor" }, { 1022, "LFP MPAC" }, { 1023, "LS Alternator" }, { 1024, "MCM" }, { 1025, "MPACDM 3x 50 Amp" },
-                { 1026, "MPACDM 4x 25 Amp" }, { 1027, "MPAC 1110" }, { 1028, "MPAC 1200 AV 2" }, { 1029, "MPAC 1200 AV 2 U" }, { 1030, "MPAC 1305" },
-                { 1031, "MPAC 1305 Lc" }, { 1032, "MPAC 1320" }, { 1033, "MPAC 1320 Lc" }, { 1034, "MPAC 1500 A" }, { 1035, "MPAC 1500 AV 2" },
-                { 1036, "MPAC 1500 AV 2 U" }, { 1037, "MPAC DM 1200 C" }, { 1038, "MPAC DM 1500 A" }, { 1039, "MPAC Status" }, { 1040, "MPAC V3" },
-                { 1041, "MPAC V4" }, { 1042, "Pump Controller" }, { 1043, "Rdc 2v 4 Oem" }, { 1044, "Rdc 2v 6" }, { 1045, "SD 2000 Controller" },
-                { 1046, "Step Saver" }, { 1047, "Synchronous Drive Generator" }
-            });
-            var gensetStateEnum = new ParameterEnum("GensetState", typeof(GensetState), false, new SortedList<long, string>
-            {
-                { 0, "Off" }, { 1, "Crank On" }, { 2, "Crank Pause" }, { 3, "Idle" }, { 4, "Running" }, { 5, "Cool Down" }, { 6, "Stopping" },
-                { 7, "Shutdown" }, { 8, "Performing Loaded Test" }, { 9, "Performing Unloaded Test" }, { 10, "Performing Variable Speed Exercise" },
-                { 11, "Performing Loaded Exercise" }, { 12, "Fuel Priming" }, { 13, "ECM Powered" }, { 14, "Fault Cool Down" }, { 15, "Standby" },
-                { 16, "Preheat" }, { 17, "Performing Unloaded Full Speed Exercise" }, { 18, "Performing Full Speed Diagnostics" }, { 19, "Unloading" },
-                { 20, "Stopped By Generator Management" }, { 21, "Synchronizing" }, { 22, "Protective Relay Tripped Contactor" }, { 23, "Start Delay" },
-                { 24, "Stationary Regen" }, { 25, "Choke" }, { 26, "Performing Eco Cycle" }, { 27, "Auto Off Mode" }, { 28, "Cranking" },
-                { 29, "Fault" }, { 30, "Generator Ready" }, { 31, "Low Speed Run 1" }, { 32, "Low Speed Run 2" }, { 33, "Low Speed Run 3" },
-                { 34, "Low Speed Run 4" }, { 35, "Low Speed Run 5" }, { 36, "Low Speed Run 6" }, { 37, "Running From Auto" },
-                { 38, "Running From Cycling To Start" }, { 39, "Running From Exercise" }, { 40, "Running From Off To Cool" },
-                { 41, "Running From Remote" }, { 42, "Shutdown From Active" }
-            });
-            var repeatRateEnum = new ParameterEnum("RepeatRate", typeof(RepeatRate), false, new SortedList<long, string>
-            {
-                { 1, "Every 1 Unit" }, { 2, "Every 2 Units" }, { 3, "Every 3 Units" }, { 4, "Every 4 Units" }, { 5, "Every 5 Units" },
-                { 6, "Every 6 Units" }, { 7, "Every 7 Units" }, { 8, "Every 8 Units" }, { 9, "Every 9 Units" }, { 10, "Every 10 Units" },
-                { 11, "Every 11 Units" }, { 12, "Every 12 Units" }
-            });
-            var vendorEnum = new ParameterEnum("Vendor", typeof(Vendor), false, new SortedList<long, string>
-            {
-                { 0, "None" }, { 7728, "Brivetia Company" }
-            });
+            var atsLoadControlModeEnum = ProductDefinitionFactory.AtsLoadControlModeEnum;
+            var exerciserIntervalEnum = ProductDefinitionFactory.ExerciserIntervalEnum;
+            var exerciserSchedulerSourceEnum = ProductDefinitionFactory.ExerciserSchedulerSourceParameterEnum;
+            var gensetModelEnum = ProductDefinitionFactory.GensetModelEnum;
+            var productIdEnum = ProductDefinitionFactory.ProductIdEnum;
+            var gensetStateEnum = ProductDefinitionFactory.GensetStateEnum;
+            var repeatRateEnum = ProductDefinitionFactory.RepeatRateEnum;
+            var vendorEnum = ProductDefinitionFactory.VendorEnum;
             var yesNoBooleanEnum = new ParameterEnum("YesNoBoolean", typeof(YesNoBoolean), false, new SortedList<long, string>
             {
                 { 0, "No" }, { 1, "Yes" }

@@ -299,7 +299,7 @@ namespace Brivetia.SiteTech.Network
 
         #region Legacy parameters
 
-        private static readonly ParameterEnum AtsLoadControlModeEnum = new ParameterEnum("AtsLoadControlMode", typeof(AtsLoadControlMode), false, new SortedList<long, string>
+        internal static readonly ParameterEnum AtsLoadControlModeEnum = new ParameterEnum("AtsLoadControlMode", typeof(AtsLoadControlMode), false, new SortedList<long, string>
         {
             { 0, "None" }, { 1, "Time Based" }, { 2, "Current Based" }
         });
@@ -317,12 +317,12 @@ namespace Brivetia.SiteTech.Network
             { 200, "Brivetia Gas R Series ECM" }
         });
 
-        private static readonly ParameterEnum ExerciserIntervalEnum = new ParameterEnum("ExerciserInterval", typeof(ExerciserInterval), false, new SortedList<long, string>
+        internal static readonly ParameterEnum ExerciserIntervalEnum = new ParameterEnum("ExerciserInterval", typeof(ExerciserInterval), false, new SortedList<long, string>
         {
             { 0, "Day Of Month Occurrence" }, { 1, "Day" }, { 2, "Week" }, { 3, "Month" }
         });
 
-        private static readonly ParameterEnum ExerciserSchedulerSourceParameterEnum = new ParameterEnum("ExerciserSchedulerSourceEnum", typeof(ExerciserSchedulerSourceEnum), false, new SortedList<long, string>
+        internal static readonly ParameterEnum ExerciserSchedulerSourceParameterEnum = new ParameterEnum("ExerciserSchedulerSourceEnum", typeof(ExerciserSchedulerSourceEnum), false, new SortedList<long, string>
         {
             { 0, "Source 1" }, { 1, "Source 2" }
         });
@@ -340,7 +340,7 @@ namespace Brivetia.SiteTech.Network
             { 19, "Unloading" }, { 20, "Warmup" }
         });
 
-        private static readonly ParameterEnum GensetModelEnum = new ParameterEnum("GensetModel", typeof(GensetModel), false, new SortedList<long, string>
+        internal static readonly ParameterEnum GensetModelEnum = new ParameterEnum("GensetModel", typeof(GensetModel), false, new SortedList<long, string>
         {
             { 0, "Other" }, { 1, "14KW" }, { 2, "20KW" }, { 3, "48RCL" }, { 4, "6VSG-48V" }, { 5, "6VSG-36V" }, { 6, "6VSG-24V" }, { 7, "38RCL" },
             { 8, "24RCL" }, { 9, "30RCLH" }, { 10, "45RCLH" }, { 11, "8RESV/8RESVL" }, { 12, "10RESV/10RESVL" }, { 13, "12RESV/12RESVL" },
@@ -349,7 +349,7 @@ namespace Brivetia.SiteTech.Network
             { 28, "60RCLB" }, { 29, "40RCL" }, { 30, "26RCA-0" }, { 31, "26RCA-A" }, { 32, "24RCA" }, { 33, "None" }
         });
 
-        private static readonly ParameterEnum GensetStateEnum = new ParameterEnum("GensetState", typeof(GensetState), false, new SortedList<long, string>
+        internal static readonly ParameterEnum GensetStateEnum = new ParameterEnum("GensetState", typeof(GensetState), false, new SortedList<long, string>
         {
             { 0, "Off" }, { 1, "Crank On" }, { 2, "Crank Pause" }, { 3, "Idle" }, { 4, "Running" }, { 5, "Cool Down" }, { 6, "Stopping" },
             { 7, "Shutdown" }, { 8, "Performing Loaded Test" }, { 9, "Performing Unloaded Test" }, { 10, "Performing Variable Speed Exercise" },
@@ -447,7 +447,7 @@ namespace Brivetia.SiteTech.Network
             { 73, "Auxiliary Switch Fault" }, { 74, "Auxiliary Switch Open" }, { 89, "Common Alarm 2 Active" }
         });
 
-        private static readonly ParameterEnum ProductIdEnum = new ParameterEnum("ProductId", typeof(ProductId), false, new SortedList<long, string>
+        internal static readonly ParameterEnum ProductIdEnum = new ParameterEnum("ProductId", typeof(ProductId), false, new SortedList<long, string>
         {
             { 0, "None" }, { 17, "RSA 1000" }, { 18, "DEC 3 Plus" }, { 19, "MPAC 1000" }, { 20, "DEC 550" }, { 21, "ADC 2100" }, { 22, "MPAC 500" },
             { 23, "MPAC 1500" }, { 24, "K Bus Modbus Converter" }, { 25, "MPAC 550" }, { 26, "MPAC 750" }, { 27, "MPAC 1200" },
@@ -470,7 +470,7 @@ namespace Brivetia.SiteTech.Network
             { 1047, "Synchronous Drive Generator" }
         });
 
-        private static readonly ParameterEnum RepeatRateEnum = new ParameterEnum("RepeatRate", typeof(RepeatRate), false, new SortedList<long, string>
+        internal static readonly ParameterEnum RepeatRateEnum = new ParameterEnum("RepeatRate", typeof(RepeatRate), false, new SortedList<long, string>
         {
             { 1, "Every 1 Unit" }, { 2, "Every 2 Units" }, { 3, "Every 3 Units" }, { 4, "Every 4 Units" }, { 5, "Every 5 Units" },
             { 6, "Every 6 Units" }, { 7, "Every 7 Units" }, { 8, "Every 8 Units" }, { 9, "Every 9 Units" }, { 10, "Every 10 Units" },
@@ -487,7 +487,7 @@ namespace Brivetia.SiteTech.Network
             { 0, "Off" }, { 1, "Auto" }, { 2, "Check Test" }, { 3, "Permissive" }
         });
 
-        private static readonly ParameterEnum VendorEnum = new ParameterEnum("Vendor", typeof(Vendor), false, new SortedList<long, string>
+        internal static readonly ParameterEnum VendorEnum = new ParameterEnum("Vendor", typeof(Vendor), false, new SortedList<long, string>
         {
             { 0, "None" }, { 7728, "Brivetia Company" }
         });

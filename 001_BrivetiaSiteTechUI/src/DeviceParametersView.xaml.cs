@@ -600,6 +600,7 @@ namespace Brivetia.SiteTech.UI
         public void FilterParmsWith(string filter)
         {
             ParmFilter = filter;
+            CollectionViewSource.GetDefaultView(dataGrid.ItemsSource).Refresh();
         }
 
         /// <summary>

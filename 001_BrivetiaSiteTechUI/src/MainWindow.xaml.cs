@@ -12,6 +12,7 @@ using System.Windows.Threading;
 using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network;
 using Brivetia.SiteTech.Network.Exceptions;
+using Brivetia.SiteTech.Network.Products.ProductSpecificData;
 using Brivetia.SiteTech.UI.Properties;
 using Brivetia.SiteTech.UI.Views.DeviceView;
 using Brivetia.SiteTech.UI.Views.MultideviceParametersView;
@@ -23,6 +24,11 @@ namespace Brivetia.SiteTech.UI
     {
         private Device _selectedDevice;
         private ManageDeviceView _manageDeviceView;
+        private MultiDeviceParamView _multiDeviceParamView;
+        private GaugesView _gaugesView;
+        private SyncView _syncView;
+        private LoadSharingView _realPowerLoadSharingView;
+        private LoadSharingView _reactivePowerLoadSharingView;
 
         public MainWindow()
         {
@@ -174,19 +180,19 @@ namespace Brivetia.SiteTech.UI
                     TopLevelContent.Content = _manageDeviceView;
                     break;
                 case TopLevelView.MultideviceParametersView:
-                    TopLevelContent.Content = new MultiDeviceParamView();
+                    TopLevelContent.Content = _multiDeviceParamView = _multiDeviceParamView ?? new MultiDeviceParamView();
                     break;
                 case TopLevelView.Gauges:
-                    TopLevelContent.Content = new GaugesView();
+                    TopLevelContent.Content = _gaugesView = _gaugesView ?? new GaugesView();
                     break;
                 case TopLevelView.Sync:
-                    TopLevelContent.Content = new SyncView();
+                    TopLevelContent.Content = _syncView = _syncView ?? new SyncView();
                     break;
                 case TopLevelView.RealPowerLoadShare:
-                    TopLevelContent.Content = new LoadSharingView(SubscribedParameterSet.LoadSharingKw);
+                    TopLevelContent.Content = _realPowerLoadSharingView = _realPowerLoadSharingView ?? new LoadSharingView(SubscribedParameterSet.LoadSharingKw);
                     break;
                 case TopLevelView.ReactivePowerLoadShare:
-                    TopLevelContent.Content = new LoadSharingView(SubscribedParameterSet.LoadSharingKvar);
+                    TopLevelContent.Content = _reactivePowerLoadSharingView = _reactivePowerLoadSharingView ?? new LoadSharingView(SubscribedParameterSet.LoadSharingKvar);
                     break;
             }
         }
@@ -269,6 +275,8 @@ namespace Brivetia.SiteTech.UI
         private void DeviceMenu_SubmenuOpened(object sender, RoutedEventArgs e)
         {
             CalibrationMenuItem.IsEnabled = SelectedDevice != null && DeviceSpecifics.SupportsCalibration(SelectedDevice);
+            MpacPasswordMenuItem.IsEnabled = SelectedDevice != null && SelectedDevice.ProductData is MpacSpecificData;
+            UnlockMenuItem.IsEnabled = EngineHoursMenuItem.IsEnabled = SelectedDevice != null && SelectedDevice.SupportedServices.Contains(ServiceId.DoActionWithArguments);
         }
 
         private void DeviceAction_Click(object sender, RoutedEventArgs e)
@@ -276,8 +284,8 @@ namespace Brivetia.SiteTech.UI
             if (SelectedDevice == null || SelectedDevice.Product == null)
                 return;
             var action = DeviceSpecifics.ConvertDeviceAction(SelectedDevice.Product.Id, (DeviceAction)((MenuItem)sender).Tag);
-            OperationWindow.BeginBlockingOperation(SelectedDevice);
             SelectedDevice.DoActionAsync(action, OnDeviceActionComplete, null);
+            OperationWindow.BeginBlockingOperation(SelectedDevice);
         }
 
         private void SynchronizeClock_Click(object sender, RoutedEventArgs e)

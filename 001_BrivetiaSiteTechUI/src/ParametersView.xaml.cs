@@ -35,7 +35,7 @@ namespace Brivetia.SiteTech.UI
             foreach (Device device in Device.KnownDevices)
             {
                 bool useParallelParameters = false;
-                if (device.Product.Id == (ProductId)74)
+                if (device.Product != null && device.Product.Id == (ProductId)74)
                 {
                     useParallelParameters = true;
                 }
@@ -312,6 +312,7 @@ namespace Brivetia.SiteTech.UI
         public void FilterParmsWith(string filter)
         {            
             ParmFilter = filter;
+            CollectionViewSource.GetDefaultView(_dataGrid.ItemsSource).Refresh();
         }
 
         #region 'KnownDevices_CollectionChanged'

@@ -107,6 +107,20 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
+        public void WritingParameters_CutShortByTheConnection_LeavesEachChangeTheError()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Rdc2);
+            var changes = new[] { Change(device, ParameterId.GensetModelNumber, "20RES") };
+            ICancelableAsyncResult result = null;
+            Device.SetDevicesParametersAsync(changes, ar => result = ar, null);
+            device.Disconnect(new IOException("The link was lost."));
+
+            Assert.True(Pump.Until(() => result != null));
+            Assert.Equal("The link was lost.", changes[0].Error);
+        }
+
+        [Fact]
         public void Actions_StartAndStopTheSimulatedGenset()
         {
             Pump.Fresh();

@@ -153,7 +153,8 @@ namespace Brivetia.SiteTech.Network
 
         /// <summary>
         /// Sends each device its own changes and completes once all of them have answered, with
-        /// the first error any of them reported.
+        /// the first error any of them reported; a device's error goes to each of its changes that
+        /// has none of its own, so that they stay pending.
         /// </summary>
         public static ICancelableAsyncResult SetDevicesParametersAsync(IEnumerable<ParameterChange> changes, CancelableAsyncCallback callback, object state)
         {
@@ -164,9 +165,13 @@ namespace Brivetia.SiteTech.Network
                 result.Complete();
             foreach (var group in groups)
             {
-                group.Key.SetParametersAsync(group.ToList(), ar =>
+                var deviceChanges = group.ToList();
+                group.Key.SetParametersAsync(deviceChanges, ar =>
                 {
                     result.Error = result.Error ?? ar.Error;
+                    if (ar.Error != null)
+                        foreach (var change in deviceChanges)
+                            change.Error = change.Error ?? ar.Error.Message;
                     if (--pending == 0)
                         result.Complete();
                 }, null);

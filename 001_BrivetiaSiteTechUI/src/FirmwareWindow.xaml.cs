@@ -606,8 +606,8 @@ namespace Brivetia.SiteTech.UI
 
             if (SelectedFile.Contains(this.FirmwareDec3500PackageExtension) && asyncResult.Error == null)
             {
-                FirmwareDec3500Package.retryCount = 2;
-                FirmwareDec3500Package.firmwareUpdateInProgress = true;
+                UiFirmwareWindow.retryCount = 2;
+                UiFirmwareWindow.firmwareUpdateInProgress = true;
                 this.Close();
             }
         }

@@ -72,7 +72,9 @@ namespace Brivetia.SiteTech.UI
                     _manageDeviceView.ShowContentForSelectedDevice(value);
                 if (value != null)
                     BottomPanel.ShowUIForDevice(value);
-                SelectedDeviceChanged?.Invoke(value, EventArgs.Empty);
+                EventHandler handler = SelectedDeviceChanged;
+                if (handler != null)
+                    handler(value, EventArgs.Empty);
             }
         }
 
@@ -234,17 +236,26 @@ namespace Brivetia.SiteTech.UI
         private void ParameterFilter_Click(object sender, RoutedEventArgs e)
         {
             ParameterFilter = (ParameterFilter)((MenuItem)sender).Tag;
-            ParameterFilterChanged?.Invoke(ParameterFilter);
+            Action<ParameterFilter> handler = ParameterFilterChanged;
+            if (handler != null)
+                handler(ParameterFilter);
         }
 
         private void ExpandAll_Click(object sender, RoutedEventArgs e)
         {
-            ExpandedViewChanged?.Invoke(true);
+            OnExpandedViewChanged(true);
         }
 
         private void CollapseAll_Click(object sender, RoutedEventArgs e)
         {
-            ExpandedViewChanged?.Invoke(false);
+            OnExpandedViewChanged(false);
+        }
+
+        private void OnExpandedViewChanged(bool expanded)
+        {
+            Action<bool> handler = ExpandedViewChanged;
+            if (handler != null)
+                handler(expanded);
         }
 
         private void GlobalEvents_Click(object sender, RoutedEventArgs e)

@@ -89,19 +89,22 @@ namespace Brivetia.SiteTech.UI
             Show(GeneratorFrequencyTextBox, Properties.Resources.FrequencyFormatString, gensetFrequency);
             Show(BusFrequencyTextBox, Properties.Resources.FrequencyFormatString, busFrequency);
 
-            float? voltage = SynchronizationDifferences.VoltagePercent(gensetVoltage, busVoltage);
-            if (voltage != null)
-                VoltageDifferenceNotification?.Invoke(voltage.Value);
-            float? frequency = SynchronizationDifferences.Frequency(gensetFrequency, busFrequency);
-            if (frequency != null)
-                FrequencyDifferenceNotification?.Invoke(frequency.Value);
+            // The voltage difference is in percent of the bus voltage (bus 480 V and generator
+            // 470.4 V give 2) and needs a live bus; the frequency difference is in Hz.
+            Action<float> voltageHandler = VoltageDifferenceNotification;
+            if (voltageHandler != null && gensetVoltage != null && busVoltage > 0)
+                voltageHandler((float)(Math.Abs(busVoltage.Value - gensetVoltage.Value) / busVoltage.Value * 100));
+            Action<float> frequencyHandler = FrequencyDifferenceNotification;
+            if (frequencyHandler != null && gensetFrequency != null && busFrequency != null)
+                frequencyHandler((float)Math.Abs(busFrequency.Value - gensetFrequency.Value));
         }
 
         void PhaseChanged(object sender, PropertyChangedEventArgs e)
         {
             double? phase = Known(_phaseDifference);
-            if (phase != null)
-                PhaseDifferenceNotification?.Invoke((float)phase.Value);
+            Action<float> handler = PhaseDifferenceNotification;
+            if (handler != null && phase != null)
+                handler((float)phase.Value);
         }
 
         /// <summary>

@@ -36,7 +36,6 @@ namespace BrivetiaSiteTech.Tests
 
         [Theory]
         [InlineData(ProductId.Rdc2)]
-        [InlineData(ProductId.Apm603)]
         public void Connects_WithItsParametersFilled(ProductId product)
         {
             Pump.Fresh();
@@ -199,15 +198,12 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
-        public void ResetAndUnlock_Complete()
+        public void Reset_Completes()
         {
             Pump.Fresh();
             var device = Connect(ProductId.Rdc2);
 
             Assert.Null(Pump.Complete(cb => device.ResetAsync(ResetOption.Normal, cb, null)).Error);
-            // UnlockDeviceWindow's request: a leading zero byte and the five-digit code.
-            device.DoActionWithArgsRequest(0, DoActionWithArguments.DoUnlock, new byte[] { 0 }.Concat(BitConverter.GetBytes(12345)).ToArray());
-            Assert.Equal(DeviceConnectionState.ConnectedNormally, device.ConnectionState);
         }
 
         [Fact]

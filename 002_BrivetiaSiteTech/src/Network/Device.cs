@@ -83,7 +83,9 @@ namespace Brivetia.SiteTech.Network
                     return;
                 var previous = _exclusiveDevice;
                 _exclusiveDevice = value;
-                ExclusiveDeviceChanged?.Invoke(value ?? previous, EventArgs.Empty);
+                EventHandler handler = ExclusiveDeviceChanged;
+                if (handler != null)
+                    handler(value ?? previous, EventArgs.Empty);
                 OnSubscriptionContextChanged();
             }
         }
@@ -212,7 +214,9 @@ namespace Brivetia.SiteTech.Network
             foreach (Device device in e.OldItems)
             {
                 device.Disconnect(null, true);
-                DeviceRemoved?.Invoke(device);
+                var handler = DeviceRemoved;
+                if (handler != null)
+                    handler(device);
             }
         }
 
@@ -340,7 +344,9 @@ namespace Brivetia.SiteTech.Network
 
         protected void OnPropertyChanged(string propertyName)
         {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+                handler(this, new PropertyChangedEventArgs(propertyName));
         }
 
         /// <summary>
@@ -990,7 +996,9 @@ namespace Brivetia.SiteTech.Network
 
         protected void OnDeviceEventsChanged(DeviceEvent[] newEvents)
         {
-            DeviceEventsChanged?.Invoke(newEvents, ActiveAlerts);
+            var handler = DeviceEventsChanged;
+            if (handler != null)
+                handler(newEvents, ActiveAlerts);
         }
 
         #endregion

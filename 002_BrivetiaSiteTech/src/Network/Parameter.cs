@@ -78,9 +78,12 @@ namespace Brivetia.SiteTech.Network
 
         private void OnValueChanged()
             {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler == null)
+                return;
             foreach (var name in ValuePropertyNames)
                 {
-                PropertyChanged?.Invoke( this, new PropertyChangedEventArgs( name ) );
+                handler( this, new PropertyChangedEventArgs( name ) );
                 }
             }
 

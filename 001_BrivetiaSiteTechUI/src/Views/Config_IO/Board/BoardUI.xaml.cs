@@ -236,14 +236,40 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Board
 
 
         /// <summary>
-        /// The name the wizard shows for a key of a controller record (ConfigIoNames, with this
-        /// board's parameters and the connected firmware's events). The same mapping serves every
-        /// op; the numbers that timer, Map and Above/Below records carry come back unchanged.
+        /// The name the wizard shows for a key of a controller record, the way back from
+        /// ConfigIoModel.GetCanonicalName: a parameter key (a ConfigIoDefaultParams or ParameterId
+        /// name) gives this board's parameter's name; an event key ("Evt." and an Apm603EventId
+        /// name, or a ConfigIoDefaultEvents name) gives "Evt." and the connected firmware's text of
+        /// the event. A leading "!" (an inverted input) is kept. The same mapping serves every op;
+        /// the numbers that timer, Map and Above/Below records carry come back unchanged.
         /// </summary>
         private string GetDisplayName(string name, bool needsTransform, string op)
         {
+            if (string.IsNullOrEmpty(name))
+                return name;
+            if (name.StartsWith("!"))
+                return "!" + GetDisplayName(name.Substring(1), needsTransform, op);
+
+            ParameterId? parameterId = null;
+            if (Enum.IsDefined(typeof(ConfigIoDefaultParams), name))
+                parameterId = (ParameterId)(int)Enum.Parse(typeof(ConfigIoDefaultParams), name);
+            else if (Enum.IsDefined(typeof(ParameterId), name))
+                parameterId = (ParameterId)Enum.Parse(typeof(ParameterId), name);
+            ParameterDefinition definition = parameterId == null ? null : CardData.ParamDefs.FirstOrDefault(d => d.Id == parameterId.Value);
+            if (definition != null)
+                return definition.Name;
+
+            Apm603EventId? eventId = null;
+            if (name.StartsWith("Evt.") && Enum.IsDefined(typeof(Apm603EventId), name.Substring(4)))
+                eventId = (Apm603EventId)Enum.Parse(typeof(Apm603EventId), name.Substring(4));
+            else if (Enum.IsDefined(typeof(ConfigIoDefaultEvents), name))
+                eventId = (Apm603EventId)(int)Enum.Parse(typeof(ConfigIoDefaultEvents), name);
             var firmware = (Version)ConfigIoModel.ConnectedDevice.GetParameterValue(ParameterId.Config_FirmwareRevision, 0);
-            return ConfigIoNames.GetDisplayName(name, CardData.ParamDefs, CardData.GetEventDefs(firmware));
+            string text;
+            if (eventId != null && CardData.GetEventDefs(firmware).TryGetValue(eventId.Value, out text))
+                return "Evt." + text;
+
+            return name;
         }
 
         /// <summary>

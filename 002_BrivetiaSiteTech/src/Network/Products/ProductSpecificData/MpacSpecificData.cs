@@ -92,8 +92,12 @@ namespace Brivetia.SiteTech.Network.Products.ProductSpecificData
             // count.
             Device.Mpacloggedalert = (int)MpacLoggedEvents.Count;
             Device.Mpacactivealert = (int)MpacActiveEvents.Count;
-            CountUpdated?.Invoke(null, Device.Mpacloggedalert);
-            CountUpdated?.Invoke(null, Device.Mpacactivealert);
+            CountUpdatedEventHandler countUpdated = CountUpdated;
+            if (countUpdated != null)
+                {
+                countUpdated(null, Device.Mpacloggedalert);
+                countUpdated(null, Device.Mpacactivealert);
+                }
             }
 
         private MpacLoggedEventArray ParseLoggedEvents(byte[] bytes)

@@ -171,24 +171,10 @@ namespace BrivetiaSiteTech.Tests
             Assert.Equal(DeviceConnectionState.ConnectionLost, device.ConnectionState);
         }
 
-        [NotOnMonoFact]
+        [Fact]
         public void TestServerConnection_ReturnsTheClientAddressTheServerSees()
         {
             Assert.Equal("127.0.0.1", HostedDevice.TestServerConnection());
-        }
-    }
-
-    /// <summary>
-    /// Skipped under Mono: there a duplex channel's Close always waits out the binding's close
-    /// time-out and throws TimeoutException (Mono's DuplexClientRuntimeChannel.OnClose waits for a
-    /// handle that only its asynchronous receive loop sets, and the loop runs synchronously).
-    /// </summary>
-    sealed class NotOnMonoFactAttribute : FactAttribute
-    {
-        public NotOnMonoFactAttribute()
-        {
-            if (Type.GetType("Mono.Runtime") != null)
-                Skip = "Mono's WCF: closing a duplex channel always times out";
         }
     }
 }

@@ -441,7 +441,6 @@ namespace Brivetia.SiteTech.Network {
             var clientAddress = string.Empty;
             try {
                 clientAddress = connector.GetClientIPAddress();
-                comObject.Close();
             } finally {
                 try {
                     comObject.Abort();

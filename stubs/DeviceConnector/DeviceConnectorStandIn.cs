@@ -247,9 +247,21 @@ namespace DeviceConnector
                 Callback.OnSetParameterValuesComplete(errors);
             }
 
+            /// <summary>
+            /// Runs the action and reports what it does as a device event: a start starts the
+            /// engine, a stop or an exercise's end stops it.
+            /// </summary>
             public void DoActionAsync(DeviceAction action)
             {
                 _device.Actions.Add(action);
+                var started = action == DeviceAction.Start || action == DeviceAction.StartLoadedExercise
+                    || action == DeviceAction.StartUnloadedFullSpeedExercise || action == DeviceAction.StartVariableSpeedExercise;
+                if (started || action == DeviceAction.Stop || action == DeviceAction.EndExercise)
+                {
+                    var deviceEvent = new DeviceEvent(started ? DeviceEventId.EngineStarted : DeviceEventId.EngineStopped,
+                        DeviceEventLevel.Status, Fmi.NotApplicable, ParameterId.None) { DateTime = DateTime.Now };
+                    Callback.OnDeviceEvents(new[] { new DeviceEventWcf(deviceEvent) }, null);
+                }
                 Callback.OnOperationComplete(null);
             }
 

@@ -115,14 +115,16 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
-        public void DoAction_RunsOnTheServersDevice()
+        public void DoAction_RunsOnTheServersDeviceAndItsEventReachesKnownEvents()
         {
             var device = Connect();
 
             var result = Pump.Complete(cb => device.DoActionAsync(DeviceAction.Start, cb, null));
 
             Assert.Null(result.Error);
-            Assert.Equal(DeviceAction.Start, Assert.Single(_generator.Actions));
+            var deviceEvent = Assert.Single(Device.KnownEvents);
+            Assert.Same(device, deviceEvent.Device);
+            Assert.Equal(DeviceEventId.EngineStarted, deviceEvent.Id);
         }
 
         [Fact]

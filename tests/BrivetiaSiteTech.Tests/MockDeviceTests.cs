@@ -157,6 +157,15 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
+        public void VerifyFirmwareCompatibility_TakesAnMpacDmBoardsImageForAnMpacDm1200()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.MpacDm1200);
+
+            Assert.Equal(new Version(3, 1, 0), device.VerifyFirmwareCompatibility(Firmware(MainBoardId.MpacDm, 3, 1)));
+        }
+
+        [Fact]
         public void PasswordChange_RefusesTheOldPasswordAtTheNextConnect()
         {
             Pump.Fresh();

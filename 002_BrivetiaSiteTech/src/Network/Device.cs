@@ -940,7 +940,8 @@ namespace Brivetia.SiteTech.Network
         /// <summary>
         /// Reads the header of a firmware image (a DradaTo BootLoaderInfo block: the image's
         /// version and the main board it is built for) and returns its version; an image for
-        /// another product throws. The stream is left where it was.
+        /// another product (the board's product as DeviceSpecifics.GetFirmwareProductId maps it to
+        /// this device's) throws. The stream is left where it was.
         /// </summary>
         public Version VerifyFirmwareCompatibility(Stream firmware)
         {
@@ -951,10 +952,11 @@ namespace Brivetia.SiteTech.Network
             var info = new BootLoaderInfo();
             if (read == header.Length)
                 info.Read(header);
-            var target = ((MainBoardId)(ushort)info.MainboardId).GetProductIdFromMainBoardId();
+            var version = new Version(info.Version.Major, info.Version.Minor, info.Version.BuildNumber);
+            var target = DeviceSpecifics.GetFirmwareProductId(((MainBoardId)(ushort)info.MainboardId).GetProductIdFromMainBoardId(), ActualProductId, version);
             if (read < header.Length || target == ProductId.Invalid || (target != ActualProductId && (Product == null || target != Product.Id)))
                 throw new InvalidDataException(NetworkEngine.GetResourceString(ServiceResult.FirmwareNotCompatible));
-            return new Version(info.Version.Major, info.Version.Minor, info.Version.BuildNumber);
+            return version;
         }
 
         #endregion

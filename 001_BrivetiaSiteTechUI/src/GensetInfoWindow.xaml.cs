@@ -87,7 +87,7 @@ namespace Brivetia.SiteTech.UI
                         value3 = Device.GetNullableParameterValue<GensetModel>(ParameterId.GensetModel);
                         // The nullable result is cast straight to GensetModel, so it must hold a
                         // value here.
-                        GensetModelCbx.SelectedValue = (int)((GensetModel)value3);
+                        GensetModelCbx.SelectedValue = (long)((GensetModel)value3);
                         break;
                     // With neither parameter supported the model row is hidden and
                     // ModelNumberIsValid is left at its default false.
@@ -199,16 +199,16 @@ namespace Brivetia.SiteTech.UI
                     GensetModel? modelWas = null;
                     if (e.RemovedItems.Count > 0)
                     {
-                        var previous = (System.Collections.Generic.KeyValuePair<int, string>)e.RemovedItems[0];
+                        var previous = (System.Collections.Generic.KeyValuePair<long, string>)e.RemovedItems[0];
                         modelWas = (GensetModel)previous.Key;
                     }
-                    GensetModel modelIs = (GensetModel)GensetModelCbx.SelectedValue;
+                    GensetModel modelIs = (GensetModel)(long)GensetModelCbx.SelectedValue;
                     UpdateModelNumberIsValid(modelIs);
                     // Once a real model replaces None, None is taken out of the list so it cannot
                     // be chosen again.
                     if (modelWas == GensetModel.None && ModelNumberIsValid)
                     {
-                        var source = GensetModelCbx.ItemsSource as ObservableCollection<System.Collections.Generic.KeyValuePair<int, string>>;
+                        var source = GensetModelCbx.ItemsSource as ObservableCollection<System.Collections.Generic.KeyValuePair<long, string>>;
                         source.RemoveFirst(kvp => kvp.Key == (int)GensetModel.None);
                     }
                     break;

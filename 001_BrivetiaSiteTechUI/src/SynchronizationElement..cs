@@ -257,7 +257,7 @@ namespace Brivetia.SiteTech.UI
          // The step starts from the value read from the device, not from what the box displays.
          // For example, a gain of 1.25 with a step of 0.1 becomes about 1.35, subject to float
          // rounding.
-         var currentValue = (float)_device.GetParameterValue(0, parameterId);
+         var currentValue = Convert.ToSingle(_device.GetParameterValue(0, parameterId));
 
          // Give the ParameterBox the value from the device.
          var adjustedValue = currentValue + increment;

@@ -33,7 +33,7 @@ namespace Brivetia.SiteTech.UI
             }
 
             // For example, 30 becomes -30 and -45 becomes 45.
-            return (float)value * -1f;
+            return System.Convert.ToDouble(value) * -1d;
         }
     }
 }

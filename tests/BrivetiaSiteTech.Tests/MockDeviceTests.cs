@@ -80,6 +80,17 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
+        public void ParseDisplayValue_TakesAnEnumsEntryNameAndNothingForTextThatNamesNone()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Rdc2);
+            var interval = device.Product.ParameterDefinitions[ParameterId.ExerciseInterval];
+
+            Assert.Equal((long)CalendarInterval.Monthly, device.ParseDisplayValue(interval, "Monthly"));
+            Assert.Null(device.ParseDisplayValue(interval, "Yearly"));
+        }
+
+        [Fact]
         public void WritingParameters_StoresThemAndGivesEachRefusedChangeItsError()
         {
             Pump.Fresh();

@@ -359,8 +359,8 @@ namespace Brivetia.SiteTech.Network {
                     }
                 }
                 // The parsed value is turned into the product firmware's own encoding. If nothing
-                // parsed, retVal is null, and Convert.ToInt64 turns that into 0.
-                if(prod != null) {
+                // parsed, retVal stays null.
+                if(prod != null && retVal != null) {
                     retVal = prod.DecodeParamEnumValue(Id, Convert.ToInt64(retVal), prod.FirmwareVersion);
                 }
             } else {

@@ -4,7 +4,6 @@
 // the binding HostedDevice makes when DebugSettings.OnCueServerCertificateRequired is false
 // (NetTcpBinding, SecurityMode.None), on 127.0.0.1 only, for simulated devices held by serial number.
 using System;
-using System.Threading;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -120,36 +119,10 @@ namespace DeviceConnector
                 standIn.Add(device);
             }
             var port = standIn.Start(int.Parse(args[0]));
-            AnswerDeviceLinkTests();
             Console.WriteLine("Device connector stand-in on net.tcp://127.0.0.1:{0}/OnCue; set DebugSettings OnCueServerHostName to 127.0.0.1:{0}"
                 + " and OnCueServerCertificateRequired to false. Enter ends it.", port);
             Console.ReadLine();
             standIn.Stop();
-        }
-
-        /// <summary>
-        /// The device-to-server link test (RalvadexDevice.TestServerConnection): on 127.0.0.1 at
-        /// port 5151, each connection's 576-byte DradaTo stream header is answered with a host's.
-        /// </summary>
-        static void AnswerDeviceLinkTests()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 5151);
-            listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    using (var client = listener.AcceptTcpClient())
-                    {
-                        var stream = client.GetStream();
-                        var header = new byte[576];
-                        for (int read = 0, count = 1; read < header.Length && count > 0; read += count)
-                            count = stream.Read(header, read, header.Length - read);
-                        var answer = new DradaTo.v1x1.Tcp.TcpStreamHeader { Signature = (ulong)DradaTo.Constants.RalvadexConstants.RalvadexHostSignature }.ToBytes();
-                        stream.Write(answer, 0, answer.Length);
-                    }
-                }
-            }) { IsBackground = true }.Start();
         }
 
         sealed class Host : ServiceHost

@@ -44,7 +44,7 @@ namespace DradaToDevice
         /// SetParametersWithPassword, a service that DradaTo's ServiceId doesn't name.
         /// </summary>
         private const ServiceId SetParametersWithPasswordService = (ServiceId)15;
-        private const int HeaderSize = 576;
+        private const int HeaderSize = 576, ComponentBlockSize = 256;
 
         private static readonly ServiceId[] Services =
         {
@@ -335,8 +335,9 @@ namespace DradaToDevice
         }
 
         /// <summary>
-        /// Passes the image to the component a quarter at a time, reporting the share sent, then
-        /// the component's reboot and the outcome; an empty image fails.
+        /// Passes the image to the component in blocks of ComponentBlockSize bytes, reporting the
+        /// share of the image sent after each, then the component's reboot and the outcome; an
+        /// empty image fails.
         /// </summary>
         private void UpdateComponent(Connection connection, ushort transactionId, UpdateComponentFirmware request)
         {
@@ -347,8 +348,11 @@ namespace DradaToDevice
                 report(UpdateComponentFirmwareStatus.Failure, 0);
                 return;
             }
-            for (ushort percent = 25; percent <= 100; percent += 25)
-                report(UpdateComponentFirmwareStatus.SendingToComponent, percent);
+            for (var sent = 0; sent < request.FirmwareBytes.Length; )
+            {
+                sent = Math.Min(sent + ComponentBlockSize, request.FirmwareBytes.Length);
+                report(UpdateComponentFirmwareStatus.SendingToComponent, (ushort)(sent * 100 / request.FirmwareBytes.Length));
+            }
             report(UpdateComponentFirmwareStatus.RebootingComponent, 100);
             report(UpdateComponentFirmwareStatus.Success, 100);
         }

@@ -193,7 +193,9 @@ namespace BrivetiaSiteTech.Tests
             var result = Pump.Complete(cb => device.UpdateComponentFirmware(3, new byte[1000], cb, s => { statuses.Add(s); return s == ComponentUpdateStatus.Success; }, percents.Add));
 
             Assert.Null(result.Error);
-            Assert.Equal(new[] { 25.0, 50, 75, 100, 100, 100 }, percents);
+            Assert.True(percents[0] < 100);
+            Assert.Equal(percents.OrderBy(p => p), percents);
+            Assert.Equal(100.0, result.Progress);
             Assert.Equal(ComponentUpdateStatus.Success, statuses.Last());
             Assert.Equal(Text(ServiceResult.FirmwareWriteFailure), Pump.Complete(cb => device.UpdateComponentFirmware(3, new byte[0], cb)).Error.Message);
         }

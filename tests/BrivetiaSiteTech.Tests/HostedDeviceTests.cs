@@ -115,14 +115,16 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
-        public void DoAction_RunsOnTheServersDevice()
+        public void DoAction_RunsOnTheServersDeviceAndItsEventReachesKnownEvents()
         {
             var device = Connect();
 
             var result = Pump.Complete(cb => device.DoActionAsync(DeviceAction.Start, cb, null));
 
             Assert.Null(result.Error);
-            Assert.Equal(DeviceAction.Start, Assert.Single(_generator.Actions));
+            var deviceEvent = Assert.Single(Device.KnownEvents);
+            Assert.Same(device, deviceEvent.Device);
+            Assert.Equal(DeviceEventId.EngineStarted, deviceEvent.Id);
         }
 
         [Fact]
@@ -171,24 +173,10 @@ namespace BrivetiaSiteTech.Tests
             Assert.Equal(DeviceConnectionState.ConnectionLost, device.ConnectionState);
         }
 
-        [NotOnMonoFact]
+        [Fact]
         public void TestServerConnection_ReturnsTheClientAddressTheServerSees()
         {
             Assert.Equal("127.0.0.1", HostedDevice.TestServerConnection());
-        }
-    }
-
-    /// <summary>
-    /// Skipped under Mono: there a duplex channel's Close always waits out the binding's close
-    /// time-out and throws TimeoutException (Mono's DuplexClientRuntimeChannel.OnClose waits for a
-    /// handle that only its asynchronous receive loop sets, and the loop runs synchronously).
-    /// </summary>
-    sealed class NotOnMonoFactAttribute : FactAttribute
-    {
-        public NotOnMonoFactAttribute()
-        {
-            if (Type.GetType("Mono.Runtime") != null)
-                Skip = "Mono's WCF: closing a duplex channel always times out";
         }
     }
 }

@@ -79,6 +79,17 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
+        public void ParseDisplayValue_TakesAnEnumsEntryNameAndNothingForTextThatNamesNone()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Rdc2);
+            var interval = device.Product.ParameterDefinitions[ParameterId.ExerciseInterval];
+
+            Assert.Equal((long)CalendarInterval.Monthly, device.ParseDisplayValue(interval, "Monthly"));
+            Assert.Null(device.ParseDisplayValue(interval, "Yearly"));
+        }
+
+        [Fact]
         public void WritingParameters_StoresThemAndGivesEachRefusedChangeItsError()
         {
             Pump.Fresh();
@@ -167,6 +178,15 @@ namespace BrivetiaSiteTech.Tests
             Assert.Equal(new Version(4, 1, 0), device.GetParameterValue(ParameterId.FirmwareVersion));
             Assert.IsType<InvalidDataException>(Pump.Complete(cb => device.UpdateFirmwareAsync(Firmware(MainBoardId.Rdc2, 5, 0), cb, null)).Error);
             Assert.Equal(new Version(4, 1, 0), device.GetParameterValue(ParameterId.FirmwareVersion));
+        }
+
+        [Fact]
+        public void VerifyFirmwareCompatibility_TakesAnMpacDmBoardsImageForAnMpacDm1200()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.MpacDm1200);
+
+            Assert.Equal(new Version(3, 1, 0), device.VerifyFirmwareCompatibility(Firmware(MainBoardId.MpacDm, 3, 1)));
         }
 
         [Fact]

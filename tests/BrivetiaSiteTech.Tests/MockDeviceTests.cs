@@ -53,6 +53,26 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
+        public void MpacDm_HasWhatItsPagesReadAndAV2ModelItsOwnName()
+        {
+            Pump.Fresh();
+            // Common alarms and exerciser schedule, by the ids the views compute; a V2 model's
+            // programmable inputs and outputs are the 750's.
+            var ids = Enumerable.Range(5300, 256).Concat(Enumerable.Range(28000, 189)).Select(i => (ParameterId)i).Concat(new[]
+            {
+                ParameterId.ProgrammableInputA4Event, ParameterId.ProgrammableInputA5Event, ParameterId.ProgrammableOutputA4Event, ParameterId.ProgrammableOutputA5Event
+            });
+            foreach (var product in new[] { ProductId.MpacDm750, ProductId.MpacDm1200, ProductId.MpacDm1500, ProductId.MpacDm1200V2, ProductId.MpacDm1500V2 })
+            {
+                var device = Connect(product);
+                Assert.Equal(DeviceConnectionState.ConnectedNormally, device.ConnectionState);
+                Assert.All(ids, id => Assert.NotNull(device.GetParameterValue(0, id)));
+            }
+
+            Assert.Equal("MPAC DM 1500 V2", Device.KnownDevices.Last().Product.Name);
+        }
+
+        [Fact]
         public void AddDevice_RefusesAnAddressTwiceAndAnUnknownOne()
         {
             Pump.Fresh();

@@ -371,8 +371,9 @@ namespace Brivetia.SiteTech.Network
 
         /// <summary>
         /// Sets the product the device reports; its definitions come from the product it is
-        /// equivalent to, if any. A product outside the catalogue is refused unless DebugSettings
-        /// allows unsupported devices, which then run without definitions.
+        /// equivalent to, if any, and its name from its own entry among the equivalents. A product
+        /// outside the catalogue is refused unless DebugSettings allows unsupported devices, which
+        /// then run without definitions.
         /// </summary>
         protected void SetProduct(ProductId productId, Version firmwareVersion)
         {
@@ -388,6 +389,8 @@ namespace Brivetia.SiteTech.Network
             }
 
             Product = new Product(definitionsId, firmwareVersion);
+            if (equivalent != ProductId.Invalid)
+                Product.Name = productId.GetNameOfProductWithEquivalent();
             ProductData = MpacProducts.Contains(definitionsId) ? new MpacSpecificData(Product) : (IProductSpecificData)new LegacyProductData(productId);
             if (Product.ParameterDefinitions.ContainsKey(ParameterId.Product))
                 UpdateParameterValue(ParameterId.Product, productId);

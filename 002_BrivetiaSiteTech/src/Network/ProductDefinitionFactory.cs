@@ -217,7 +217,10 @@ namespace Brivetia.SiteTech.Network
             ParameterId.ExpansionBoardIdB, ParameterId.ExpansionBoardIdC, ParameterId.ExpansionBoardIdD, ParameterId.ExpansionBoardIdE
         };
 
-        // MPAC DM programmable input/output views
+        // MPAC DM common alarms and exerciser schedule views, which compute their ids (CreateMpacDmTableParameters)
+        private static readonly ParameterId[] MpacDmTables = Enumerable.Range(5300, 256).Concat(Enumerable.Range(28000, 189)).Select(i => (ParameterId)i).ToArray();
+
+        // MPAC DM programmable input/output views; the V2 models, which none of their product tests match, read these too
         private static readonly ParameterId[] MpacDm750Io =
         {
             ParameterId.ProgrammableInputA4Event, ParameterId.ProgrammableInputA5Event, ParameterId.ProgrammableOutputA4Event,
@@ -282,9 +285,9 @@ namespace Brivetia.SiteTech.Network
             Add(products, ProductId.Vsg, "VSG", Identity, GensetCore, Gauges, GensetInfo, RemoteExercise, Rbus); // navigation pane, MockDevice.SetVsgParameters
             Add(products, ProductId.Rdc2, "RDC 2", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, RemoteExercise, NetworkAddress, Rbus); // navigation pane, MockDevice.SetRdc2Parameters; DC2 is its equivalent
             Add(products, ProductId.Dec3500, "DEC 3500", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, Dec3500, Ecm); // ProfileProducts, GetCustomWriteAccess, MockDevice services
-            Add(products, ProductId.MpacDm750, "MPAC Dm 750", Identity, Mpac, MpacDm, MpacDm750Io); // MpacSpecificData, MPAC DM views
-            Add(products, ProductId.MpacDm1200, "MPAC Dm 1200", Identity, Mpac, MpacDm, ExpansionBoards, MpacDm1200Io); // MPAC DM views; MPAC DM 1200 V2 is its equivalent
-            Add(products, ProductId.MpacDm1500, "MPAC Dm 1500", Identity, Mpac, MpacDm, ExpansionBoards, MpacDm1500Io); // MPAC DM views; MPAC DM 1500 V2 is its equivalent
+            Add(products, ProductId.MpacDm750, "MPAC Dm 750", Identity, Mpac, MpacDm, MpacDmTables, MpacDm750Io); // MpacSpecificData, MPAC DM views
+            Add(products, ProductId.MpacDm1200, "MPAC Dm 1200", Identity, Mpac, MpacDm, MpacDmTables, ExpansionBoards, MpacDm750Io, MpacDm1200Io); // MPAC DM views; MPAC DM 1200 V2 is its equivalent
+            Add(products, ProductId.MpacDm1500, "MPAC Dm 1500", Identity, Mpac, MpacDm, MpacDmTables, ExpansionBoards, MpacDm750Io, MpacDm1500Io); // MPAC DM views; MPAC DM 1500 V2 is its equivalent
             Add(products, ProductId.Rdc2v4, "RDC 2 4", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, RemoteExercise, Rbus); // RemoteExerciseProducts, FirmwareWindow; VSGv4 and DC2v4 are its equivalents
             Add(products, ProductId.Apm603, "Apm 603", Apm603Identifiers.GetSupportedParametersList().Select(d => d.Id).ToArray()); // the next-gen catalogue, Apm603 views
             return products;
@@ -904,7 +907,39 @@ namespace Brivetia.SiteTech.Network
                 new ParameterDefinition(ParameterId.CurrentBasedRemoveLcr7FromSource2TimeDelay, "Current Based Remove LCR 7 From Source 2 Time Delay", "Current Based Load Control", TypeCode.Int32, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "s", 0),
                 new ParameterDefinition(ParameterId.CurrentBasedRemoveLcr8FromSource2TimeDelay, "Current Based Remove LCR 8 From Source 2 Time Delay", "Current Based Load Control", TypeCode.Int32, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "s", 0),
                 new ParameterDefinition(ParameterId.CurrentBasedRemoveLcr9FromSource2TimeDelay, "Current Based Remove LCR 9 From Source 2 Time Delay", "Current Based Load Control", TypeCode.Int32, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "s", 0),
-            };
+            }.Concat(CreateMpacDmTableParameters());
+        }
+
+        /// <summary>
+        /// The MPAC DM tables whose ids the views compute: CommonAlarmsView's 64 alarms of four ids from 5300 (event name,
+        /// audible, alarm 2, alarm 1) and ExerciseScheduleView's 21 schedule entries of nine ids from 28000, typed as the
+        /// exerciser summary.
+        /// </summary>
+        private static IEnumerable<ParameterDefinition> CreateMpacDmTableParameters()
+        {
+            for (var alarm = 0; alarm < 64; alarm++)
+            {
+                var id = (ParameterId)(5300 + 4 * alarm);
+                var name = "Common Alarm " + (alarm + 1);
+                yield return new ParameterDefinition(id, name + " Event Name", "Common Alarm", TypeCode.String, null, WriteAccess.Always, 0, 1f, ParameterAttributes.None, "", 0);
+                yield return new ParameterDefinition(id + 1, name + " Audible", "Common Alarm", TypeCode.Boolean, null, WriteAccess.Always, 1, 1f, ParameterAttributes.None, "", 0);
+                yield return new ParameterDefinition(id + 2, name + " Alarm 2", "Common Alarm", TypeCode.Boolean, null, WriteAccess.Always, 1, 1f, ParameterAttributes.None, "", 0);
+                yield return new ParameterDefinition(id + 3, name + " Alarm 1", "Common Alarm", TypeCode.Boolean, null, WriteAccess.Always, 1, 1f, ParameterAttributes.None, "", 0);
+            }
+            for (var entry = 0; entry < 21; entry++)
+            {
+                var id = (ParameterId)(28000 + 9 * entry);
+                var name = "Exerciser " + (entry + 1);
+                yield return new ParameterDefinition(id, name + " Enabled", "Exerciser Scheduler", TypeCode.Boolean, null, WriteAccess.Always, 1, 1f, ParameterAttributes.None, "", 0);
+                yield return new ParameterDefinition(id + 1, name + " Loaded", "Exerciser Scheduler", TypeCode.Boolean, null, WriteAccess.Always, 1, 1f, ParameterAttributes.None, "", 0);
+                yield return new ParameterDefinition(id + 2, name + " Interval", "Exerciser Scheduler", TypeCode.Int16, ExerciserIntervalEnum, WriteAccess.Always, 3, 1f, ParameterAttributes.None, "", 0);
+                yield return new ParameterDefinition(id + 3, name + " Repeat Rate", "Exerciser Scheduler", TypeCode.Int16, RepeatRateEnum, WriteAccess.Always, 12, 1f, ParameterAttributes.None, "", 0);
+                yield return new ParameterDefinition(id + 4, name + " Start Date", "Exerciser Scheduler", ExtendedTypeCode.DateString, null, WriteAccess.None, 0, 1f, ParameterAttributes.None, "", 0);
+                yield return new ParameterDefinition(id + 5, name + " Start Time", "Exerciser Scheduler", ExtendedTypeCode.TimeString, null, WriteAccess.None, 0, 1f, ParameterAttributes.None, "", 0);
+                yield return new ParameterDefinition(id + 6, name + " Duration", "Exerciser Scheduler", TypeCode.Int32, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "min", 0);
+                yield return new ParameterDefinition(id + 7, name + " Running", "Exerciser Scheduler", TypeCode.Boolean, null, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0);
+                yield return new ParameterDefinition(id + 8, name + " Source", "Exerciser Scheduler", TypeCode.Int16, ExerciserSchedulerSourceParameterEnum, WriteAccess.Always, 1, 1f, ParameterAttributes.None, "", 0);
+            }
         }
 
         #endregion

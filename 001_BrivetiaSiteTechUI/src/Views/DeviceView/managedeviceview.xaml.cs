@@ -59,6 +59,11 @@ namespace Brivetia.SiteTech.UI.Views.DeviceView
             productToUserControlMap.Add(ProductId.APM605E, (d) => new MpacDeviceView(d));
             productToUserControlMap.Add(ProductId.APM615, (d) => new MpacDeviceView(d));
             productToUserControlMap.Add(ProductId.APM805E, (d) => new MpacDeviceView(d));
+            productToUserControlMap.Add(ProductId.MpacDm750, (d) => new MpacDeviceView(d));
+            productToUserControlMap.Add(ProductId.MpacDm1200, (d) => new MpacDeviceView(d));
+            productToUserControlMap.Add(ProductId.MpacDm1500, (d) => new MpacDeviceView(d));
+            productToUserControlMap.Add(ProductId.MpacDm1200V2, (d) => new MpacDeviceView(d));
+            productToUserControlMap.Add(ProductId.MpacDm1500V2, (d) => new MpacDeviceView(d));
 			productToUserControlMap.Add(ProductId.APM603, (d) => new Apm603DeviceView(d));
         }
 		public void ShowContentForSelectedDevice(Device device)

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Authentication;
 using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network;
+using Brivetia.SiteTech.Network.Products.ProductSpecificData;
 using BootLoaderInfo = DradaTo.v1x1.Messages.BootLoaderInfo;
 using Xunit;
 
@@ -70,6 +71,17 @@ namespace BrivetiaSiteTech.Tests
             }
 
             Assert.Equal("MPAC DM 1500 V2", Device.KnownDevices.Last().Product.Name);
+        }
+
+        [Fact]
+        public void MpacData_BelongsToItsOwnDevice()
+        {
+            Pump.Fresh();
+            var first = Connect(ProductId.MpacDm1200);
+            var second = Connect(ProductId.Mpac1500);
+
+            Assert.Same(first, ((MpacSpecificData)first.ProductData).MpacDevice);
+            Assert.Same(second, ((MpacSpecificData)second.ProductData).MpacDevice);
         }
 
         [Fact]

@@ -50,6 +50,10 @@ namespace Brivetia.SiteTech.UI.UserControls
             productToUserControlMap.Add(ProductId.DieselInjectorController, d => new Mpac_Dm_Events(d));
             productToUserControlMap.Add(ProductId.LFP_MPAC, d => new Mpac_Dm_Events(d));
             productToUserControlMap.Add(ProductId.LFP_BusMonitor, d => new Mpac_Dm_Events(d));
+            // The products whose devices hold MpacSpecificData (Device.SetProduct)
+            foreach (var mpac in new[] { ProductId.Mpac1000, ProductId.Mpac1200, ProductId.Mpac1500, ProductId.Mpac500, ProductId.Mpac550, ProductId.Mpac750,
+                ProductId.MpacDm750, ProductId.MpacDm1200, ProductId.MpacDm1500, ProductId.MpacDm1200V2, ProductId.MpacDm1500V2 })
+                productToUserControlMap.Add(mpac, d => new Mpac_Dm_Events(d));
         }
 
         /// <summary>

@@ -391,7 +391,7 @@ namespace Brivetia.SiteTech.Network
             Product = new Product(definitionsId, firmwareVersion);
             if (equivalent != ProductId.Invalid)
                 Product.Name = productId.GetNameOfProductWithEquivalent();
-            ProductData = MpacProducts.Contains(definitionsId) ? new MpacSpecificData(Product) : (IProductSpecificData)new LegacyProductData(productId);
+            ProductData = MpacProducts.Contains(definitionsId) ? new MpacSpecificData(Product) { MpacDevice = this } : (IProductSpecificData)new LegacyProductData(productId);
             if (Product.ParameterDefinitions.ContainsKey(ParameterId.Product))
                 UpdateParameterValue(ParameterId.Product, productId);
         }

@@ -85,6 +85,44 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
+        public void SyncAndLoadSharingProducts_ConnectWithWhatTheirViewsRead()
+        {
+            Pump.Fresh();
+            var views = new[]
+            {
+                // SyncView and its SyncElement rows
+                Tuple.Create(ProductId.Sd2000Controller, new[]
+                {
+                    ParameterId.PhaseDifference, ParameterId.GensetVoltagePercent, ParameterId.BusVoltagePercent, ParameterId.GensetFrequency,
+                    ParameterId.BusFrequency, ParameterId.PhaseMatch, ParameterId.GensetStateM, ParameterId.AutomaticSynchronizationControlSource,
+                    ParameterId.AutomaticSynchronizationControlSourceEnable, ParameterId.VoltageBias, ParameterId.SpeedBias, ParameterId.RemoteProgramming,
+                    ParameterId.SynchronizationActive, ParameterId.ForceBusPhaseRotationSensingControl, ParameterId.BaseVoltage, ParameterId.BreakerCloseCommand,
+                    ParameterId.RemoteProgrammingStatus, ParameterId.VoltageWindow, ParameterId.VoltageMatchGain, ParameterId.VoltageMatchReset,
+                    ParameterId.VoltageWithinWindow, ParameterId.PhaseWindow, ParameterId.PhaseMatchGain, ParameterId.PhaseMatchReset, ParameterId.PhaseWithinWindow,
+                    ParameterId.FrequencyWindow, ParameterId.FrequencyMatchGain, ParameterId.FrequencyWithinWindow, ParameterId.DwellTime,
+                    ParameterId.DwellTimeRemaining, ParameterId.FailToSyncTime, ParameterId.SyncTimeRemaining
+                }),
+                // LoadSharingView's meter, adjust and control rows
+                Tuple.Create(ProductId.KSM_EMU2, new[]
+                {
+                    ParameterId.RatedGenLineFrequency, ParameterId.RatedGeneratorVoltage, ParameterId.EngineSpeed, ParameterId.PercentGenRealPower,
+                    ParameterId.GenRealPowerTotal, ParameterId.LoadSharingSpeedBias, ParameterId.PercentGenReactivePower, ParameterId.GenReactivePowerTotal,
+                    ParameterId.LoadSharingVoltageBias, ParameterId.LoadSharePatchData1, ParameterId.LoadSharePatchData2, ParameterId.LoadSharePatchData3,
+                    ParameterId.ReactiveLoadSharePProportionalGainKW, ParameterId.ReactiveLoadShareProportionalIGainHz, ParameterId.ReactiveLoadShareProportionalDGainHz,
+                    ParameterId.GeneratorMainCBRelayStatus, ParameterId.Superstate, ParameterId.MatlabParallelingState, ParameterId.ControlSourceEnable,
+                    ParameterId.ControlSourceAndStatus
+                }),
+            };
+            foreach (var view in views)
+            {
+                var device = Connect(view.Item1);
+                Assert.Equal(DeviceConnectionState.ConnectedNormally, device.ConnectionState);
+                Assert.Equal(view.Item1, device.Product.Id);
+                Assert.All(view.Item2, id => Assert.NotNull(device.GetParameterValue(0, id)));
+            }
+        }
+
+        [Fact]
         public void AddDevice_RefusesAnAddressTwiceAndAnUnknownOne()
         {
             Pump.Fresh();

@@ -119,6 +119,28 @@ namespace Brivetia.SiteTech.Network
             ParameterId.SyncMeteringSpeedBias, ParameterId.SyncMeteringVoltageBias
         };
 
+        // SyncView and its SyncElement rows (SD 2000), with the gains, resets, dwell time, biases and sync time remaining of Paralleling
+        private static readonly ParameterId[] SyncView =
+        {
+            ParameterId.PhaseDifference, ParameterId.GensetVoltagePercent, ParameterId.BusVoltagePercent, ParameterId.GensetFrequency,
+            ParameterId.BusFrequency, ParameterId.PhaseMatch, ParameterId.GensetStateM, ParameterId.AutomaticSynchronizationControlSource,
+            ParameterId.AutomaticSynchronizationControlSourceEnable, ParameterId.RemoteProgramming, ParameterId.RemoteProgrammingStatus,
+            ParameterId.SynchronizationActive, ParameterId.ForceBusPhaseRotationSensingControl, ParameterId.BaseVoltage, ParameterId.BreakerCloseCommand,
+            ParameterId.VoltageWindow, ParameterId.VoltageWithinWindow, ParameterId.PhaseWindow, ParameterId.PhaseWithinWindow,
+            ParameterId.FrequencyWindow, ParameterId.FrequencyWithinWindow, ParameterId.DwellTimeRemaining, ParameterId.FailToSyncTime
+        };
+
+        // LoadSharingView's meter, adjust and control rows (KSM EMU 2), with the engine speed of GensetCore
+        private static readonly ParameterId[] LoadSharing =
+        {
+            ParameterId.RatedGenLineFrequency, ParameterId.RatedGeneratorVoltage, ParameterId.PercentGenRealPower, ParameterId.GenRealPowerTotal,
+            ParameterId.LoadSharingSpeedBias, ParameterId.PercentGenReactivePower, ParameterId.GenReactivePowerTotal, ParameterId.LoadSharingVoltageBias,
+            ParameterId.LoadSharePatchData1, ParameterId.LoadSharePatchData2, ParameterId.LoadSharePatchData3,
+            ParameterId.ReactiveLoadSharePProportionalGainKW, ParameterId.ReactiveLoadShareProportionalIGainHz,
+            ParameterId.ReactiveLoadShareProportionalDGainHz, ParameterId.GeneratorMainCBRelayStatus, ParameterId.Superstate,
+            ParameterId.MatlabParallelingState, ParameterId.ControlSourceEnable, ParameterId.ControlSourceAndStatus
+        };
+
         // MpacSpecificData, MpacLogFile and ATS metering
         private static readonly ParameterId[] Mpac =
         {
@@ -289,6 +311,8 @@ namespace Brivetia.SiteTech.Network
             Add(products, ProductId.MpacDm1200, "MPAC Dm 1200", Identity, Mpac, MpacDm, MpacDmTables, ExpansionBoards, MpacDm750Io, MpacDm1200Io); // MPAC DM views; MPAC DM 1200 V2 is its equivalent
             Add(products, ProductId.MpacDm1500, "MPAC Dm 1500", Identity, Mpac, MpacDm, MpacDmTables, ExpansionBoards, MpacDm750Io, MpacDm1500Io); // MPAC DM views; MPAC DM 1500 V2 is its equivalent
             Add(products, ProductId.Rdc2v4, "RDC 2 4", Identity, GensetCore, Gauges, GensetInfo, GeneratorFrequency, RemoteExercise, Rbus); // RemoteExerciseProducts, FirmwareWindow; VSGv4 and DC2v4 are its equivalents
+            Add(products, ProductId.Sd2000Controller, "SD 2000 Controller", Identity, Paralleling, SyncView); // SyncView
+            Add(products, ProductId.KSM_EMU2, "KSM EMU 2", Identity, GensetCore, LoadSharing); // LoadSharingView
             Add(products, ProductId.Apm603, "Apm 603", Apm603Identifiers.GetSupportedParametersList().Select(d => d.Id).ToArray()); // the next-gen catalogue, Apm603 views
             return products;
         }
@@ -310,6 +334,19 @@ namespace Brivetia.SiteTech.Network
         private static readonly ParameterEnum CalendarIntervalEnum = new ParameterEnum("CalendarInterval", typeof(CalendarInterval), false, new SortedList<long, string>
         {
             { 3, "Hourly" }, { 4, "Daily" }, { 5, "Weekly" }, { 6, "Every Other Week" }, { 7, "Monthly" }
+        });
+
+        private static readonly ParameterEnum ControlSourceAndStatusEnum = new ParameterEnum("ControlSourceAndStatus", typeof(ControlSourceAndStatus), false, new SortedList<long, string>
+        {
+            { 0, "Software Off" }, { 1, "Software Auto" }, { 2, "Software Test Check" }, { 3, "Software Permissive" }, { 4, "Digital Input Off" },
+            { 5, "Digital Input Auto" }, { 6, "Digital Input Test Check" }, { 7, "Digital Input Permissive" }, { 8, "Device To External" },
+            { 9, "External To Device" }, { 10, "Off" }, { 11, "Start" }, { 12, "Stop" }
+        });
+
+        private static readonly ParameterEnum ControlSourceEnableEnum = new ParameterEnum("ControlSourceEnable", typeof(ControlSourceEnable), false, new SortedList<long, string>
+        {
+            { 0, "Software Off" }, { 1, "Software On" }, { 2, "Digital Input Off" }, { 3, "Digital Input On" }, { 4, "Disabled" }, { 5, "Enabled" },
+            { 6, "Off" }, { 7, "On" }
         });
 
         private static readonly ParameterEnum EcmModelEnum = new ParameterEnum("EcmModel", typeof(EcmModel), false, new SortedList<long, string>
@@ -366,6 +403,30 @@ namespace Brivetia.SiteTech.Network
             { 41, "Running From Remote" }, { 42, "Shutdown From Active" }
         });
 
+        private static readonly ParameterEnum GensetSuperstateEnum = new ParameterEnum("GensetSuperstate", typeof(GensetSuperstate), false, new SortedList<long, string>
+        {
+            { 0, "Unknown Undefined" }, { 1, "Init" }, { 2, "Fault" }, { 3, "Stop Off" }, { 4, "Auto Standby" }, { 5, "Auto Run" },
+            { 6, "Manual Run" }, { 7, "Auto Cooldown" }, { 8, "Auto Warming" }, { 9, "Man Cooldown" }, { 10, "Man Warmup" },
+            { 11, "Man Starter Engaged" }, { 12, "Man Cranking" }, { 13, "Man Crank Pause" }, { 14, "Auto Starter Engaged" },
+            { 15, "Auto Cranking" }, { 16, "Auto Crank Pause" }, { 17, "Man Wait To Start" }, { 18, "Auto Wait To Start" },
+            { 19, "Auto Run Load Sharing" }, { 20, "Auto Comm Loss First On" }, { 21, "Auto First On" }, { 22, "Auto Run Offline" },
+            { 23, "Auto Synching" }, { 24, "Auto Run System Load Control" }, { 25, "Auto Run System Sync" }, { 26, "Auto Run Transitioning" },
+            { 27, "Stopped By Gen Mgmt" }, { 28, "ECM Powered" }, { 29, "Fault Stopped" }, { 30, "Fault Stopping" }, { 31, "Man Run Load Sharing" },
+            { 32, "Man Comm Loss First On" }, { 33, "Man First On" }, { 34, "Man Run Offline" }, { 35, "Man Synching" },
+            { 36, "Man Run System Load Control" }, { 37, "Man Run System Sync" }, { 38, "Man Run Transitioning" }, { 39, "Man Run Undefined 2" },
+            { 40, "Stopped Off" }, { 41, "Stopping" }, { 42, "Cooldown" }, { 43, "Cranking" }, { 44, "Device Unavailable" }, { 45, "Disabled" },
+            { 46, "Dynamic Retransfer" }, { 47, "Dynamic Retransfer Inphase" }, { 48, "Dynamic Retransfer Speed" },
+            { 49, "Dynamic Retransfer Teleprotection" }, { 50, "Emergency Stop" }, { 51, "Force Transfer To Generator" },
+            { 52, "Force Transfer To Utility" }, { 53, "Genset Compatibility Issue" }, { 54, "Idle" }, { 55, "Loaded" }, { 56, "Mode Select" },
+            { 57, "Normal" }, { 58, "Off" }, { 59, "P1 Packet Communication Failure" }, { 60, "P1 Reset" }, { 61, "Paralleled" }, { 62, "Prealarm" },
+            { 63, "Programmed Transition Sequence Stop To Generator" }, { 64, "Programmed Transition Sequence Stop To Network" },
+            { 65, "Programmed Transition Sequence Stop To Utility" }, { 66, "Recruiting" }, { 67, "Running" }, { 68, "Shutdown Lockout" },
+            { 69, "Standby" }, { 70, "Startup" }, { 71, "Stopped" }, { 72, "Synchronizing" }, { 73, "Transfer Limited" },
+            { 74, "Transferred To Bypass Programmed Transition" }, { 75, "Transferred To Bypass Transfer Inhibit" },
+            { 76, "Transferred To Bypass Transfer Limited" }, { 77, "Transferred To Generator" }, { 78, "Transferred To Main" },
+            { 79, "Transferred To Utility" }, { 80, "Warmup" }
+        });
+
         private static readonly ParameterEnum InputEvent1200Enum = new ParameterEnum("InputEvent1200", typeof(InputEvent1200), false, new SortedList<long, string>
         {
             { 98, "No Input" }, { 99, "Undefined" }, { 100, "Forced Transfer To Off" }, { 101, "Peak Shave Mode" }, { 102, "Inhibit Transfer" },
@@ -387,6 +448,25 @@ namespace Brivetia.SiteTech.Network
             { 98, "No Input" }, { 99, "Undefined" }, { 102, "Inhibit Transfer" }, { 104, "Remote Test" }, { 106, "Remote Common Alarm" }
         });
 
+        private static readonly ParameterEnum MatlabParallelingStateEnum = new ParameterEnum("MatlabParallelingState", typeof(MatlabParallelingState), false, new SortedList<long, string>
+        {
+            { 0, "Check For Run" }, { 1, "All Standby" }, { 2, "A Node Running" }, { 3, "Norm Vltg Rmap Up" }, { 4, "Wait For Vand F" },
+            { 5, "DF Check Max Speed" }, { 6, "DF Prep To Close" }, { 7, "DF Close Delay" }, { 8, "DF Close Cb To Dead Bus" },
+            { 9, "DF No Longer Valid" }, { 10, "Offline Check If Close Ok" }, { 11, "No Run No Op" }, { 12, "Offline Able To Close" },
+            { 13, "Off Synch Synch Init" }, { 14, "Off Synch Synch" }, { 15, "Off Synch Prevent Closing" }, { 16, "Off Synch Dwell Timer" },
+            { 17, "Off Synch Close Breaker" }, { 18, "Synch Active" }, { 19, "Dwell Timer Active" }, { 20, "Synch Passive" },
+            { 21, "Synch Dwell Timer Passive" }, { 22, "Synch Close Passive" }, { 23, "Synch Close Active" }, { 24, "FO Start Race" },
+            { 25, "FO Check Winner" }, { 26, "FO DEC Victory" }, { 27, "FO Agrmnt Reached" }, { 28, "FO Other Node Winner" },
+            { 29, "FO Concede Victory" }, { 30, "FO Other Node Agrmnt" }, { 31, "FO Close Breaker" }, { 32, "NC Wait For Close" },
+            { 33, "NC Close Delay" }, { 34, "NC Close Breaker" }, { 35, "Online Init Load Cntrl" }, { 36, "Online Cntrl No Load" },
+            { 37, "LS Init Ramp" }, { 38, "LS Load Ramp" }, { 39, "LS Load Cntrl" }, { 40, "LS Unload Ramp" }, { 41, "LS Droop" },
+            { 42, "BL Init Load Ramp" }, { 43, "BL Load Ramp" }, { 44, "BL Load Cntrl" }, { 45, "BL Unload Ramp" }, { 46, "SL C Init Load Ramp" },
+            { 47, "SL C Load Ramp" }, { 48, "SL C Load Cntrl" }, { 49, "SL C Unload Ramp" }, { 50, "SS Init Load Ramp" }, { 51, "SS Load Ramp" },
+            { 52, "SS Load Cntrl" }, { 53, "SS Unload Ramp" }, { 54, "Online Go Offline" }, { 55, "Stop Online Check Invalid" },
+            { 56, "Stop Online Trip" }, { 57, "Stop Online Wait For Vand F" }, { 58, "Stop Online Check Speed" }, { 59, "Stop Online Ramp Volt" },
+            { 60, "Stop Online Ramp Comp" }, { 61, "Synch Synch Off" }
+        });
+
         private static readonly ParameterEnum MeasurementSystemEnum = new ParameterEnum("MeasurementSystem", typeof(MeasurementSystem), false, new SortedList<long, string>
         {
             { 0, "English" }, { 1, "Metric" }
@@ -395,6 +475,11 @@ namespace Brivetia.SiteTech.Network
         private static readonly ParameterEnum MpacContactorPositionEnum = new ParameterEnum("MpacContactorPosition", typeof(MpacContactorPosition), false, new SortedList<long, string>
         {
             { 0, "Off" }, { 1, "Source 1" }, { 2, "Source 2" }, { 3, "Source 1 Source 2" }
+        });
+
+        private static readonly ParameterEnum OpenClosedBooleanEnum = new ParameterEnum("OpenClosedBoolean", typeof(OpenClosedBoolean), false, new SortedList<long, string>
+        {
+            { 0, "Open" }, { 1, "Closed" }, { 2, "Closed False" }, { 3, "Off State" }, { 4, "On State" }, { 5, "Open True" }
         });
 
         private static readonly ParameterEnum OutputEvent1200Enum = new ParameterEnum("OutputEvent1200", typeof(OutputEvent1200), false, new SortedList<long, string>
@@ -627,6 +712,50 @@ namespace Brivetia.SiteTech.Network
                 new ParameterDefinition(ParameterId.SyncMeteringCircuitBreakerClosed, "Sync Metering Circuit Breaker Closed", "Paralleling Status", TypeCode.Boolean, null, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0),
                 new ParameterDefinition(ParameterId.SyncMeteringSpeedBias, "Sync Metering Speed Bias", "Paralleling Status", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.None, "%", 0),
                 new ParameterDefinition(ParameterId.SyncMeteringVoltageBias, "Sync Metering Voltage Bias", "Paralleling Status", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.None, "%", 0),
+                // Synchronizer: SyncView and its rows
+                new ParameterDefinition(ParameterId.PhaseDifference, "Phase Difference", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.None, "°", 0),
+                new ParameterDefinition(ParameterId.GensetVoltagePercent, "Genset Voltage Percent", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.None, "%", 0),
+                new ParameterDefinition(ParameterId.BusVoltagePercent, "Bus Voltage Percent", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.None, "%", 0),
+                new ParameterDefinition(ParameterId.GensetFrequency, "Genset Frequency", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.None, "Hz", 0),
+                new ParameterDefinition(ParameterId.BusFrequency, "Bus Frequency", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.None, "Hz", 0),
+                new ParameterDefinition(ParameterId.BaseVoltage, "Base Voltage", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "V", 0),
+                new ParameterDefinition(ParameterId.PhaseMatch, "Phase Match", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10f, ParameterAttributes.None, "°", 0),
+                new ParameterDefinition(ParameterId.VoltageWindow, "Voltage Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10f, ParameterAttributes.None, "%", 0),
+                new ParameterDefinition(ParameterId.VoltageWithinWindow, "Voltage Within Window", "Synchronizer", TypeCode.Boolean, null, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.PhaseWindow, "Phase Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10f, ParameterAttributes.None, "°", 0),
+                new ParameterDefinition(ParameterId.PhaseWithinWindow, "Phase Within Window", "Synchronizer", TypeCode.Boolean, null, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.FrequencyWindow, "Frequency Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "Hz", 0),
+                new ParameterDefinition(ParameterId.FrequencyWithinWindow, "Frequency Within Window", "Synchronizer", TypeCode.Boolean, null, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.DwellTimeRemaining, "Dwell Time Remaining", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "s", 0),
+                new ParameterDefinition(ParameterId.FailToSyncTime, "Fail To Sync Time", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "s", 0),
+                new ParameterDefinition(ParameterId.SynchronizationActive, "Synchronization Active", "Synchronizer", TypeCode.Boolean, null, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.ForceBusPhaseRotationSensingControl, "Force Bus Phase Rotation Sensing Control", "Synchronizer", TypeCode.Int16, null, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.AutomaticSynchronizationControlSource, "Automatic Synchronization Control Source", "Synchronizer", TypeCode.Int16, ControlSourceAndStatusEnum, WriteAccess.Always, 12, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.AutomaticSynchronizationControlSourceEnable, "Automatic Synchronization Control Source Enable", "Synchronizer", TypeCode.Int16, ControlSourceEnableEnum, WriteAccess.Always, 7, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.RemoteProgramming, "Remote Programming", "Synchronizer", TypeCode.Boolean, null, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.RemoteProgrammingStatus, "Remote Programming Status", "Synchronizer", TypeCode.Boolean, null, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.GensetStateM, "Genset State M", "Synchronizer", TypeCode.Int16, GeneratorStateEnum, WriteAccess.None, 20, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.BreakerCloseCommand, "Breaker Close Command", "Synchronizer", TypeCode.Int16, OpenClosedBooleanEnum, WriteAccess.None, 5, 1f, ParameterAttributes.None, "", 0),
+                // Load Sharing
+                new ParameterDefinition(ParameterId.RatedGenLineFrequency, "Rated Gen Line Frequency", "Load Sharing", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.None, "Hz", 0),
+                new ParameterDefinition(ParameterId.RatedGeneratorVoltage, "Rated Generator Voltage", "Load Sharing", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "V", 0),
+                new ParameterDefinition(ParameterId.PercentGenRealPower, "Percent Gen Real Power", "Load Sharing", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.None, "%", 0),
+                new ParameterDefinition(ParameterId.GenRealPowerTotal, "Gen Real Power Total", "Load Sharing", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "kW", 0),
+                new ParameterDefinition(ParameterId.LoadSharingSpeedBias, "Load Sharing Speed Bias", "Load Sharing", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.None, "%", 0),
+                new ParameterDefinition(ParameterId.PercentGenReactivePower, "Percent Gen Reactive Power", "Load Sharing", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 10f, ParameterAttributes.None, "%", 0),
+                new ParameterDefinition(ParameterId.GenReactivePowerTotal, "Gen Reactive Power Total", "Load Sharing", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "kVAR", 0),
+                new ParameterDefinition(ParameterId.LoadSharingVoltageBias, "Load Sharing Voltage Bias", "Load Sharing", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 100f, ParameterAttributes.None, "%", 0),
+                new ParameterDefinition(ParameterId.LoadSharePatchData1, "Load Share Patch Data 1", "Load Sharing", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.LoadSharePatchData2, "Load Share Patch Data 2", "Load Sharing", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.LoadSharePatchData3, "Load Share Patch Data 3", "Load Sharing", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.ReactiveLoadSharePProportionalGainKW, "Reactive Load Share P Proportional Gain kW", "Load Sharing", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.ReactiveLoadShareProportionalIGainHz, "Reactive Load Share Proportional I Gain Hz", "Load Sharing", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.ReactiveLoadShareProportionalDGainHz, "Reactive Load Share Proportional D Gain Hz", "Load Sharing", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.GeneratorMainCBRelayStatus, "Generator Main CB Relay Status", "Load Sharing", TypeCode.Int16, OpenClosedBooleanEnum, WriteAccess.None, 5, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.Superstate, "Superstate", "Load Sharing", TypeCode.Int16, GensetSuperstateEnum, WriteAccess.None, 80, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.MatlabParallelingState, "Matlab Paralleling State", "Load Sharing", TypeCode.Int16, MatlabParallelingStateEnum, WriteAccess.None, 61, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.ControlSourceEnable, "Control Source Enable", "Load Sharing", TypeCode.Int16, ControlSourceEnableEnum, WriteAccess.Always, 7, 1f, ParameterAttributes.None, "", 0),
+                new ParameterDefinition(ParameterId.ControlSourceAndStatus, "Control Source And Status", "Load Sharing", TypeCode.Int16, ControlSourceAndStatusEnum, WriteAccess.Always, 12, 1f, ParameterAttributes.None, "", 0),
                 // ATS Status
                 new ParameterDefinition(ParameterId.AtsControllerClockDateTime, "ATS Controller Clock Date Time", "ATS Status", TypeCode.DateTime, null, WriteAccess.None, 0, 1f, ParameterAttributes.None, "", 0),
                 new ParameterDefinition(ParameterId.MpacAtsContactorPosition, "MPAC ATS Contactor Position", "ATS Status", TypeCode.Int16, MpacContactorPositionEnum, WriteAccess.None, 3, 1f, ParameterAttributes.None, "", 0),

@@ -123,6 +123,23 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
+        public void Apm603_HasWhatItsManagementPagesRead()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Apm603);
+
+            // Paralleling, Gen Management and Load Management build their rows for this id only.
+            Assert.Equal(ProductId.Apm603NaGpidd, device.ActualProductId);
+            var genManagement = new[] { "LevelGrouppri_", "LevelGroupcap_", "LevelGroupstopkw_", "LevelGroupstartkw_", "LevelGroupstartimer_", "LevelGroupstopimer_" };
+            var loadManagement = new[] { "LoadNamepri_", "LoadNameexlo_", "LoadNamemtime_", "LoadNamepshed_" };
+            var ids = Enumerable.Range(1, 8).SelectMany(n => genManagement.Select(f => f + n))
+                .Concat(Enumerable.Range(1, 16).SelectMany(n => loadManagement.Select(f => f + n)))
+                .Select(name => (ParameterId)Enum.Parse(typeof(ParameterId), "GsAppsetup" + name))
+                .Concat(new[] { ParameterId.BusLockPowerFactorPickup, ParameterId.BaseLoadGeneratorsAction, ParameterId.BaseLoadStartHysteresisStatus });
+            Assert.All(ids, id => Assert.NotNull(device.GetParameterValue(0, id)));
+        }
+
+        [Fact]
         public void AddDevice_RefusesAnAddressTwiceAndAnUnknownOne()
         {
             Pump.Fresh();

@@ -111,7 +111,6 @@ namespace Brivetia.SiteTech.Identifiers
         Ac3e = 1008,
         AccessoryDisplayInterface = 1009,
         AegisProgrammer = 1010,
-        Apm603NaGpidd = 1011,
         ApmGen4 = 1012,
         BTPNL = 1013,
         BaseEvolution = 1014,
@@ -148,5 +147,6 @@ namespace Brivetia.SiteTech.Identifiers
         Sd2000Controller = 1045,
         StepSaver = 1046,
         SynchronousDriveGenerator = 1047,
+        Apm603NaGpidd = Apm603,
     }
 }

@@ -547,7 +547,7 @@ namespace Brivetia.SiteTech.Network
             { 76, "Apm 403" }, { 77, "MPAC DM 1200 V2" }, { 78, "MPAC DM 1500 V2" }, { -2, "KPC 1000" },
             { 1000, "Brivetia Power Device Protocol Device" }, { 1001, "A06 A" }, { 1002, "A07 A" }, { 1003, "APM 605 A" }, { 1004, "APM 605 D" },
             { 1005, "APM 605 E" }, { 1006, "APM 615" }, { 1007, "APM 805 E" }, { 1008, "AC 3e" }, { 1009, "Accessory Display Interface" },
-            { 1010, "Aegis Programmer" }, { 1011, "Apm 603 Na Gpidd" }, { 1012, "Apm Gen 4" }, { 1013, "BTPNL" }, { 1014, "Base Evolution" },
+            { 1010, "Aegis Programmer" }, { 1012, "Apm Gen 4" }, { 1013, "BTPNL" }, { 1014, "Base Evolution" },
             { 1015, "Comback" }, { 1016, "Commercial Pump Controller" }, { 1017, "Diesel Injector Controller" }, { 1018, "Gen Composer" },
             { 1019, "Invalid" }, { 1020, "KSM EMU 2" }, { 1021, "LFP Bus Monitor" }, { 1022, "LFP MPAC" }, { 1023, "LS Alternator" },
             { 1024, "MCM" }, { 1025, "MPACDM 3x 50 Amp" }, { 1026, "MPACDM 4x 25 Amp" }, { 1027, "MPAC 1110" }, { 1028, "MPAC 1200 AV 2" },

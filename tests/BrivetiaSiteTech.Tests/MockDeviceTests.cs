@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Authentication;
 using Brivetia.SiteTech.Identifiers;
 using Brivetia.SiteTech.Network;
+using Brivetia.SiteTech.Network.Products.ProductSpecificData;
 using BootLoaderInfo = DradaTo.v1x1.Messages.BootLoaderInfo;
 using Xunit;
 
@@ -49,6 +50,92 @@ namespace BrivetiaSiteTech.Tests
             Assert.All(first.Product.ParameterDefinitions.Values, d => Assert.NotNull(first.GetParameterValue(d)));
             Assert.Equal("DEMO2", second.GetParameterValue(ParameterId.GensetSerialNumber));
             Assert.Equal("DEMO2", second.Name);
+        }
+
+        [Fact]
+        public void MpacDm_HasWhatItsPagesReadAndAV2ModelItsOwnName()
+        {
+            Pump.Fresh();
+            // Common alarms and exerciser schedule, by the ids the views compute; a V2 model's
+            // programmable inputs and outputs are the 750's.
+            var ids = Enumerable.Range(5300, 256).Concat(Enumerable.Range(28000, 189)).Select(i => (ParameterId)i).Concat(new[]
+            {
+                ParameterId.ProgrammableInputA4Event, ParameterId.ProgrammableInputA5Event, ParameterId.ProgrammableOutputA4Event, ParameterId.ProgrammableOutputA5Event
+            });
+            foreach (var product in new[] { ProductId.MpacDm750, ProductId.MpacDm1200, ProductId.MpacDm1500, ProductId.MpacDm1200V2, ProductId.MpacDm1500V2 })
+            {
+                var device = Connect(product);
+                Assert.Equal(DeviceConnectionState.ConnectedNormally, device.ConnectionState);
+                Assert.All(ids, id => Assert.NotNull(device.GetParameterValue(0, id)));
+            }
+
+            Assert.Equal("MPAC DM 1500 V2", Device.KnownDevices.Last().Product.Name);
+        }
+
+        [Fact]
+        public void MpacData_BelongsToItsOwnDevice()
+        {
+            Pump.Fresh();
+            var first = Connect(ProductId.MpacDm1200);
+            var second = Connect(ProductId.Mpac1500);
+
+            Assert.Same(first, ((MpacSpecificData)first.ProductData).MpacDevice);
+            Assert.Same(second, ((MpacSpecificData)second.ProductData).MpacDevice);
+        }
+
+        [Fact]
+        public void SyncAndLoadSharingProducts_ConnectWithWhatTheirViewsRead()
+        {
+            Pump.Fresh();
+            var views = new[]
+            {
+                // SyncView and its SyncElement rows
+                Tuple.Create(ProductId.Sd2000Controller, new[]
+                {
+                    ParameterId.PhaseDifference, ParameterId.GensetVoltagePercent, ParameterId.BusVoltagePercent, ParameterId.GensetFrequency,
+                    ParameterId.BusFrequency, ParameterId.PhaseMatch, ParameterId.GensetStateM, ParameterId.AutomaticSynchronizationControlSource,
+                    ParameterId.AutomaticSynchronizationControlSourceEnable, ParameterId.VoltageBias, ParameterId.SpeedBias, ParameterId.RemoteProgramming,
+                    ParameterId.SynchronizationActive, ParameterId.ForceBusPhaseRotationSensingControl, ParameterId.BaseVoltage, ParameterId.BreakerCloseCommand,
+                    ParameterId.RemoteProgrammingStatus, ParameterId.VoltageWindow, ParameterId.VoltageMatchGain, ParameterId.VoltageMatchReset,
+                    ParameterId.VoltageWithinWindow, ParameterId.PhaseWindow, ParameterId.PhaseMatchGain, ParameterId.PhaseMatchReset, ParameterId.PhaseWithinWindow,
+                    ParameterId.FrequencyWindow, ParameterId.FrequencyMatchGain, ParameterId.FrequencyWithinWindow, ParameterId.DwellTime,
+                    ParameterId.DwellTimeRemaining, ParameterId.FailToSyncTime, ParameterId.SyncTimeRemaining
+                }),
+                // LoadSharingView's meter, adjust and control rows
+                Tuple.Create(ProductId.KSM_EMU2, new[]
+                {
+                    ParameterId.RatedGenLineFrequency, ParameterId.RatedGeneratorVoltage, ParameterId.EngineSpeed, ParameterId.PercentGenRealPower,
+                    ParameterId.GenRealPowerTotal, ParameterId.LoadSharingSpeedBias, ParameterId.PercentGenReactivePower, ParameterId.GenReactivePowerTotal,
+                    ParameterId.LoadSharingVoltageBias, ParameterId.LoadSharePatchData1, ParameterId.LoadSharePatchData2, ParameterId.LoadSharePatchData3,
+                    ParameterId.ReactiveLoadSharePProportionalGainKW, ParameterId.ReactiveLoadShareProportionalIGainHz, ParameterId.ReactiveLoadShareProportionalDGainHz,
+                    ParameterId.GeneratorMainCBRelayStatus, ParameterId.Superstate, ParameterId.MatlabParallelingState, ParameterId.ControlSourceEnable,
+                    ParameterId.ControlSourceAndStatus
+                }),
+            };
+            foreach (var view in views)
+            {
+                var device = Connect(view.Item1);
+                Assert.Equal(DeviceConnectionState.ConnectedNormally, device.ConnectionState);
+                Assert.Equal(view.Item1, device.Product.Id);
+                Assert.All(view.Item2, id => Assert.NotNull(device.GetParameterValue(0, id)));
+            }
+        }
+
+        [Fact]
+        public void Apm603_HasWhatItsManagementPagesRead()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Apm603);
+
+            // Paralleling, Gen Management and Load Management build their rows for this id only.
+            Assert.Equal(ProductId.Apm603NaGpidd, device.ActualProductId);
+            var genManagement = new[] { "LevelGrouppri_", "LevelGroupcap_", "LevelGroupstopkw_", "LevelGroupstartkw_", "LevelGroupstartimer_", "LevelGroupstopimer_" };
+            var loadManagement = new[] { "LoadNamepri_", "LoadNameexlo_", "LoadNamemtime_", "LoadNamepshed_" };
+            var ids = Enumerable.Range(1, 8).SelectMany(n => genManagement.Select(f => f + n))
+                .Concat(Enumerable.Range(1, 16).SelectMany(n => loadManagement.Select(f => f + n)))
+                .Select(name => (ParameterId)Enum.Parse(typeof(ParameterId), "GsAppsetup" + name))
+                .Concat(new[] { ParameterId.BusLockPowerFactorPickup, ParameterId.BaseLoadGeneratorsAction, ParameterId.BaseLoadStartHysteresisStatus });
+            Assert.All(ids, id => Assert.NotNull(device.GetParameterValue(0, id)));
         }
 
         [Fact]

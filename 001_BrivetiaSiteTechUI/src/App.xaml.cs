@@ -72,8 +72,8 @@ namespace Brivetia.SiteTech.UI
             {
                 foreach (var favorite in list.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    var nameGroup = favorite.Split('-');
-                    FavoriteParameters[nameGroup[0]] = FavoriteParametersCopy[nameGroup[0]] = nameGroup[1];
+                    var dash = favorite.LastIndexOf('-');
+                    FavoriteParameters[favorite.Substring(0, dash)] = FavoriteParametersCopy[favorite.Substring(0, dash)] = favorite.Substring(dash + 1);
                 }
             }
 

@@ -127,10 +127,10 @@ namespace Brivetia.SiteTech.UI
                 {
                     if (!string.IsNullOrEmpty(Faves[i]))
                     {
-                        // Each entry is stored as "name-group", e.g. "Float Voltage-Charger". A
-                        // name containing '-' is cut at the first dash, and an entry with no dash
-                        // throws on nameval[1].
-                        string[] nameval = Faves[i].Split('-');
+                        // Each entry is stored as "name-group", e.g. "Float Voltage-Charger". The
+                        // entry is split at the last dash, and an entry with no dash throws.
+                        int dash = Faves[i].LastIndexOf('-');
+                        string[] nameval = new string[] { Faves[i].Substring(0, dash), Faves[i].Substring(dash + 1) };
                         // Duplicate names in the saved list are ignored; the first one wins.
                         if (!App.FavoriteParameters.ContainsKey(nameval[0]))
                         {
@@ -222,13 +222,17 @@ namespace Brivetia.SiteTech.UI
             // favourite.
             if (_filterInuse != ParameterFilter.Favorites) //favorites are in dark
             {
-                // Rows are recycled, so a row that is not a favourite keeps whatever background it
-                // already had.
+                // Rows are recycled, so a row that is not a favourite has its own background
+                // cleared back to the grid's style.
                 ParameterDefinition def = r.Item as ParameterDefinition;
                 //color favorite rows
                 if (App.FavoriteParameters.ContainsKey(def.Name))
                 {
                     r.Background = favHighlight;
+                }
+                else
+                {
+                    r.ClearValue(DataGridRow.BackgroundProperty);
                 }
             }
         }
@@ -325,7 +329,7 @@ namespace Brivetia.SiteTech.UI
             bool expected = false;
             if (device.Product.Id == ProductId.ApmGen4 && !App.IsApm603FactoryLogin)
             {
-                expected = device.Product.ParameterDefinitions[definition.Id].Readable == 3;
+                expected = device.Product.ParameterDefinitions.ContainsKey(definition.Id) && device.Product.ParameterDefinitions[definition.Id].Readable == 3;
                 erroneous = expected;
             }
             return erroneous;
@@ -337,7 +341,7 @@ namespace Brivetia.SiteTech.UI
             bool expected = false;
             if (device.Product.Id == ProductId.ApmGen4 && !App.IsApm603FactoryLogin)
             {
-                expected = device.Product.ParameterDefinitions[definition.Id].Writeable == 3;
+                expected = device.Product.ParameterDefinitions.ContainsKey(definition.Id) && device.Product.ParameterDefinitions[definition.Id].Writeable == 3;
                 erroneous = expected;
             }
 
@@ -378,6 +382,8 @@ namespace Brivetia.SiteTech.UI
         {
             ParameterDefinition selectedParm = (ParameterDefinition)_selectedRowItem;
             DataGridRow selectedRow = (DataGridRow)_selectedRow;
+            if (selectedParm == null || selectedRow == null)
+                return;
             // A row already grouped under Favorites cannot be added again.
             if (selectedParm.Group == "Favorites")
             {
@@ -392,6 +398,8 @@ namespace Brivetia.SiteTech.UI
         {
             ParameterDefinition selectedParm = (ParameterDefinition)_selectedRowItem; //right clicked on a row in group
             DataGridRow selectedRow = (DataGridRow)_selectedRow;
+            if (selectedParm == null || selectedRow == null)
+                return;
 
             System.Windows.Media.SolidColorBrush greyclr = new SolidColorBrush(Color.FromRgb(246, 246, 246));
             System.Windows.Media.SolidColorBrush whiteclr = new SolidColorBrush(Color.FromRgb(255, 255, 255));

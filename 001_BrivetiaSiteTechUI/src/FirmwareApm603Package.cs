@@ -33,11 +33,14 @@ namespace Brivetia.SiteTech.UI
             string newPath = Path.Combine(path, "tempSysFileapm603.zip");
 
             MoveFile(zipFileName, newPath);
+            ZipFile archive = null;
+            try
+            {
             if (!Ionic.Zip.ZipFile.CheckZip(newPath))
             {
                 throw new Exception("Invalid Zip File Provided");
             }
-            ZipFile archive = new ZipFile(newPath);
+            archive = new ZipFile(newPath);
             if (!archive.ContainsEntry("Manifest.xml"))
             {
                 throw new Exception("Firmware Package contains no manifest file.");
@@ -47,7 +50,7 @@ namespace Brivetia.SiteTech.UI
             e.Extract(ms);
             XmlDocument manifest = new XmlDocument();
             manifest.XmlResolver = null;
-            manifest.LoadXml(Encoding.UTF8.GetString(ms.GetBuffer()));
+            manifest.LoadXml(Encoding.UTF8.GetString(ms.ToArray()));
 
             // The version comes from the FirmwareVersion attribute of
             // /Manifest/Information/Version, e.g. FirmwareVersion="1.4.2" returns Version 1.4.2. A
@@ -56,9 +59,13 @@ namespace Brivetia.SiteTech.UI
 
             string actualversion = version.Attributes["FirmwareVersion"].Value;
 
-            archive.Dispose(); // need to dispose after extraction
-            MoveFile(newPath, zipFileName);
             return new Version(actualversion);
+            }
+            finally
+            {
+                if (archive != null) archive.Dispose(); // need to dispose after extraction
+                MoveFile(newPath, zipFileName);
+            }
         }
 
         /// <summary>

@@ -67,11 +67,14 @@ namespace Brivetia.SiteTech.UI
             string newPath = Path.Combine(path, "tempSysFileDec3500.zip");
 
             MoveFile(zipFileName, newPath);
+            ZipFile archive = null;
+            try
+            {
             if (!Ionic.Zip.ZipFile.CheckZip(newPath))
             {
                 throw new Exception("Invalid Zip File Provided");
             }
-            ZipFile archive = new ZipFile(newPath);
+            archive = new ZipFile(newPath);
             if (!archive.ContainsEntry("Manifest.xml"))
             {
                 throw new Exception("Firmware Package contains no manifest file.");
@@ -82,10 +85,14 @@ namespace Brivetia.SiteTech.UI
             XmlDocument manifest = new XmlDocument();
             // With no resolver, any DTD or external entity the manifest refers to is not fetched.
             manifest.XmlResolver = null;
-            manifest.LoadXml(Encoding.UTF8.GetString(ms.GetBuffer()));
-            archive.Dispose(); // need to dispose after extraction
-            MoveFile(newPath, zipFileName);
+            manifest.LoadXml(Encoding.UTF8.GetString(ms.ToArray()));
             return new Version(manifest.DocumentElement.GetAttribute("Version"));
+            }
+            finally
+            {
+                if (archive != null) archive.Dispose(); // need to dispose after extraction
+                MoveFile(newPath, zipFileName);
+            }
         }
 
         private void ParsePackage()
@@ -97,13 +104,16 @@ namespace Brivetia.SiteTech.UI
             string newPath = Path.Combine(path, "tempSysFileDec3500.zip");
 
             MoveFile(zipFileName, newPath);
-            ZipFile archive = new ZipFile(newPath);
+            ZipFile archive = null;
+            try
+            {
+            archive = new ZipFile(newPath);
             ZipEntry e = archive["Manifest.xml"];
             MemoryStream ms = new MemoryStream();
             e.Extract(ms);
             XmlDocument manifest = new XmlDocument();
             manifest.XmlResolver = null;
-            manifest.LoadXml(Encoding.UTF8.GetString(ms.GetBuffer()));
+            manifest.LoadXml(Encoding.UTF8.GetString(ms.ToArray()));
             
             // .//Firmware finds Firmware elements at any depth, in document order, which is the
             // order the non-primary components are queued in.
@@ -131,8 +141,12 @@ namespace Brivetia.SiteTech.UI
                     firmwareBytes = fileBytes;
                 }
             }
-            archive.Dispose(); // need to dispose after extraction
-            MoveFile(newPath, zipFileName);
+            }
+            finally
+            {
+                if (archive != null) archive.Dispose(); // need to dispose after extraction
+                MoveFile(newPath, zipFileName);
+            }
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace Brivetia.SiteTech.UI
                 MemoryStream b = new MemoryStream();
                 manEntry.Extract(b);
                 XmlDocument manDoc = new XmlDocument();
-                manDoc.LoadXml(Encoding.UTF8.GetString(b.GetBuffer()));
+                manDoc.LoadXml(Encoding.UTF8.GetString(b.ToArray()));
                 return new Version(manDoc.DocumentElement.GetAttribute("Version"));
             }
         }
@@ -74,7 +74,7 @@ namespace Brivetia.SiteTech.UI
                 MemoryStream b = new MemoryStream();
                 manEntry.Extract(b);
                 XmlDocument manDoc = new XmlDocument();
-                string str = Encoding.UTF8.GetString(b.GetBuffer());
+                string str = Encoding.UTF8.GetString(b.ToArray());
                 manDoc.LoadXml(str);
                 XmlNodeList versionNodes = manDoc.DocumentElement.SelectNodes(".//Version");
                 string fwVersion = "";
@@ -95,15 +95,17 @@ namespace Brivetia.SiteTech.UI
             // uses the full path as FileName.
             if (zipFileName.Contains(".apm603-fw"))
             {
-                ZipFile zFile = new ZipFile(zipFileName);
-                var b = new MemoryStream();
-                zFile.Save(b);
-                var bytes = b.GetBuffer();
-                // GetBuffer returns the stream's whole internal array, which can be longer than
-                // the data written, so it is trimmed to Length.
-                Array.Resize(ref bytes, (int)b.Length);
-                Entries.Enqueue(new PackageEntry(zipFileName, bytes));
-                return;
+                using (ZipFile zFile = new ZipFile(zipFileName))
+                {
+                    var b = new MemoryStream();
+                    zFile.Save(b);
+                    var bytes = b.GetBuffer();
+                    // GetBuffer returns the stream's whole internal array, which can be longer than
+                    // the data written, so it is trimmed to Length.
+                    Array.Resize(ref bytes, (int)b.Length);
+                    Entries.Enqueue(new PackageEntry(zipFileName, bytes));
+                    return;
+                }
             }
 
             using (ZipFile zFile = new ZipFile(zipFileName))
@@ -112,7 +114,7 @@ namespace Brivetia.SiteTech.UI
                 MemoryStream b = new MemoryStream();
                 manEntry.Extract(b);
                 XmlDocument manDoc = new XmlDocument();
-                manDoc.LoadXml(Encoding.UTF8.GetString(b.GetBuffer()));
+                manDoc.LoadXml(Encoding.UTF8.GetString(b.ToArray()));
                 // Finds Firmware elements at any depth, not only children of the root.
                 XmlNodeList fwNodes = manDoc.SelectNodes(".//Firmware");
                 foreach (object obj in fwNodes)

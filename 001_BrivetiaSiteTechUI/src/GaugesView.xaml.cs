@@ -184,14 +184,19 @@ namespace Brivetia.SiteTech.UI
             switch (e.PropertyName)
             {
                 // Only the connection state is handled; when it becomes Disconnected the
-                // disconnected image is dimmed to 0.2 opacity, and all other property names are
-                // ignored.
+                // disconnected image is dimmed to 0.2 opacity, otherwise it is restored, and the
+                // status image is redrawn; all other property names are ignored.
                 case "ConnectionState":
                     var device = (Device)sender;
                     if (device.ConnectionState == DeviceConnectionState.Disconnected)
                     {
                         StatusDisconnectedImage.Opacity = 0.2;   
                     }
+                    else
+                    {
+                        StatusDisconnectedImage.Opacity = 1.0;
+                    }
+                    UpdateStatusImage();
                     break;
             }
 
@@ -230,6 +235,7 @@ namespace Brivetia.SiteTech.UI
             }
             else
             {
+                GensetStateParameterBox.Visibility = Visibility.Visible;
                 Parameter<GensetState>.Set(ref GensetStateParameter_, _device, ParameterId.OptGensetState,
                                GensetState_PropertyChanged);
                 // Seeding the last state with the current value means the call to

@@ -272,6 +272,15 @@ namespace Brivetia.SiteTech.UI
 			}
 
 			UpdateImportOptions();
+
+			// Rebuild the presented source devices from the newly loaded file, even when the
+			// selected option has not changed; the old source and target choices no longer apply.
+			SourceComboBox.SelectedIndex = -1;
+			TargetComboBox.ItemsSource = null;
+			TargetComboBox.IsEnabled = false;
+			DescriptiveRadioButton selectedButton = SelectedOptionButton;
+			_SelectedOptionButton = null;
+			SelectedOptionButton = selectedButton;
 		}
 
 		private void SourceComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)

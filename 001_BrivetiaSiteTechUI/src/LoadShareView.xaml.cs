@@ -4,7 +4,7 @@
  * static Device settings first, because the child elements read Device.SubscribedParameterSet in
  * their constructors. It then clears old rows and adds new ones for the chosen kW or kVAR mode. It
  * runs on Loaded, on every removal from Device.KnownDevices, and on ConnectionState changes of
- * devices added after construction.
+ * known devices while the view is loaded.
  */
 using System;
 using System.Collections.Specialized;
@@ -37,8 +37,33 @@ namespace Brivetia.SiteTech.UI
         {
             InitializeComponent();
             _parameterSet = parameterSet;
-            // Only devices added to the list after this point get a ConnectionState handler.
+            // Devices already in the list and those added later get a ConnectionState handler.
             Device.KnownDevices.CollectionChanged += KnownDevices_CollectionChanged;
+            foreach (Device dev in Device.KnownDevices)
+            {
+                dev.PropertyChanged += device_PropertyChanged;
+            }
+            Unloaded += LoadShareView_Unloaded;
+        }
+
+        private void LoadShareView_Unloaded(object sender, RoutedEventArgs e)
+        {
+            Device.KnownDevices.CollectionChanged -= KnownDevices_CollectionChanged;
+            foreach (Device dev in Device.KnownDevices)
+            {
+                dev.PropertyChanged -= device_PropertyChanged;
+            }
+        }
+
+        private void AttachHandlers()
+        {
+            Device.KnownDevices.CollectionChanged -= KnownDevices_CollectionChanged;
+            Device.KnownDevices.CollectionChanged += KnownDevices_CollectionChanged;
+            foreach (Device dev in Device.KnownDevices)
+            {
+                dev.PropertyChanged -= device_PropertyChanged;
+                dev.PropertyChanged += device_PropertyChanged;
+            }
         }
 
         private void KnownDevices_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -74,6 +99,7 @@ namespace Brivetia.SiteTech.UI
 
         private void LoadShareView_Loaded(object sender, RoutedEventArgs e)
         {
+            AttachHandlers();
             Initialize();
         }
 

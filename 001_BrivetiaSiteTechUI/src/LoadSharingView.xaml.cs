@@ -19,7 +19,7 @@ namespace Brivetia.SiteTech.UI
         SubscribedParameterSet _parameterSet;
 
         /// <summary>
-        /// The view subscribes to the global device list for its lifetime, and rebuilds whenever a
+        /// The view subscribes to the global device list while it is loaded, and rebuilds whenever a
         /// device is removed or changes connection state.
         /// </summary>
         public LoadSharingView(SubscribedParameterSet parameterSet)
@@ -27,6 +27,16 @@ namespace Brivetia.SiteTech.UI
             InitializeComponent();
             _parameterSet = parameterSet;
             Device.KnownDevices.CollectionChanged += new NotifyCollectionChangedEventHandler(KnownDevices_CollectionChanged);
+            Unloaded += new RoutedEventHandler(LoadShareView_Unloaded);
+        }
+
+        private void LoadShareView_Unloaded(object sender, RoutedEventArgs e)
+        {
+            Device.KnownDevices.CollectionChanged -= new NotifyCollectionChangedEventHandler(KnownDevices_CollectionChanged);
+            foreach (Device device in Device.KnownDevices)
+            {
+                device.PropertyChanged -= new PropertyChangedEventHandler(device_PropertyChanged);
+            }
         }
 
         void KnownDevices_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -62,6 +72,13 @@ namespace Brivetia.SiteTech.UI
 
         private void LoadShareView_Loaded(object sender, RoutedEventArgs e)
         {
+            Device.KnownDevices.CollectionChanged -= new NotifyCollectionChangedEventHandler(KnownDevices_CollectionChanged);
+            Device.KnownDevices.CollectionChanged += new NotifyCollectionChangedEventHandler(KnownDevices_CollectionChanged);
+            foreach (Device device in Device.KnownDevices)
+            {
+                device.PropertyChanged -= new PropertyChangedEventHandler(device_PropertyChanged);
+                device.PropertyChanged += new PropertyChangedEventHandler(device_PropertyChanged);
+            }
             Initialize();
         }
 

@@ -115,9 +115,20 @@ namespace Brivetia.SiteTech.UI
             IsVisibleChanged += HandleIsVisibleChanged;
         }
 
+        private DataGridCell _cell;
+        private CommandBinding _cellPasteBinding;
+        private bool _clipboardBindingsAdded;
+
         protected override void OnVisualParentChanged(DependencyObject oldParent)
         {
             base.OnVisualParentChanged(oldParent);
+
+            if (_cell != null)
+            {
+                _cell.TextInput -= OnTextBlockTextInput;
+                _cell.CommandBindings.Remove(_cellPasteBinding);
+                _cell = null;
+            }
 
             // Inside a DataGridCell the cell takes typing and paste, and the border is removed to
             // match the grid. Copy is only bound here when the box is not in a cell.
@@ -125,10 +136,16 @@ namespace Brivetia.SiteTech.UI
             if (cell != null)
             {
                 cell.TextInput += OnTextBlockTextInput;
-                cell.CommandBindings.Add(new CommandBinding(ApplicationCommands.Paste, PasteValueFromClipboard, CanPasteValueFromClipboard));
+                _cellPasteBinding = new CommandBinding(ApplicationCommands.Paste, PasteValueFromClipboard, CanPasteValueFromClipboard);
+                cell.CommandBindings.Add(_cellPasteBinding);
+                _cell = cell;
                 BorderThickness = new Thickness();
                 return;
             }
+
+            if (_clipboardBindingsAdded)
+                return;
+            _clipboardBindingsAdded = true;
 
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Copy, CopyValueToClipboard, CanCopyValueToClipboard));
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Paste, PasteValueFromClipboard, CanPasteValueFromClipboard));
@@ -163,6 +180,10 @@ namespace Brivetia.SiteTech.UI
         /// </summary>
         private void UpdateParameterSubscription(DependencyProperty changedProperty, object oldValue)
         {
+            var previousDevice = changedProperty == DeviceProperty ? oldValue as Device : null;
+            if (previousDevice != null)
+                previousDevice.PropertyChanged -= OnDevicePropertyChanged;
+
             if (!IsLoaded)
                 return;
 
@@ -218,6 +239,7 @@ namespace Brivetia.SiteTech.UI
                 Content = null;
                 // Waits for the Product property to be set, then tries again through
                 // OnDevicePropertyChanged, which also removes this handler.
+                device.PropertyChanged -= OnDevicePropertyChanged;
                 device.PropertyChanged += OnDevicePropertyChanged;
                 return;
             }
@@ -258,12 +280,12 @@ namespace Brivetia.SiteTech.UI
                 }
                 else
                 {
-                    // The read-only check runs second, so a factory write-only parameter that is
-                    // not read-only gets its background cleared again.
+                    // The read-only check runs second and also covers factory write-only
+                    // parameters.
                     if (IsFactoryWriteOnly(device, parameter))
                         Background = ReadOnlyBrush;
 
-                    if (IsReadOnly(device, parameter))
+                    if (IsReadOnly(device, parameter) || IsFactoryWriteOnly(device, parameter))
                         Background = ReadOnlyBrush; 
                     else
                         ClearValue(BackgroundProperty); 
@@ -283,7 +305,7 @@ namespace Brivetia.SiteTech.UI
             if (e.PropertyName == "Product")
             {
                 // A one-shot handler, so repeated Product changes do not stack subscriptions.
-                Device.PropertyChanged -= OnDevicePropertyChanged;
+                (sender as Device ?? Device).PropertyChanged -= OnDevicePropertyChanged;
                 UpdateParameterSubscription(null, null);
             }
         }
@@ -432,12 +454,13 @@ namespace Brivetia.SiteTech.UI
                     value = value.Replace('\n', ' ');
             }
             
-            if (ParameterDefinition.Id == ParameterId.GenerationOnTimeSeconds) //For Time conversion
+            double seconds;
+            if (ParameterDefinition.Id == ParameterId.GenerationOnTimeSeconds && (double.TryParse(value, out seconds) || value == null)) //For Time conversion
             {
 
                 // Seconds are shown as a day and time breakdown: 90061 becomes "01days, 01h: 01m:
-                // 01s". This assumes value is numeric text.
-                var span = TimeSpan.FromSeconds(Convert.ToDouble(value));
+                // 01s". Text that is not numeric is shown as typed.
+                var span = TimeSpan.FromSeconds(seconds);
                 var daysHours = string.Format("{0:D2}days, {1:D2}h: {2:D2}m: {3:D2}s",
                     span.Days,
                     span.Hours,
@@ -741,8 +764,8 @@ namespace Brivetia.SiteTech.UI
                 {
                     if (change.Device.ActualProductId == ProductId.MPAC_1200 || change.Device.ActualProductId == ProductId.MPAC_1500)
                     {
-                        // The date text is parsed with the current culture.
-                        if (Convert.ToDateTime(change.Value) < Convert.ToDateTime("01/01/2000 12:00:00 AM"))
+                        // Only a value that parsed as a date is range-checked.
+                        if (change.Value is DateTime && (DateTime)change.Value < new DateTime(2000, 1, 1))
                             change.Error = "The value is out of range";
                     }
                 }
@@ -800,7 +823,7 @@ namespace Brivetia.SiteTech.UI
             if (commitError)
             {
                 // The error dialog is skipped in the sync and load-share views. There the errors
-                // stay on the pending changes, but the count is still reset.
+                // stay on the pending changes and are counted again.
                 if (App.MainWindow.CurrentTopLevelView != TopLevelView.Sync
                  && App.MainWindow.CurrentTopLevelView != TopLevelView.RealPowerLoadShare
 				 && App.MainWindow.CurrentTopLevelView != TopLevelView.ReactivePowerLoadShare)
@@ -809,7 +832,7 @@ namespace Brivetia.SiteTech.UI
                     foreach (var change in PendingChanges.Values)
                         change.Error = null;
                 }
-                PendingChangeErrorCount = 0;
+                PendingChangeErrorCount = PendingChanges.Values.Count(c => c.Error != null);
             }
 
             OnPendingChangesChanged();
@@ -853,7 +876,7 @@ namespace Brivetia.SiteTech.UI
         {
             e.Handled = true;
             var device = Device;
-            if (device.Product == null)
+            if (device == null || device.Product == null)
             {
                 e.CanExecute = false;
                 return;
@@ -1026,7 +1049,7 @@ namespace Brivetia.SiteTech.UI
                 Content = text;
 
                 if (value != null)
-                    text.Text = change != null && change.Error != null ? (string)value : device.ConvertParameterValueToDisplayValueNoUnits(definition, value);
+                    text.Text = change != null && change.Error != null && value is string ? (string)value : device.ConvertParameterValueToDisplayValueNoUnits(definition, value);
 
                 UpdateEditControlStyle(text, change != null, change != null && change.Error != null);
                 text.SelectAll();

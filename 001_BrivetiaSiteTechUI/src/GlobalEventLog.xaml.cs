@@ -33,6 +33,8 @@ namespace Brivetia.SiteTech.UI
             {
                 collectionViewSource.View.Refresh();
             })), null, 0, 2000); //force refresh every two seconds.
+            Loaded += (s, e) => timer.Change(0, 2000);
+            Unloaded += (s, e) => timer.Change(Timeout.Infinite, Timeout.Infinite);
 
 
             // Group / sort on Active event first!!

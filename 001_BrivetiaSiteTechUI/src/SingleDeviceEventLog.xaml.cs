@@ -51,6 +51,8 @@ namespace Brivetia.SiteTech.UI
                             if (device.ConnectionState != DeviceConnectionState.Offline) // don't refresh grid after off-line
                                 collectionViewSource.View.Refresh();
                         })), null, 0, 1000); //force refresh every second so the Runtime data updates.
+            Loaded += (s, e) => timer.Change(0, 1000);
+            Unloaded += (s, e) => timer.Change(Timeout.Infinite, Timeout.Infinite);
 
             // Group / sort on Active event first!!
             collectionViewSource.SortDescriptions.Clear();

@@ -73,9 +73,8 @@ namespace Brivetia.SiteTech.UI
 
         private void OnButtonClick(object sender, RoutedEventArgs e)
         {
-            // Every step is refused while remote programming is off; the cast assumes the value is
-            // a non-null bool.
-            if (!(bool) _remoteProgramming.Value)
+            // Every step is refused while remote programming is off or not yet read.
+            if (_remoteProgramming.Value == null || !(bool) _remoteProgramming.Value)
             {
                 MessageBox.Show(Properties.Resources.RemoteProgrammingOff, Properties.Resources.RemoteProgramming, MessageBoxButton.OK,
                     MessageBoxImage.Warning);

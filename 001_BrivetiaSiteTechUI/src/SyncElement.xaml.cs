@@ -191,7 +191,7 @@ namespace Brivetia.SiteTech.UI
 		void OnButtonClick(object sender, RoutedEventArgs e)
 		{
 			// Any adjustment is blocked with a warning while remote programming is off.
-			if (!(bool)(object)_remoteProgramming.Value)
+			if (_remoteProgramming.Value == null || !(bool)(object)_remoteProgramming.Value)
 			{
 				MessageBox.Show(Brivetia.SiteTech.UI.Properties.Resources.RemoteProgrammingOff, Brivetia.SiteTech.UI.Properties.Resources.RemoteProgramming, MessageBoxButton.OK, MessageBoxImage.Warning);
 				return;

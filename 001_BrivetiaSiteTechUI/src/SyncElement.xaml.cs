@@ -32,6 +32,22 @@ namespace Brivetia.SiteTech.UI
 		{
 			InitializeComponent();
 			Initialize(type, device);
+			// The difference notifications are static, so this element takes them only while it is loaded.
+			Loaded += (s, e) =>
+			{
+				SyncElement_Unloaded(s, e);
+				if (type == SyncElementType.VoltageMatch)
+					SyncView.VoltageDifferenceNotification += SyncView_DifferenceNotification;
+				if (type == SyncElementType.FrequencyMatch)
+					SyncView.FrequencyDifferenceNotification += SyncView_DifferenceNotification;
+			};
+			Unloaded += SyncElement_Unloaded;
+		}
+
+		void SyncElement_Unloaded(object sender, RoutedEventArgs e)
+		{
+			SyncView.VoltageDifferenceNotification -= SyncView_DifferenceNotification;
+			SyncView.FrequencyDifferenceNotification -= SyncView_DifferenceNotification;
 		}
 
 		void Initialize(SyncElementType type, Device device)

@@ -109,6 +109,13 @@ namespace Brivetia.SiteTech.UI
       /// </summary>
       private void SyncView_Loaded(object sender, RoutedEventArgs e)
       {
+         Device.KnownDevices.CollectionChanged -= KnownDevices_CollectionChanged;
+         App.MainWindow.SelectedDeviceChanged -= MainWindow_SelectedDeviceChanged;
+         Device.ExclusiveDeviceChanged -= Device_ExclusiveDeviceChanged;
+         Device.KnownDevices.CollectionChanged += KnownDevices_CollectionChanged;
+         App.MainWindow.SelectedDeviceChanged += MainWindow_SelectedDeviceChanged;
+         Device.ExclusiveDeviceChanged += Device_ExclusiveDeviceChanged;
+
          Device.SubscribedParameterSet = SubscribedParameterSet.Set4;
          Device.ParameterPollInterval = ParallelUpdateInterval;
          Device.ExclusiveDevice = _device = App.MainWindow.SelectedDevice;
@@ -120,6 +127,9 @@ namespace Brivetia.SiteTech.UI
       /// </summary>
       private void SyncView_Unloaded(object sender, RoutedEventArgs e)
       {
+         Device.KnownDevices.CollectionChanged -= KnownDevices_CollectionChanged;
+         App.MainWindow.SelectedDeviceChanged -= MainWindow_SelectedDeviceChanged;
+         Device.ExclusiveDeviceChanged -= Device_ExclusiveDeviceChanged;
          Device.ExclusiveDevice = null;
       }
 
@@ -417,7 +427,7 @@ namespace Brivetia.SiteTech.UI
       /// </summary>
       void ClickHandler(object sender, RoutedEventArgs e)
       {
-         if ((bool)((Parameter)_remoteProgramming).Value == false)
+         if (!_remoteProgramming.HasValue || _remoteProgramming.TypedValue == false)
          {
             MessageBox.Show(Properties.Resources.RemoteProgrammingOff, Properties.Resources.RemoteProgramming, MessageBoxButton.OK, MessageBoxImage.Warning);
             return;
@@ -442,7 +452,7 @@ namespace Brivetia.SiteTech.UI
 
       void DeviceActionClickHandler(object sender, RoutedEventArgs e)
       {
-         if ((bool)((Parameter)_remoteProgramming).Value == false)
+         if (!_remoteProgramming.HasValue || _remoteProgramming.TypedValue == false)
          {
             MessageBox.Show(Properties.Resources.RemoteProgrammingOff, Properties.Resources.RemoteProgramming, MessageBoxButton.OK, MessageBoxImage.Warning);
             return;

@@ -10,7 +10,7 @@ namespace Brivetia.SiteTech.UI
     {
         public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value.ToString().ToUpper();
+            return value?.ToString()?.ToUpper();
         }
     }
 }

@@ -73,9 +73,10 @@ namespace Brivetia.SiteTech.UI.UserControls
                 return;
             }
 
-            // Keeping the device lets UpdateProductId react to it; the handler stays attached to
-            // every device ever shown, since nothing here removes it when another device is
-            // selected.
+            // Keeping the device lets UpdateProductId react to it; the handler is removed from the
+            // previously shown device when another device is selected.
+            if (CurrentDevice != null)
+                CurrentDevice.PropertyChanged -= UpdateProductId;
             CurrentDevice = device;
             // Removing before adding keeps one subscription per device, so selecting the same
             // device twice does not build its view twice per Product change.

@@ -37,6 +37,12 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Board
             // CfgIoRecordsChanged walks the whole collection.
             ConfigIoModel.ConnectedDevice.Export("", ShowExportResponse, null, Export.ConfigIo);
             Device.CfgIoRecords.CollectionChanged += new NotifyCollectionChangedEventHandler(CfgIoRecordsChanged);
+            Loaded += (s, e) =>
+            {
+                Device.CfgIoRecords.CollectionChanged -= CfgIoRecordsChanged;
+                Device.CfgIoRecords.CollectionChanged += CfgIoRecordsChanged;
+            };
+            Unloaded += (s, e) => Device.CfgIoRecords.CollectionChanged -= CfgIoRecordsChanged;
 
             AddHandler(OutputUC.StartNewOutput, new RoutedEventHandler(StartedNewOutput));
             AddHandler(OutputUC.NewOutputDone, new RoutedEventHandler(NewOutputDone));
@@ -114,6 +120,7 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Board
             IOCardsList.SelectedIndex = IOCardsList.Items.Count - 1; 
             IOCardsList.ScrollIntoView(IOCardsList.SelectedItem);
             NewRowBtn.Visibility = Visibility.Collapsed;
+            setupComplete = false;
         }
 
         /// <summary>
@@ -213,6 +220,12 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Board
                 }
 
               
+                else
+                {
+                    newRec.Args = largs.ToArray();
+                }
+
+                newRec.Dst = GetDisplayName(rec.Dst, needsTransform, rec.Op);
                 foreach (var item in ConfigIoModel.CustomEventsMap)
                 {
                     if (item.Value.customEventIn == rec.Dst)

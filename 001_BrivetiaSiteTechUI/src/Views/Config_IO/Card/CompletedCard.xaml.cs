@@ -43,6 +43,7 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Card
         public CompletedCard(ConfigIoRec rec)
           
         {
+            InitializeComponent();
             exeBlock = rec;
             _outputLabel = exeBlock.Dst;
             

@@ -31,10 +31,15 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Controls
         /// </summary>
         private void menuItemsList_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (this.menuItemsList.SelectedItem == null)
+            {
+                return;
+            }
+
             ControlsData menuItem = this.menuItemsList.SelectedItem as ControlsData;
             if (menuItem == null)
             {
-                // Clearing the selection leaves SelectedItem null, and ToString on it throws here.
+                // Items that are not ControlsData are JSON objects; parse their text.
                 menuItem = JsonConvert.DeserializeObject<ControlsData>(this.menuItemsList.SelectedItem.ToString());
             }
 

@@ -143,6 +143,7 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Controls
             else
             {
                 MessageBox.Show("Invalid Value: Enter a valid numeric X and Y Co-ordinates", "Validation Error!!", MessageBoxButton.OK, MessageBoxImage.Warning);
+                inputPoints = 2;
                 ClearRawInputs();
             }
         }

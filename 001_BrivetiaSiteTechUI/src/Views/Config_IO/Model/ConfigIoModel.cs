@@ -127,7 +127,7 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Model
                     {
                         // i counts custom events in list order, so the renamed event matched here
                         // becomes "Custom Event 1", "Custom Event 2" and so on.
-                        string value = ConnectedDevice.GetParameterValue(ParameterId.CustomAnalog1Name + (int)i++, 0).ToString();
+                        string value = ConnectedDevice.GetParameterValue(ParameterId.CustomBooleanEventOne + (int)i++, 0).ToString();
                         if (dispName.Replace("Evt.", "") == value)
                         {
                             dispName = "Evt.Custom Event " + i.ToString();

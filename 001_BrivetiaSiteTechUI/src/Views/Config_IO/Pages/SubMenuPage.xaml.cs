@@ -24,10 +24,11 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Pages
     {
 
         /// <summary>
-        /// Counts UserUpdatedControl events, not distinct controls, so one control updated twice
-        /// adds two.
+        /// Counts distinct controls that have raised UserUpdatedControl, so one control updated
+        /// twice adds one.
         /// </summary>
         int totalDirtyControls = 0;
+        private HashSet<object> dirtyControls = new HashSet<object>();
 
         public static readonly RoutedEvent allComponentsHaveBeenValidatedEvent =
             EventManager.RegisterRoutedEvent("allComponentsHaveBeenValidated", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(SubMenuPage));
@@ -428,10 +429,9 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Pages
                 foreach(var param in paramDefs) 
                 {
                     // && binds tighter than ||, so the "Digital IO" group test applies only to
-                    // 4226 to 4229 and the FwVer test only to 5141 to 5148. The other ranges match
-                    // on id alone.
-                    if (param.Group == "Digital IO" && ((int)param.Id >= 4226 && (int)param.Id <= 4229) || ((int)param.Id >= 4825 && (int)param.Id <= 4832) || ((int)param.Id >= 4837 && (int)param.Id <= 4844) || ((int)param.Id >= 5117 && (int)param.Id <= 5124)
-                        || ((int)param.Id >= 5129 && (int)param.Id <= 5136) || ((int)param.Id >= 5141 && (int)param.Id <= 5148) && param.FwVer<=fwver)
+                    // 4226 to 4229. The FwVer test applies to every range.
+                    if ((param.Group == "Digital IO" && ((int)param.Id >= 4226 && (int)param.Id <= 4229) || ((int)param.Id >= 4825 && (int)param.Id <= 4832) || ((int)param.Id >= 4837 && (int)param.Id <= 4844) || ((int)param.Id >= 5117 && (int)param.Id <= 5124)
+                        || ((int)param.Id >= 5129 && (int)param.Id <= 5136) || ((int)param.Id >= 5141 && (int)param.Id <= 5148)) && param.FwVer<=fwver)
                     {
                         ControlsData data = new ControlsData();
                         data.title = param.Name;
@@ -630,10 +630,11 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Pages
 
         private void UserUpdatedControl(object sender, RoutedEventArgs e)
         {
-            totalDirtyControls += 1;
-            // Fires only when the count equals the control count exactly. With 3 controls, the
-            // third update raises the event and a fourth update never raises it again.
-            if (items.Count == totalDirtyControls)
+            dirtyControls.Add(e.Source);
+            totalDirtyControls = dirtyControls.Count;
+            // Fires once every control has been updated at least once, and again on each later
+            // update.
+            if (totalDirtyControls >= items.Count)
                 AllComponentsHaveBeenValidated();
         }
 

@@ -59,6 +59,7 @@ namespace Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.Apm603
                 CurrentBasedRemovePriority = currentBasedRemovePriority;
                 CurrentBasedAddToSourceTimeDelay = currentBasedAddToSourceTimeDelay;
                 CurrentBasedRemoveFromSourceTimeDelay = currentBasedRemoveFromSourceTimeDelay;
+                TimedDisconnectFromSource = timedConnectFromSource;
             }
             /// <summary>
             /// ReadLcrs uses this constructor and then fills each property one by one.

@@ -131,8 +131,8 @@ namespace Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.MpacDm
         public class LoadControlEntry
         {
             /// <summary>
-            /// This constructor sets neither TimedDisconnectFromSource nor uses its last two
-            /// arguments; ReadLcrs uses the empty constructor and sets each property.
+            /// ReadLcrs uses the empty constructor and sets each property; currentBasedRemoveTimeDelay
+            /// is not stored.
             /// </summary>
             public LoadControlEntry(string sourceName, string lcrNumber, ParameterDefinition currentBasedEnabled,
                 ParameterDefinition currentBasedAddPriority, ParameterDefinition currentBasedRemovePriority,
@@ -148,6 +148,7 @@ namespace Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.MpacDm
                 CurrentBasedRemovePriority = currentBasedRemovePriority;
                 CurrentBasedAddToSourceTimeDelay = currentBasedAddToSourceTimeDelay;
                 CurrentBasedRemoveFromSourceTimeDelay = currentBasedRemoveFromSourceTimeDelay;
+                TimedDisconnectFromSource = timedConnectFromSource;
             }
 
             public LoadControlEntry()

@@ -52,8 +52,10 @@ namespace Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.Apm603 {
         }
 
         public override object OnCopyingCellClipboardContent(object item) {
-            // The item is cast directly, so it must be a ParameterDefinition.
-            return ParameterBox.GetPendingDisplayValue(device, (ParameterDefinition) item);
+            // The definition is read from the row item's field, as in GenerateElement.
+            object value = null;
+            Objects.GetPropertyValue<object>(item, fieldName, ref value);
+            return ParameterBox.GetPendingDisplayValue(device, (ParameterDefinition) value);
         }
     }
 }

@@ -45,8 +45,8 @@ namespace Brivetia.SiteTech.UI.Views.DeviceView
         /// </summary>
         private Dictionary<Device, DeviceUserControl> deviceLoadingViewCache = new Dictionary<Device, DeviceUserControl>();
         /// <summary>
-        /// Holds one page per device for as long as this control lives, so returning to a device
-        /// shows its earlier page and its state.
+        /// Holds one page per device, once its product is known, for as long as this control lives,
+        /// so returning to a device shows its earlier page and its state.
         /// </summary>
         private Dictionary<Device, DeviceUserControl> deviceViewCache = new Dictionary<Device, DeviceUserControl>();   
 
@@ -123,7 +123,10 @@ namespace Brivetia.SiteTech.UI.Views.DeviceView
                 view = new LegacyDeviceView(device);
             }
             
-            deviceViewCache[device] = view;
+            if (device.ActualProductId != ProductId.NONE)
+            {
+                deviceViewCache[device] = view;
+            }
 
             DeviceContent.Content = view;
         }

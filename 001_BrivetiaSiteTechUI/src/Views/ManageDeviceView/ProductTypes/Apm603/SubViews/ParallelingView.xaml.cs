@@ -31,7 +31,7 @@ namespace Brivetia.SiteTech.UI.Views.ManageDeviceView.ProductTypes.Apm603.SubVie
 		    ParallelingSetupDataGrid.Columns.Add(new DataGridTextColumn{Binding = new Binding("SourceName"), Header = "Source"});
             // The path strings must match ParallelingSourceSetup property names. The header text
             // does not affect binding.
-            ParallelingSetupDataGrid.Columns.Add(new DefinitionBoundColumn(device, "PowerFactor", "kW"));
+            ParallelingSetupDataGrid.Columns.Add(new DefinitionBoundColumn(device, "PowerFactor", "Power Factor"));
 		    ParallelingSetupDataGrid.Columns.Add(new DefinitionBoundColumn(device, "StopKw", "Stop (kW)"));
 		    ParallelingSetupDataGrid.Columns.Add(new DefinitionBoundColumn(device, "StartKw", "Start (kW)"));
 		    ParallelingSetupDataGrid.Columns.Add(new DefinitionBoundColumn(device, "StartTimer", "Start Timer (s)"));

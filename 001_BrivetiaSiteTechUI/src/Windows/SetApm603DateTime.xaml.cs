@@ -26,7 +26,7 @@ namespace Brivetia.SiteTech.UI.Windows
     public partial class SetApm603DateTime : Window
     {
         /// <summary>
-        /// Filled by TryParse in UpdateButton_Click; hours holds the 24-hour value after the PM
+        /// Filled by TryParse in UpdateButton_Click; hours holds the 24-hour value after the AM/PM
         /// adjustment.
         /// </summary>
         public int day;
@@ -60,11 +60,15 @@ namespace Brivetia.SiteTech.UI.Windows
             }
 
             var value = AmPmBox.Text;
-            // Any AmPmBox text other than PM, including none, leaves the hours as typed, e.g. 3
-            // with PM becomes 15.
-            if (value == "PM")
+            // PM adds 12 except to 12, AM turns 12 into 0, and any other AmPmBox text, including
+            // none, leaves the hours as typed, e.g. 3 with PM becomes 15.
+            if (value == "PM" && hours != 12)
             {
                 hours += 12;
+            }
+            else if (value == "AM" && hours == 12)
+            {
+                hours = 0;
             }
             
             try

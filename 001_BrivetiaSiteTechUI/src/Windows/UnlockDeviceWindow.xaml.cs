@@ -47,7 +47,11 @@ namespace Brivetia.SiteTech.UI.Windows
             int unlockCode;                                         // Numeric unlockCode
             string str = DataEntry.Text.ToString();                 // element in window = unlockCode
 
-            Int32.TryParse(str, out unlockCode);
+            if (!Int32.TryParse(str, out unlockCode))
+            {
+                MessageBox.Show("The unlock code must be numeric.");
+                return;
+            }
 
             byte[] byteAction = { (byte)action };                   // byte command
 

@@ -55,7 +55,11 @@ namespace Brivetia.SiteTech.UI.Windows
             Double hours;
             // Double.TryParse uses the current culture, so the decimal separator follows the
             // machine's settings.
-            Double.TryParse(str, out hours);
+            if (!Double.TryParse(str, out hours))
+            {
+                MessageBox.Show("Enter a valid number", "Error!");
+                return;
+            }
 
             // Negative input resets the box to 0.0 and returns without sending; the window stays
             // open.
@@ -73,7 +77,16 @@ namespace Brivetia.SiteTech.UI.Windows
             // The value sent is an integer scaled by the parameter's Divider: with a divider of
             // 100, 12.35 hours becomes 1235. Convert.ToInt32 rounds the product to the nearest
             // integer and throws OverflowException beyond Int32's range.
-            int i = Convert.ToInt32(scaledHours * Product.SupportedParameters(_device.Product.Id)[(ParameterId)parameter, 0].Divider);
+            int i;
+            try
+            {
+                i = Convert.ToInt32(scaledHours * Product.SupportedParameters(_device.Product.Id)[(ParameterId)parameter, 0].Divider);
+            }
+            catch (OverflowException)
+            {
+                MessageBox.Show("Value is out of range", "Error!");
+                return;
+            }
                                                                     // New EngineHours value scaled by the divider of the Engine Hours parameter. 
 
             byte[] byteAction = { (byte)action };                   // byte command

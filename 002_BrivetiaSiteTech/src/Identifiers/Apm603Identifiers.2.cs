@@ -2674,7 +2674,7 @@ namespace Brivetia.SiteTech.Identifiers
                 new ParameterDefinition(
                     ParameterId.AuxRatio2_5Raw,
                     "Ratio 2 5 Raw",
-                    "Electrical",
+                    "Analog IO",
                     TypeCode.Single,
                     null,
                     WriteAccess.None,

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security.Authentication;
@@ -247,6 +248,15 @@ namespace BrivetiaSiteTech.Tests
             Assert.Equal(ParameterId.BatteryVoltage, alert.ParameterId);
             Assert.True(alert.Active);
             Assert.Equal(1, Device.KnownEvents.Count(e => e.Active));
+        }
+
+        [Fact]
+        public void ConfigIoImport_ReportsTheDevicesRefusal()
+        {
+            Pump.Fresh();
+            var device = Connect(ProductId.Apm603);
+            var records = new List<ConfigIoRec> { new ConfigIoRec { Prog = "10", Args = new[] { "A" }, Op = "Above", Dst = "B" } };
+            Assert.False(ConfigIoCsv.WriteToConfigIoCsv(device, records, null, ar => { }));
         }
 
         [Fact]

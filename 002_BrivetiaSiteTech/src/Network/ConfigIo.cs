@@ -159,6 +159,10 @@ namespace Brivetia.SiteTech.Network
 				{
 					successStatus = true;
 				}
+				else
+				{
+					successStatus = false;
+				}
 				return successStatus;
 			}
 		}

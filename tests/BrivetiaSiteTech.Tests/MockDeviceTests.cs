@@ -248,6 +248,8 @@ namespace BrivetiaSiteTech.Tests
             Assert.Equal(ParameterId.BatteryVoltage, alert.ParameterId);
             Assert.True(alert.Active);
             Assert.Equal(1, Device.KnownEvents.Count(e => e.Active));
+            Assert.Equal(alert.DisplayName + " Warning", alert.ToString());
+            Assert.Equal("Engine Started Status", new DeviceEvent(DeviceEventId.EngineStarted, DeviceEventLevel.Status, Fmi.NotApplicable, ParameterId.None).ToString());
         }
 
         [Fact]

@@ -210,20 +210,20 @@ namespace Brivetia.SiteTech.Network
             {
                 computed = NetworkEngine.GetResourceString(fmi);
                 ParameterDefinition definition;
-                // If the parameter is not defined for this product, only the FMI text remains.
-                if (Product.SupportedParameters(Device.Product.Id).TryGetValue(parameterId, 0, out definition))
+                // Without a device, or if the parameter is not defined for its product, only the FMI text remains.
+                if (Device != null && Product.SupportedParameters(Device.Product.Id).TryGetValue(parameterId, 0, out definition))
                 {
                     computed = computed + ' ' + definition.Name;
                 }
             }
             if (level.HasValue)
             {
-                computed = computed + (DeviceEventLevel)(32 + level.Value);
+                computed = computed + ' ' + level.Value;
             }
             // For Apm603 events from CycleTransfer through ZeroSpeedDetected that carry a
             // parameter, the whole text is replaced by the device's current value of that
             // parameter, dropping any name and level text.
-            if (Device.Product.Id == ProductId.Apm603 && id >= DeviceEventId.CycleTransfer &&
+            if (Device != null && Device.Product.Id == ProductId.Apm603 && id >= DeviceEventId.CycleTransfer &&
                 id <= DeviceEventId.ZeroSpeedDetected && parameterId != 0)
             {
                 object value = Device.GetParameterValue(parameterId, 0);

@@ -515,8 +515,8 @@ namespace Brivetia.SiteTech.Network
 				ProductId.MpacDm1500V2,
 			};
 
-			// A null Product throws here, because Product.Id is read without a check.
-			if (supportedProductIds.Contains(selectedDevice.Product.Id))
+			// A null Product is treated as unsupported.
+			if (selectedDevice.Product != null && supportedProductIds.Contains(selectedDevice.Product.Id))
 			{
 				return true;
 			}

@@ -201,6 +201,28 @@ namespace BrivetiaSiteTech.Tests
         }
 
         [Fact]
+        public void FirmwareDec3500Package_ReadsItsManifestAndComponentsAndLeavesTheFileInPlace()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            path = Path.Combine(path, "package.dec3500-fw");
+            using (var zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddEntry("Manifest.xml", System.Text.Encoding.ASCII.GetBytes("<Manifest Version=\"1.2.3\">\r\n<Firmware FileName=\"main.bin\" IsPrimary=\"True\"/>\r\n<Firmware FileName=\"io.bin\" ComponentId=\"3\"/>\r\n</Manifest>\r\n"));
+                zip.AddEntry("main.bin", new byte[] { 1, 2 });
+                zip.AddEntry("io.bin", new byte[] { 3 });
+                zip.Save(path);
+            }
+
+            var package = new FirmwareDec3500Package(path);
+
+            Assert.Equal(new byte[] { 1, 2 }, package.firmwareBytes);
+            Assert.Equal(3, FirmwareDec3500Package.Entries.Single().ComponentId);
+            Assert.Equal(new Version(1, 2, 3), package.ValidateFirmwareZipPackage());
+            Assert.True(File.Exists(path));
+        }
+
+        [Fact]
         public void MpacEvents_FillTheLogsFromTheDevice()
         {
             var logged = new MpacLoggedEventArray

@@ -98,6 +98,7 @@ namespace Brivetia.SiteTech.Network
 					entry = null;
 					Entries.Clear();
 					updateStatus = false;
+					firmwareUpdateInProgress = false;
 				}
 
 			}
@@ -121,13 +122,19 @@ namespace Brivetia.SiteTech.Network
 				MoveFile(tempPath, zipFileName);
 				throw new System.Exception("Firmware Package contains no manifest file.");
 			}
-			ZipEntry manifestZipEntry = zipFile["Manifest.xml"];
-			MemoryStream fileContents2 = new MemoryStream();
-			manifestZipEntry.Extract(fileContents2);
 			var manifestXml2 = new XmlDocument();
-			manifestXml2.LoadXml(System.Text.Encoding.UTF8.GetString(fileContents2.GetBuffer()));
-			zipFile.Dispose();
-			MoveFile(tempPath, zipFileName);
+			try
+			{
+				ZipEntry manifestZipEntry = zipFile["Manifest.xml"];
+				MemoryStream fileContents2 = new MemoryStream();
+				manifestZipEntry.Extract(fileContents2);
+				manifestXml2.LoadXml(System.Text.Encoding.UTF8.GetString(fileContents2.ToArray()));
+			}
+			finally
+			{
+				zipFile.Dispose();
+				MoveFile(tempPath, zipFileName);
+			}
 			Version v = new Version(manifestXml2.DocumentElement.GetAttribute("Version"));
 			return v;
 		}
@@ -139,34 +146,40 @@ namespace Brivetia.SiteTech.Network
 			string tempPath = Path.Combine(filePath, "tempSysFileDec3500.zip");
 			MoveFile(zipFileName, tempPath);
 			ZipFile zipFile = new ZipFile(tempPath);
-			ZipEntry manifestZipEntry = zipFile["Manifest.xml"];
-			MemoryStream fileContents2 = new MemoryStream();
-			manifestZipEntry.Extract(fileContents2);
-			XmlDocument manifestXml2 = new XmlDocument();
-			manifestXml2.LoadXml(System.Text.Encoding.UTF8.GetString(fileContents2.GetBuffer()));
-			XmlNodeList components2 = manifestXml2.SelectNodes(".//Firmware");
-			foreach (Object obj in components2)
+			try
 			{
-				var component = obj as XmlElement;
-				string isPrimary = component.GetAttribute("IsPrimary");
-				MemoryStream memoryStream = new MemoryStream();
-				var componentFileName = component.GetAttribute("FileName");
-				zipFile[componentFileName].Extract(memoryStream);
-				byte[] firmwareBytes = memoryStream.GetBuffer();
-				Array.Resize<byte>(ref firmwareBytes, (int)memoryStream.Length);
-				if (isPrimary != "True")
+				ZipEntry manifestZipEntry = zipFile["Manifest.xml"];
+				MemoryStream fileContents2 = new MemoryStream();
+				manifestZipEntry.Extract(fileContents2);
+				XmlDocument manifestXml2 = new XmlDocument();
+				manifestXml2.LoadXml(System.Text.Encoding.UTF8.GetString(fileContents2.ToArray()));
+				XmlNodeList components2 = manifestXml2.SelectNodes(".//Firmware");
+				foreach (Object obj in components2)
 				{
-					var componentId = ushort.Parse(component.GetAttribute("ComponentId"));
-					Entries.Enqueue(new PackageEntry(false, componentFileName, firmwareBytes, componentId));
-				}
-				else
-				{
-					this.firmwareBytes = firmwareBytes;
-				}
+					var component = obj as XmlElement;
+					string isPrimary = component.GetAttribute("IsPrimary");
+					MemoryStream memoryStream = new MemoryStream();
+					var componentFileName = component.GetAttribute("FileName");
+					zipFile[componentFileName].Extract(memoryStream);
+					byte[] firmwareBytes = memoryStream.GetBuffer();
+					Array.Resize<byte>(ref firmwareBytes, (int)memoryStream.Length);
+					if (isPrimary != "True")
+					{
+						var componentId = ushort.Parse(component.GetAttribute("ComponentId"));
+						Entries.Enqueue(new PackageEntry(false, componentFileName, firmwareBytes, componentId));
+					}
+					else
+					{
+						this.firmwareBytes = firmwareBytes;
+					}
 
+				}
 			}
-			zipFile.Dispose();
-			MoveFile(tempPath, zipFileName);
+			finally
+			{
+				zipFile.Dispose();
+				MoveFile(tempPath, zipFileName);
+			}
 		}
 		public void MoveFile(string zipFileName, string newPath)
 		{

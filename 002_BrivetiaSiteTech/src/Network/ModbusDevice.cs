@@ -580,7 +580,10 @@ namespace Brivetia.SiteTech.Network
                     // data from requested block start
                     blockIndex = binarySearchResult;
                 }
-                else if (~binarySearchResult >= _modbusBlocks.Length)
+                else if (~binarySearchResult >= _modbusBlocks.Length
+                         && (_modbusBlocks.Length == 0
+                             || modbusAddress.Register >= _modbusBlocks[_modbusBlocks.Length - 1].Register
+                                                          + _modbusBlocks[_modbusBlocks.Length - 1].Length))
                 {
                     // requested block was after the last one
                     blockIndex = -1;
@@ -1449,9 +1452,9 @@ namespace Brivetia.SiteTech.Network
         private static byte[] EncodeUInt32(object value, CustomModbusAddress modbusAddress)
         {
             byte[] encodedValue;
-            // Convert.ToInt64 rounds a fractional value before scaling, unlike the Int32 path.
+            // The value is scaled as a double and then rounded, like the Int32 path.
             var encodedUInt =
-                Convert.ToUInt32(Math.Round(Convert.ToDouble(Convert.ToInt64(value) * modbusAddress.Divider)));
+                Convert.ToUInt32(Math.Round(Convert.ToDouble(value) * modbusAddress.Divider));
             encodedValue = BitConverter.GetBytes(encodedUInt);
             return encodedValue;
         }
@@ -2236,12 +2239,12 @@ namespace Brivetia.SiteTech.Network
                 var device = _queuedOperations.Count > 0
                                  ? (ModbusDevice)_queuedOperations.Peek().Handler.Target
                                  : _devices[System.Math.Max(_readIndex, 0)];
-                // The same device again waits the message gap, a change of device waits the
-                // inter-device gap.
+                // The same device again waits the message gap; a change of device, or a disconnected
+                // one that the dispatch will skip for another, waits the inter-device gap.
                 _gapTimer.Interval = TimeSpan.FromMilliseconds(
                     device == this._previousDevice
-                    && (device.ConnectionState == DeviceConnectionState.Disconnected
-                        || device.ConnectionState != DeviceConnectionState.ConnectionLost)
+                    && (device.ConnectionState != DeviceConnectionState.Disconnected
+                        && device.ConnectionState != DeviceConnectionState.ConnectionLost)
                     ? DebugSettings.Instance.ModbusMessageGap
                     : DebugSettings.Instance.ModbusInterDeviceMessageGap);
                 _gapTimer.Start();

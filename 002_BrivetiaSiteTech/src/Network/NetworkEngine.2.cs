@@ -69,7 +69,7 @@ namespace Brivetia.SiteTech.Network
                 {
                 httpTestTask.Wait();
                 // Result is the client address as seen by the server.
-                if ((httpTestTask.Exception != null) && (httpTestTask.Result != null))
+                if (httpTestTask.Result == null)
                     clientIpAddress = "? ? ? ?";
                 else if (httpTestTask.Result.StartsWith( "::" ))
                     clientIpAddress = "127.0.0.1"; // when KIS is on the same machine as OnCue Server, we get the IPv6 loopback address.

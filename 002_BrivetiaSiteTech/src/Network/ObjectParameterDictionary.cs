@@ -36,6 +36,10 @@ namespace Brivetia.SiteTech.Network
             get { return internalDictionary[GetKey(parameterId, objectId)]; }
             set {
                 if (ObjectParameterDefinitions.ContainsKey(objectId)) {
+                    ParameterDefinition previous;
+                    if (internalDictionary.TryGetValue(GetKey(parameterId, objectId), out previous)) {
+                        ObjectParameterDefinitions[objectId].Remove(previous);
+                    }
                     ObjectParameterDefinitions[objectId].Add(value);
                 }
                 else {

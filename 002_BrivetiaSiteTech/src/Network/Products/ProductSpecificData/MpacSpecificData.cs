@@ -57,13 +57,12 @@ namespace Brivetia.SiteTech.Network.Products.ProductSpecificData
             if (parameterId == ParameterId.MpacLoggedEvents)
                 {
                 MpacLoggedEventArray loggedEventArray = ParseLoggedEvents(bytes);
-                // A zero description code ends the list, and it also returns before the counts
-                // below are updated.
+                // A zero description code ends the list; the counts below are still updated.
                 foreach (MpacLoggedEvent le in loggedEventArray.Events)
                     {
                     if (le.EventDescriptionCode == 0)
                         {
-                        return;
+                        break;
                         }
                     else
                         {

@@ -199,6 +199,9 @@ namespace Brivetia.SiteTech.Network {
         /// </summary>
         public override int EndRead(IAsyncResult asyncResult) {
             UsbAsyncResult result = (UsbAsyncResult)asyncResult;
+            if (result.Error != null) {
+                throw result.Error;
+            }
             return result.TransferredDataLength;
         }
 

@@ -148,6 +148,10 @@ namespace Brivetia.SiteTech.UI
         }
 
         public void ShowChildDialog(Window dialog, Window ownerWindow = null) {
+            if (ownerWindow != null)
+            {
+                dialog.Owner = ownerWindow;
+            }
             dialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             Dispatcher.BeginInvoke(new Action(() => dialog.ShowDialog()));
         }

@@ -15,10 +15,10 @@ namespace DradaTo.Common
         static Fuzz()
         {
             Fuzzers = new Dictionary<Type, Func<object>>();
-            // Next excludes its upper bound, so bytes range from 0 to 254 and the others from 0 to
+            // Next excludes its upper bound, so all types range from 0 to
             // 255, never negative. Because all fuzzers share Rand, each value depends on how many
             // calls came before it.
-            Fuzzers.Add(typeof(byte), () => (byte)Rand.Next(0, 255));
+            Fuzzers.Add(typeof(byte), () => (byte)Rand.Next(0, 256));
             Fuzzers.Add(typeof(short), () => (short)Rand.Next(0, 256));
             Fuzzers.Add(typeof(ushort), () => (ushort)Rand.Next(0, 256));
             Fuzzers.Add(typeof(int), () => (int)Rand.Next(0, 256));

@@ -456,6 +456,14 @@ namespace DradaTo.Common
         /// </summary>
         public static bool operator ==(Message left, Message right)
         {            
+            if (ReferenceEquals(left, right))
+            {
+                return true;
+            }
+            if (ReferenceEquals(left, null) || ReferenceEquals(right, null))
+            {
+                return false;
+            }
             return left.ToBytes().SequenceEqual(right.ToBytes());
         }
 

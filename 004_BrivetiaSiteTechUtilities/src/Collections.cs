@@ -18,8 +18,9 @@ namespace Brivetia.SiteTech.Utilities {
         // Fields
 
         /// <summary>
-        /// A static random number generator
+        /// A random number generator for each thread
         /// </summary>
+        [ThreadStatic]
         private static Random RandomGenerator;
 
         #region IEnumerable<T> extensions
@@ -455,8 +456,8 @@ namespace Brivetia.SiteTech.Utilities {
             }
 
             item = default(T);
-            // The shared generator is created lazily without locking, so concurrent first calls
-            // may each create one.
+            // Each thread's generator is created lazily on that thread's first call, so no
+            // generator is shared between threads.
             if(RandomGenerator == null) {
                 RandomGenerator = new Random();
             }
@@ -761,6 +762,9 @@ namespace Brivetia.SiteTech.Utilities {
             }
             if(currentDict == null) {
                 currentDict = new Dictionary<TKey,TValue>();
+            }
+            if(dictToAdd == null) {
+                return currentDict;
             }
 
             foreach(var kvp in dictToAdd) {

@@ -66,17 +66,19 @@ namespace Brivetia.SiteTech.Utilities
       {
         if (AllSingleFlags_ == null)
         {
-          AllSingleFlags_ = new List<T>();
-          AllSingleFlags64 = 0;
+          List<T> singleFlags = new List<T>();
+          ulong singleFlags64 = 0;
           foreach (T val in Enum<T>.GetValues())
           {
             ulong val64 = ToUInt64(val);
             if (BitMath.NumBitsSet(val64) == 1)
             {
-              AllSingleFlags_.Add(val);
-              AllSingleFlags64 |= val64;
+              singleFlags.Add(val);
+              singleFlags64 |= val64;
             }
           }
+          AllSingleFlags64 = singleFlags64;
+          AllSingleFlags_ = singleFlags;
         }
 
         return AllSingleFlags_;
@@ -90,15 +92,16 @@ namespace Brivetia.SiteTech.Utilities
       {
         if (AllMultiFlags_ == null)
         {
-          AllMultiFlags_ = new List<T>();
+          List<T> multiFlags = new List<T>();
           foreach (T val in Enum<T>.GetValues())
           {
             ulong val64 = ToUInt64(val);
             if (BitMath.NumBitsSet(val64) > 1)
             {
-              AllMultiFlags_.Add(val);
+              multiFlags.Add(val);
             }
           }
+          AllMultiFlags_ = multiFlags;
         }
 
         return AllMultiFlags_;

@@ -14,7 +14,7 @@ namespace Brivetia.SiteTech.Utilities
 
       if (!Types.IsImplicitlyConvertibleTo(encodedType, TypeCode.Int32))
       {
-        throw new TypeMismatchException(encodedType, Types.ImplicitTypeCodeConversionsByTarget[encodedType].ToArray());
+        throw new TypeMismatchException(encodedType, Types.ImplicitTypeCodeConversionsByTarget[TypeCode.Int32].ToArray());
       }
       
       int result;
@@ -64,7 +64,7 @@ namespace Brivetia.SiteTech.Utilities
       {
         if (!Types.IsImplicitlyConvertibleTo(encodedType, TypeCode.Int32))
         {
-          throw new TypeMismatchException(encodedType, Types.ImplicitTypeCodeConversionsByTarget[encodedType].ToArray());
+          throw new TypeMismatchException(encodedType, Types.ImplicitTypeCodeConversionsByTarget[TypeCode.Int32].ToArray());
         }
       }
 

@@ -98,7 +98,7 @@ namespace Brivetia.SiteTech.Utilities
             }
             else
             {
-              result = (T)Convert.ChangeType(obj, typeof(T));
+              result = (T)Convert.ChangeType(obj, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
             }
           }
           else
@@ -205,6 +205,11 @@ namespace Brivetia.SiteTech.Utilities
     {
       var old = location1;
       location1 = replacementObject;
+
+      if (ReferenceEquals(old, replacementObject))
+      {
+        return;
+      }
 
       if (old is IDisposable)
       {

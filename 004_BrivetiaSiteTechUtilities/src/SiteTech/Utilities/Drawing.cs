@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.Linq;
 
 namespace SiteTech.Utilities {
@@ -30,7 +31,7 @@ namespace SiteTech.Utilities {
             var maxWidth = int.MinValue;
             var maxHeight = int.MinValue;
 
-            if(sizes != null) {
+            if(sizes != null && sizes.Length > 0) {
                 // Max of an empty array throws; passing no sizes yields an empty params array, not
                 // null.
                 maxWidth = sizes.Max(sz => sz.Width);
@@ -64,8 +65,8 @@ namespace SiteTech.Utilities {
             var minWidth = int.MaxValue;
             var minHeight = int.MaxValue;
 
-            if(sizes != null) {
-                // As with Max, an empty params array throws here rather than falling back to the
+            if(sizes != null && sizes.Length > 0) {
+                // As with Max, an empty params array is skipped so the result falls back to the
                 // receiver.
                 minWidth = sizes.Min(sz => sz.Width);
                 minHeight = sizes.Min(sz => sz.Height);
@@ -172,7 +173,8 @@ namespace SiteTech.Utilities {
                 }
 
                 // Allocate a new image of the right size.
-                destImage = new Bitmap(Math.Max(1, (int)origWidth), Math.Max(1, (int)origHeight), image.PixelFormat);
+                destImage = new Bitmap(Math.Max(1, (int)origWidth), Math.Max(1, (int)origHeight),
+                  (image.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : image.PixelFormat);
 
                 // Get a graphics object for the new image and use it
                 // to draw the source image into the new image.

@@ -44,7 +44,7 @@ namespace Brivetia.SiteTech.Utilities
           }
           catch (NotSupportedException) { }
           catch (InvalidCastException) { }
-          catch (Exception ex) { throw ex; }
+          catch (Exception ex) { if (!(ex.InnerException is FormatException)) throw; }
         }
       }
       return success;

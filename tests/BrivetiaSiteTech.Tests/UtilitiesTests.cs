@@ -83,6 +83,8 @@ namespace BrivetiaSiteTech.Tests
             Assert.Equal(42, number);
             Assert.False(((string)null).ConvertTo(out number));
             Assert.Equal(0, number);
+            Assert.False("abc".ConvertTo(out number));
+            Assert.Equal(0, number);
         }
     }
 }

@@ -55,15 +55,16 @@ namespace Brivetia.SiteTech.Utilities {
                     // ToDictionary and the Adds below throw on a duplicate key. If a row for one
                     // of these extra codes were added to SimpleTypes, the first access would
                     // throw.
-                    _TypeCodeToType = SimpleTypes.ToDictionary(st => st.TypeCode, st => st.Type);
+                    var typeCodeToType = SimpleTypes.ToDictionary(st => st.TypeCode, st => st.Type);
                     // Empty maps explicitly to null, so ToType returns null both for Empty and for
                     // any code without an entry.
-                    _TypeCodeToType.Add(TypeCode.Empty, null);
-                    _TypeCodeToType.Add(TypeCode.Object, typeof(object));
-                    _TypeCodeToType.Add(TypeCode.DBNull, typeof(DBNull));
-                    _TypeCodeToType.Add(TypeCode.Boolean, typeof(bool));
-                    _TypeCodeToType.Add(TypeCode.DateTime, typeof(DateTime));
-                    _TypeCodeToType.Add(TypeCode.String, typeof(string));
+                    typeCodeToType.Add(TypeCode.Empty, null);
+                    typeCodeToType.Add(TypeCode.Object, typeof(object));
+                    typeCodeToType.Add(TypeCode.DBNull, typeof(DBNull));
+                    typeCodeToType.Add(TypeCode.Boolean, typeof(bool));
+                    typeCodeToType.Add(TypeCode.DateTime, typeof(DateTime));
+                    typeCodeToType.Add(TypeCode.String, typeof(string));
+                    System.Threading.Volatile.Write(ref _TypeCodeToType, typeCodeToType);
                 }
                 return _TypeCodeToType;
             }
@@ -240,18 +241,19 @@ namespace Brivetia.SiteTech.Utilities {
                     // The table is inverted so each target maps to the sources that widen to it.
                     // For example, the decimal entry holds all twelve types, and the float entry
                     // holds sbyte, byte, short, ushort, char and float.
-                    _ImplicitTypeConversionsByTarget = new Dictionary<Type, HashSet<Type>>();
+                    var conversionsByTarget = new Dictionary<Type, HashSet<Type>>();
                     foreach (var sourceTypeInfo in Types.SimpleTypes)
                     {
                         foreach (var targetType in sourceTypeInfo.ImplicitConversionTargets)
                         {
-                            if (!_ImplicitTypeConversionsByTarget.ContainsKey(targetType))
+                            if (!conversionsByTarget.ContainsKey(targetType))
                             {
-                                _ImplicitTypeConversionsByTarget.Add(targetType, new HashSet<Type>());
+                                conversionsByTarget.Add(targetType, new HashSet<Type>());
                             }
-                            _ImplicitTypeConversionsByTarget[targetType].Add(sourceTypeInfo.Type);
+                            conversionsByTarget[targetType].Add(sourceTypeInfo.Type);
                         }
                     }
+                    System.Threading.Volatile.Write(ref _ImplicitTypeConversionsByTarget, conversionsByTarget);
                 }
                 return _ImplicitTypeConversionsByTarget;
             }
@@ -281,19 +283,20 @@ namespace Brivetia.SiteTech.Utilities {
             {
                 if (_ImplicitTypeCodeConversionsByTarget == null)
                 {
-                    _ImplicitTypeCodeConversionsByTarget = new Dictionary<TypeCode, HashSet<TypeCode>>();
+                    var conversionsByTarget = new Dictionary<TypeCode, HashSet<TypeCode>>();
                     foreach (var sourceTypeInfo in Types.SimpleTypes)
                     {
                         foreach (var targetType in sourceTypeInfo.ImplicitConversionTargets)
                         {
                             var targetTypeCode = targetType.ToTypeCode();
-                            if (!_ImplicitTypeCodeConversionsByTarget.ContainsKey(targetTypeCode))
+                            if (!conversionsByTarget.ContainsKey(targetTypeCode))
                             {
-                                _ImplicitTypeCodeConversionsByTarget.Add(targetTypeCode, new HashSet<TypeCode>());
+                                conversionsByTarget.Add(targetTypeCode, new HashSet<TypeCode>());
                             }
-                            _ImplicitTypeCodeConversionsByTarget[targetTypeCode].Add(sourceTypeInfo.Type.ToTypeCode());
+                            conversionsByTarget[targetTypeCode].Add(sourceTypeInfo.Type.ToTypeCode());
                         }
                     }
+                    System.Threading.Volatile.Write(ref _ImplicitTypeCodeConversionsByTarget, conversionsByTarget);
                 }
                 return _ImplicitTypeCodeConversionsByTarget;
             }

@@ -8,7 +8,7 @@
  *    Apm603Identifiers; an equivalent product (DeviceSpecifics.EquivalentProducts) uses the entry
  *    of its standard product through Device.SetProduct and has none of its own;
  *  - parameters: the ids that each product's code reads or writes, grouped below with the code
- *    that needs them; the APM603 uses the next-gen catalogue (Apm603Identifiers.4.cs) instead;
+ *    that needs them; the APM603 uses the next-gen catalogue (Apm603Identifiers.SupportedParameters.cs) instead;
  *  - type codes: those MockDevice.SetParametersAsync accepts for anything writable; enum-valued
  *    parameters carry a ParameterEnum of their enum (entries are its members);
  *  - Modbus maps: ModbusDevice serves the DEC 550 and DEC 6000 (the only products with read blocks

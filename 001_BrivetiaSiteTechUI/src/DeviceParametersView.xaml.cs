@@ -513,8 +513,8 @@ namespace Brivetia.SiteTech.UI
                         {
                             FavParamHighlight(dev, filter, definition);
 
-                            bool dickRead = ParameterBox.PendingChanges.ContainsKey(new DeviceParameter(dev, definition));
-                            if (dickRead)
+                            bool hasPendingChange = ParameterBox.PendingChanges.ContainsKey(new DeviceParameter(dev, definition));
+                            if (hasPendingChange)
                             {
                                 accepted = true;
                                 break;

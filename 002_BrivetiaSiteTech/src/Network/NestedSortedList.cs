@@ -38,8 +38,8 @@ namespace Brivetia.SiteTech.Network
         /// </summary>
         public TValue GetValueOrDefault(TKey1 key1, TKey2 key2)
             {
-            TValue smoov;
-            return TryGetValue( key1, key2, out smoov ) ? smoov : default(TValue);
+            TValue value;
+            return TryGetValue( key1, key2, out value ) ? value : default(TValue);
             }
 
         #endregion

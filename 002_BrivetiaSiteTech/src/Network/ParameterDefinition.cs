@@ -280,11 +280,11 @@ namespace Brivetia.SiteTech.Network {
                retVal = date.ToLongTimeString();
             } else if(TypeCode == TypeCode.Single) {
                 if(Product.IsFloatPrecisionParam(Id)) {//floating point
-                    float slowValue = Convert.ToSingle(value);
-                    retVal = slowValue.ToString("0.0000");
+                    float floatValue = Convert.ToSingle(value);
+                    retVal = floatValue.ToString("0.0000");
                 }else if(Product.IsSixDecimalPrecisionParam(Id)) {
-                    float CtSlowSmoothValue = Convert.ToSingle(value);
-                    retVal = CtSlowSmoothValue.ToString("0.000000");
+                    float sixDecimalValue = Convert.ToSingle(value);
+                    retVal = sixDecimalValue.ToString("0.000000");
                 } else {
                     retVal = Convert.ToSingle(value).ToString("0.00");
                 }

@@ -106,8 +106,8 @@ namespace Brivetia.SiteTech.UI.DeviceSpecific.DeviceView.LegacyDevices
             }
             // Unlike the other pages, the load-sharing view is built from a subscribed parameter
             // set, not from the selected device.
-            LoadSharingView rpwLoadSharingView = new LoadSharingView(SubscribedParameterSet.RealPower);
-            Apm603SubView.Content = rpwLoadSharingView;
+            LoadSharingView realPowerView = new LoadSharingView(SubscribedParameterSet.RealPower);
+            Apm603SubView.Content = realPowerView;
         }
         private void ReactiveLoadSharingViewClick(object sender, RoutedEventArgs e)
         {
@@ -116,8 +116,8 @@ namespace Brivetia.SiteTech.UI.DeviceSpecific.DeviceView.LegacyDevices
                 ParameterBox.disableApplyButtonForCustomEventTab = false;
                 ParameterBox.ClearPendingChanges(true);
             }
-            LoadSharingView rpwLoadSharingView = new LoadSharingView(SubscribedParameterSet.ReactivePower);
-            Apm603SubView.Content = rpwLoadSharingView;
+            LoadSharingView reactivePowerView = new LoadSharingView(SubscribedParameterSet.ReactivePower);
+            Apm603SubView.Content = reactivePowerView;
             
         }
         private void SyncView_Click(object sender, RoutedEventArgs e)

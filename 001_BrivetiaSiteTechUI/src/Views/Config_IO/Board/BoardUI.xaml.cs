@@ -291,20 +291,20 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Board
         /// </summary>
         public static string GetRightKey(string paramName, ConfigIoDefaultParams paramId, bool isParam, out bool isDefault)
         {
-            Object configOnj = null;
+            Object configObject = null;
             Array enumArray = null;
             bool isDef = false;
             string rightKey = "";
 
             if (isParam)
             {
-                configOnj = paramId;
+                configObject = paramId;
                 enumArray = Enum.GetValues(typeof(ConfigIoDefaultParams));
                 foreach (Object iRight in enumArray)
                 {
                     if (paramName == iRight.ToString())
                     {
-                        rightKey = configOnj.ToString();
+                        rightKey = configObject.ToString();
                         isDef = true;
                     }
                 }

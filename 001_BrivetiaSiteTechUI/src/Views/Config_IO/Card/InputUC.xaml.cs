@@ -137,9 +137,9 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Card
                     // The groups are ordered by count descending and the loop always breaks after
                     // the first group. If the first group is a different, more frequent input, the
                     // new value is accepted without being checked.
-                    foreach (var opems in groupedList)
+                    foreach (var inputGroup in groupedList)
                     {
-                        if (opems.Value == uce.ControlData && opems.Count > 2)
+                        if (inputGroup.Value == uce.ControlData && inputGroup.Count > 2)
                         {
                             // Sends the user back to the same page instead of the page the control
                             // asked for.

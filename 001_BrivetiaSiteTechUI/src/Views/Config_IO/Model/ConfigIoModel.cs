@@ -43,21 +43,21 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Model
         public static string CheckDefaults(ConfigIoDefaultParams cfgIoPar, ConfigIoDefaultEvents cfgIoEvt, bool isParam, out bool isDefault)
         {
             string rightKey = "";
-            Object cfgOnj = null;
+            Object configObject = null;
             Array enumArray = null;
             bool isDef = false;
 
             if (isParam)
             {
-                cfgOnj = cfgIoPar;
+                configObject = cfgIoPar;
                 enumArray = Enum.GetValues(typeof(ConfigIoDefaultParams));
             }
             else
             {
-                cfgOnj = cfgIoEvt;
+                configObject = cfgIoEvt;
                 enumArray = Enum.GetValues(typeof(ConfigIoDefaultEvents));
             }            
-            var rightkey = cfgOnj.ToString();
+            var rightkey = configObject.ToString();
             foreach (Object iRight in enumArray)
             {
                 if (rightkey == iRight.ToString())

@@ -470,11 +470,11 @@ namespace Brivetia.SiteTech.UI.Views.ManageDeviceView.ProductTypes.Apm603.SubVie
                             // The flag is set if any pending change reports a format error. Each
                             // Error is reset to null before the changes are cleared.
                             bool flag = false;
-                            foreach (var changeRequestued in ParameterBox.PendingChanges.Values)
+                            foreach (var pendingChange in ParameterBox.PendingChanges.Values)
                             {
-                                if (changeRequestued.Error != null)
+                                if (pendingChange.Error != null)
                                 {
-                                    changeRequestued.Error = null;
+                                    pendingChange.Error = null;
                                     flag = true;
                                 }
                             }

@@ -35,7 +35,7 @@ namespace Brivetia.SiteTech.UI
             foreach (Device device in Device.KnownDevices)
             {
                 bool useParallelParameters = false;
-                if (device.Product != null && device.Product.Id == (ProductId)74)
+                if (device.Product != null && device.Product.Id == ProductId.Apm603)
                 {
                     useParallelParameters = true;
                 }
@@ -148,7 +148,7 @@ namespace Brivetia.SiteTech.UI
         {
             bool result = false;
             bool isReadOnly = false;
-            if (device.Product.Id == (ProductId)74)
+            if (device.Product.Id == ProductId.Apm603)
             {
                 if (!App.LockedParameterCheckingDisabled)
                 {
@@ -168,7 +168,7 @@ namespace Brivetia.SiteTech.UI
         {
             bool result = false;
             bool isWriteOnly = false;
-            if (device.Product.Id == (ProductId)74)
+            if (device.Product.Id == ProductId.Apm603)
             {
                 if (!App.LockedParameterCheckingDisabled)
                 {
@@ -251,7 +251,7 @@ namespace Brivetia.SiteTech.UI
 
                     if (filter == ParameterFilter.ReadOnly)
                     {
-                        if (device.Product.Id == (ProductId)74)
+                        if (device.Product.Id == ProductId.Apm603)
                         {
                             // For flagged devices the row counts as read-only when the access is
                             // not writeable, locked while lock checking is on, or read-write but
@@ -287,7 +287,7 @@ namespace Brivetia.SiteTech.UI
                         if (writeAccess == WriteAccess.ReadWrite || writeAccess == WriteAccess.NotRecalled || writeAccess == WriteAccess.Diagnostic ||
                             ((writeAccess == WriteAccess.LockedByFSCN) && App.LockedParameterCheckingDisabled))
                         {
-                            if (device.Product.Id == (ProductId)74)
+                            if (device.Product.Id == ProductId.Apm603)
                             {                                                            
                                 // For flagged devices, factory write-only marks the definition as
                                 // not writable. As above, there is no break, so the last flagged

@@ -46,7 +46,7 @@ namespace Brivetia.SiteTech.UI.Windows
         private void UpdateButton_Click(object sender, RoutedEventArgs e)
         {
             int action = 0x00;                                      // Command byte = 0x00
-            int parameter = 1506;                                   // Parameter number for total engine hours
+            int parameter = (int)ParameterId.EngineTotalRunTime;    // Parameter number for total engine hours
             int index = 0x00;                                       // Device Index = 0x00 (Only one firmware component to update for system management,
                                                                     // so set to 0x00.
 

@@ -36,9 +36,9 @@ namespace Brivetia.SiteTech.Network
         /// can share the TypeCode switch in SetParametersAsync without colliding with a built-in
         /// case.
         /// </summary>
-        private const TypeCode VersionTypeCode = (TypeCode)(-101);
-        private const TypeCode ShortVersionTypeCode = (TypeCode)(-102);
-        private const TypeCode IPAddressTypeCode = (TypeCode)(-103);
+        private const TypeCode VersionTypeCode = ExtendedTypeCode.Version;
+        private const TypeCode ShortVersionTypeCode = ExtendedTypeCode.Version16;
+        private const TypeCode IPAddressTypeCode = ExtendedTypeCode.IPv4Address;
         /// <summary>
         /// The ramp parameters reported on every tick. They are looked up once, at type load, in
         /// the legacy table with index 0, so they are the same definitions for every product.

@@ -466,7 +466,7 @@ namespace Brivetia.SiteTech.Network {
                         // Unlike the other zeros, this is not fixed. It returns the current local
                         // time on every read.
                         return DateTime.Now;
-                    case (TypeCode)(-102):
+                    case ExtendedTypeCode.Version16:
                     case ExtendedTypeCode.Version:
                         return new Version(0,0,0);
                     case ExtendedTypeCode.IPv4Address:

@@ -60,7 +60,7 @@ namespace Brivetia.SiteTech.UI.Views.ManageDeviceView.ProductTypes.Apm603.SubVie
 
             // Only product id 74 gets rows. Any other product returns null, so the grid is left
             // with no items.
-            if (device.ActualProductId == (ProductId) 74)
+            if (device.ActualProductId == ProductId.Apm603)
                 return new List<CustomEventsSetup>(
                     new[]
                         {

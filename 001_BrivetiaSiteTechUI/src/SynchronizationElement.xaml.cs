@@ -26,6 +26,25 @@ namespace Brivetia.SiteTech.UI
       {
          this.InitializeComponent();
          this.Initialize(type, device);
+         // The difference notifications are static, so this element takes them only while it is loaded.
+         this.Loaded += (s, e) =>
+         {
+            this.SynchronizationElement_Unloaded(s, e);
+            if (type == SyncElementTypeApm603.VoltageMatch)
+               SynchronizationView.VoltageDifferenceNotification += this.SyncView_DifferenceNotification;
+            if (type == SyncElementTypeApm603.PhaseMatch)
+               SynchronizationView.PhaseDifferenceNotification += this.SyncView_DifferenceNotification;
+            if (type == SyncElementTypeApm603.FrequencyMatch)
+               SynchronizationView.FrequencyDifferenceNotification += this.SyncView_DifferenceNotification;
+         };
+         this.Unloaded += this.SynchronizationElement_Unloaded;
+      }
+
+      private void SynchronizationElement_Unloaded(object sender, RoutedEventArgs e)
+      {
+         SynchronizationView.VoltageDifferenceNotification -= this.SyncView_DifferenceNotification;
+         SynchronizationView.PhaseDifferenceNotification -= this.SyncView_DifferenceNotification;
+         SynchronizationView.FrequencyDifferenceNotification -= this.SyncView_DifferenceNotification;
       }
 
       private void Initialize(SyncElementTypeApm603 type, Device device)

@@ -56,15 +56,15 @@ namespace Brivetia.SiteTech.UI
          {
             case SyncElementTypeApm603.VoltageMatch:
                _differenceFormatString = Properties.Resources.VoltagePercentFormatString;
-               _windowParameter = (ParameterId)3229;
-               _pGainParameter = (ParameterId)3230;
-               _iGainParameter = (ParameterId)3231;
-               _dGainParameter = (ParameterId)3232;
+               _windowParameter = (ParameterId)Apm603VarId.ParallelVoltageMatchWindow;
+               _pGainParameter = (ParameterId)Apm603VarId.ParallelVoltageMatchPGain;
+               _iGainParameter = (ParameterId)Apm603VarId.ParallelVoltageMatchIGain;
+               _dGainParameter = (ParameterId)Apm603VarId.ParallelVoltageMatchDGain;
                LineDifference.Visibility = Visibility.Visible;
                TimeRemaining.Visibility = Visibility.Collapsed;
                this.ConfigureParameterBoxes();
                TimeRemaining.Visibility = Visibility.Collapsed;
-               Parameter<YesNoBoolean>.Set(ref _inSyncIndicator, device, (ParameterId)3326, new System.ComponentModel.PropertyChangedEventHandler(this.InSyncIndicator_PropertyChanged));
+               Parameter<YesNoBoolean>.Set(ref _inSyncIndicator, device, (ParameterId)Apm603VarId.ParallelVoltageMatched, new System.ComponentModel.PropertyChangedEventHandler(this.InSyncIndicator_PropertyChanged));
                SynchronizationView.VoltageDifferenceNotification += this.SyncView_DifferenceNotification;
                // Fills the difference text with zero so the box is not blank until the sync view
                // raises its first notification.
@@ -72,32 +72,32 @@ namespace Brivetia.SiteTech.UI
                break;
             case SyncElementTypeApm603.PhaseMatch:
                _differenceFormatString = Properties.Resources.PhaseFormatString;
-               _windowParameter = (ParameterId)3222;
-               _pGainParameter = (ParameterId)3223;
-               _iGainParameter = (ParameterId)3224;
-               _dGainParameter = (ParameterId)3225;
+               _windowParameter = (ParameterId)Apm603VarId.ParallelPhaseMatchWindow;
+               _pGainParameter = (ParameterId)Apm603VarId.ParallelPhaseMatchPGain;
+               _iGainParameter = (ParameterId)Apm603VarId.ParallelPhaseMatchIGain;
+               _dGainParameter = (ParameterId)Apm603VarId.ParallelPhaseMatchDGain;
                this.ConfigureParameterBoxes();
                LineDifference.Visibility = Visibility.Visible;
                TimeRemaining.Visibility = Visibility.Collapsed;
                TimeRemaining.Device = device;
                // The box is bound to the device parameter here even though it stays collapsed for
                // phase matching.
-               TimeRemaining.ParameterDefinition = device.Product.ParameterDefinitions[(ParameterId)2457];
-               TimeRemaining.ParameterId = (ParameterId)2457;
-               Parameter<YesNoBoolean>.Set(ref _inSyncIndicator, device, (ParameterId)3325, new System.ComponentModel.PropertyChangedEventHandler(this.InSyncIndicator_PropertyChanged));
+               TimeRemaining.ParameterDefinition = device.Product.ParameterDefinitions[(ParameterId)Apm603VarId.BusPhaseInitialComputation];
+               TimeRemaining.ParameterId = (ParameterId)Apm603VarId.BusPhaseInitialComputation;
+               Parameter<YesNoBoolean>.Set(ref _inSyncIndicator, device, (ParameterId)Apm603VarId.ParallelPhaseMatched, new System.ComponentModel.PropertyChangedEventHandler(this.InSyncIndicator_PropertyChanged));
                SynchronizationView.PhaseDifferenceNotification += this.SyncView_DifferenceNotification;
                this.SyncView_DifferenceNotification(0);
                break;
             case SyncElementTypeApm603.FrequencyMatch:
                _differenceFormatString = Properties.Resources.FrequencyFormatString;
-               _windowParameter = (ParameterId)3236;
-               _pGainParameter = (ParameterId)3238;
-               _iGainParameter = (ParameterId)3239;
-               _dGainParameter = (ParameterId)3240;
+               _windowParameter = (ParameterId)Apm603VarId.ParallelFrequencyMatchWindow;
+               _pGainParameter = (ParameterId)Apm603VarId.ParallelFrequencyMatchPGain;
+               _iGainParameter = (ParameterId)Apm603VarId.ParallelFrequencyMatchIGain;
+               _dGainParameter = (ParameterId)Apm603VarId.ParallelFrequencyMatchDGain;
                LineDifference.Visibility = Visibility.Visible;
                TimeRemaining.Visibility = Visibility.Collapsed;
                this.ConfigureParameterBoxes();
-               Parameter<YesNoBoolean>.Set(ref _inSyncIndicator, device, (ParameterId)3324, new System.ComponentModel.PropertyChangedEventHandler(this.InSyncIndicator_PropertyChanged));
+               Parameter<YesNoBoolean>.Set(ref _inSyncIndicator, device, (ParameterId)Apm603VarId.ParallelFrequencyMatched, new System.ComponentModel.PropertyChangedEventHandler(this.InSyncIndicator_PropertyChanged));
                SynchronizationView.FrequencyDifferenceNotification += this.SyncView_DifferenceNotification;
                this.SyncView_DifferenceNotification(0);
                break;
@@ -105,25 +105,25 @@ namespace Brivetia.SiteTech.UI
                // Only the window parameter is assigned for this element, so the gain ids keep
                // their default value and the gain sections are set from that in
                // ConfigureParameterBoxes.
-               _windowParameter = (ParameterId)3311;
+               _windowParameter = (ParameterId)Apm603VarId.ParallelPresetTimeDwell;
                this.ConfigureParameterBoxes();
                LineDifference.Visibility = Visibility.Hidden;
                // One chained assignment shows both the label and the value box together.
                TimeRemainingLabel.Visibility = TimeRemaining.Visibility = Visibility.Visible;
                TimeRemainingLabel.Content = Properties.Resources.DwellTimeRemaining;
                TimeRemaining.Device = device;
-               TimeRemaining.ParameterDefinition = device.Product.ParameterDefinitions[(ParameterId)4769];
-               TimeRemaining.ParameterId = (ParameterId)4769;
+               TimeRemaining.ParameterDefinition = device.Product.ParameterDefinitions[(ParameterId)Apm603VarId.ParallelingDwellTimeRemaining];
+               TimeRemaining.ParameterId = (ParameterId)Apm603VarId.ParallelingDwellTimeRemaining;
                break;
             case SyncElementTypeApm603.FailToSyncTime:
-               _windowParameter = (ParameterId)3310;
+               _windowParameter = (ParameterId)Apm603VarId.ParallelPresetTimeFailureToSync;
                this.ConfigureParameterBoxes();
                LineDifference.Visibility = Visibility.Hidden;
                TimeRemainingLabel.Visibility = TimeRemaining.Visibility = Visibility.Visible;
                TimeRemainingLabel.Content = Properties.Resources.SyncTimeRemaining;
                TimeRemaining.Device = device;
-               TimeRemaining.ParameterDefinition = device.Product.ParameterDefinitions[(ParameterId)4770];
-               TimeRemaining.ParameterId = (ParameterId)4770;
+               TimeRemaining.ParameterDefinition = device.Product.ParameterDefinitions[(ParameterId)Apm603VarId.ParallelingFailToSyncTimeRemaining];
+               TimeRemaining.ParameterId = (ParameterId)Apm603VarId.ParallelingFailToSyncTimeRemaining;
                break;
          }
 

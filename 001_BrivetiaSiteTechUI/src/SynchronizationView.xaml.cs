@@ -25,7 +25,7 @@ namespace Brivetia.SiteTech.UI
         /// <summary>
         /// The phase-match window, as SynchronizationElement's phase row edits it.
         /// </summary>
-        const ParameterId PhaseWindow = (ParameterId)3222;
+        const ParameterId PhaseWindow = (ParameterId)Apm603VarId.ParallelPhaseMatchWindow;
 
         internal static event Action<float> VoltageDifferenceNotification;
         internal static event Action<float> PhaseDifferenceNotification;

@@ -83,7 +83,7 @@ namespace Brivetia.SiteTech.UI.Windows
                 // For example, 5 March 2021 at 15:07 becomes "2021-03-05 15:07:00".
                 string timeString = time.ToString("yyyy-MM-dd HH:mm:ss");
                 var parameters = Product.SupportedParameters(_device.Product.Id);
-                ParameterDefinition def = parameters[ (ParameterId)1999 , (Byte)0 ];
+                ParameterDefinition def = parameters[ (ParameterId)Apm603VarId.SetSystemTime , 0 ];
                 ParameterChange change = new ParameterChange(_device, def, timeString);
                 var paramList = new List<ParameterChange>();
                 paramList.Add(change);

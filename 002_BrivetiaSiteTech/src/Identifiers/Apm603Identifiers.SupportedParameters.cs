@@ -14,8 +14,8 @@ namespace Brivetia.SiteTech.Identifiers
     {
         /// <summary>
         /// Builds a new array on every call, all at object id 0, no id twice. Ids the UI computes
-        /// (custom analog and custom event names, parameter 1999 of SetApm603DateTime) are written
-        /// the way the UI computes them.
+        /// (custom analog and custom event names) are written the way the UI computes them, and
+        /// those it names by Apm603VarId by the same names.
         /// </summary>
         public static ParameterDefinition[] GetSupportedParametersList()
         {
@@ -55,7 +55,7 @@ namespace Brivetia.SiteTech.Identifiers
                 // Controller
                 new ParameterDefinition(ParameterId.Apm603Mode, "APM603 Mode", "Controller", TypeCode.Int16, apm603ModeEnum, WriteAccess.None, 5, 1f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.GenerationOnTimeSeconds, "Generation On Time", "Controller", TypeCode.Int32, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
-                new ParameterDefinition((ParameterId)1999, "Controller Date Time", "Controller", TypeCode.String, null, WriteAccess.Always, 0, 1f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.SetSystemTime, "Controller Date Time", "Controller", TypeCode.String, null, WriteAccess.Always, 0, 1f, ParameterAttributes.None, "", 0, null),
                 // Config IO
                 new ParameterDefinition(ParameterId.FIRMWARE_VERSION_NUMBER, "Firmware Version Number", "Config IO", ExtendedTypeCode.Version, null, WriteAccess.None, 0, 1f, ParameterAttributes.None, "", 0, null),
                 new ParameterDefinition(ParameterId.Config_FirmwareRevision, "Config Firmware Revision", "Config IO", ExtendedTypeCode.Version, null, WriteAccess.None, 0, 1f, ParameterAttributes.None, "", 0, null),
@@ -476,26 +476,26 @@ namespace Brivetia.SiteTech.Identifiers
                 new ParameterDefinition(ParameterId.Source, "Exerciser Source", "Exerciser Summary", TypeCode.Int16, exerciserSchedulerSourceEnum, WriteAccess.Always, 1, 1f, ParameterAttributes.None, "", 0, null),
                 // Synchronizer: the rows of SynchronizationElement, by the APM603's own numbers (Apm603VarId). 3222 and
                 // 3223 are its phase-match window and P gain, not the legacy Source 2 calibration passwords of those numbers.
-                new ParameterDefinition((ParameterId)3222, "Phase Match Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10f, ParameterAttributes.None, "°", 0, null),
-                new ParameterDefinition((ParameterId)3223, "Phase Match P Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3224, "Phase Match I Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3225, "Phase Match D Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3229, "Voltage Match Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10f, ParameterAttributes.None, "%", 0, null),
-                new ParameterDefinition((ParameterId)3230, "Voltage Match P Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3231, "Voltage Match I Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3232, "Voltage Match D Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3236, "Frequency Match Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "Hz", 0, null),
-                new ParameterDefinition((ParameterId)3238, "Frequency Match P Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3239, "Frequency Match I Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3240, "Frequency Match D Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3310, "Fail To Sync Time", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
-                new ParameterDefinition((ParameterId)3311, "Dwell Time", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
-                new ParameterDefinition((ParameterId)3324, "Frequency Matched", "Synchronizer", TypeCode.Int16, yesNoBooleanEnum, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3325, "Phase Matched", "Synchronizer", TypeCode.Int16, yesNoBooleanEnum, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)3326, "Voltage Matched", "Synchronizer", TypeCode.Int16, yesNoBooleanEnum, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)2457, "Bus Phase Initial Computation", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "", 0, null),
-                new ParameterDefinition((ParameterId)4769, "Dwell Time Remaining", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
-                new ParameterDefinition((ParameterId)4770, "Sync Time Remaining", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelPhaseMatchWindow, "Phase Match Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10f, ParameterAttributes.None, "°", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelPhaseMatchPGain, "Phase Match P Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelPhaseMatchIGain, "Phase Match I Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelPhaseMatchDGain, "Phase Match D Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelVoltageMatchWindow, "Voltage Match Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 10f, ParameterAttributes.None, "%", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelVoltageMatchPGain, "Voltage Match P Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelVoltageMatchIGain, "Voltage Match I Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelVoltageMatchDGain, "Voltage Match D Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelFrequencyMatchWindow, "Frequency Match Window", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "Hz", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelFrequencyMatchPGain, "Frequency Match P Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelFrequencyMatchIGain, "Frequency Match I Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelFrequencyMatchDGain, "Frequency Match D Gain", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 100f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelPresetTimeFailureToSync, "Fail To Sync Time", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelPresetTimeDwell, "Dwell Time", "Synchronizer", TypeCode.Single, null, WriteAccess.Always, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelFrequencyMatched, "Frequency Matched", "Synchronizer", TypeCode.Int16, yesNoBooleanEnum, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelPhaseMatched, "Phase Matched", "Synchronizer", TypeCode.Int16, yesNoBooleanEnum, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelVoltageMatched, "Voltage Matched", "Synchronizer", TypeCode.Int16, yesNoBooleanEnum, WriteAccess.None, 1, 1f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.BusPhaseInitialComputation, "Bus Phase Initial Computation", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelingDwellTimeRemaining, "Dwell Time Remaining", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
+                new ParameterDefinition((ParameterId)Apm603VarId.ParallelingFailToSyncTimeRemaining, "Sync Time Remaining", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "s", 0, null),
                 // Synchronizer: the meters of SynchronizationView
                 new ParameterDefinition(ParameterId.SyncBusVoltage, "Sync Bus Voltage", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "V", 0, null),
                 new ParameterDefinition(ParameterId.SyncGensetVoltage, "Sync Genset Voltage", "Synchronizer", TypeCode.Single, null, WriteAccess.None, long.MaxValue, 1f, ParameterAttributes.None, "V", 0, null),

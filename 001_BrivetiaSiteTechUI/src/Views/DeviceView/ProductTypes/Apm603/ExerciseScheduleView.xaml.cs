@@ -113,15 +113,15 @@ namespace Brivetia.SiteTech.UI.Views.DeviceView.ProductTypes.Apm603
             SortedList<ParameterId, ParameterDefinition> deviceParameterDefinitions = device.Product.ParameterDefinitions;
             // These nine ids map in order to the constructor's arguments. If the order changes,
             // the summary shows a value under the wrong name.
-            ParameterDefinition param1 = deviceParameterDefinitions[(ParameterId)15700]; //Enabled
-            ParameterDefinition param2 = deviceParameterDefinitions[(ParameterId)15701]; //Loaded
-            ParameterDefinition param3 = deviceParameterDefinitions[(ParameterId)15702]; //Interval
-            ParameterDefinition param4 = deviceParameterDefinitions[(ParameterId)15703]; //RepeatRate
-            ParameterDefinition param5 = deviceParameterDefinitions[(ParameterId)15704]; //StartDate
-            ParameterDefinition param6 = deviceParameterDefinitions[(ParameterId)15705]; //StartTime
-            ParameterDefinition param7 = deviceParameterDefinitions[(ParameterId)15706]; //Duration
-            ParameterDefinition param8 = deviceParameterDefinitions[(ParameterId)15707]; //Running
-            ParameterDefinition param9 = deviceParameterDefinitions[(ParameterId)15708]; //Source
+            ParameterDefinition param1 = deviceParameterDefinitions[ParameterId.Enabled];
+            ParameterDefinition param2 = deviceParameterDefinitions[ParameterId.Loaded];
+            ParameterDefinition param3 = deviceParameterDefinitions[ParameterId.Interval];
+            ParameterDefinition param4 = deviceParameterDefinitions[ParameterId.RepeatRate];
+            ParameterDefinition param5 = deviceParameterDefinitions[ParameterId.StartDate];
+            ParameterDefinition param6 = deviceParameterDefinitions[ParameterId.StartTime];
+            ParameterDefinition param7 = deviceParameterDefinitions[ParameterId.EventRunDuration];
+            ParameterDefinition param8 = deviceParameterDefinitions[ParameterId.Running];
+            ParameterDefinition param9 = deviceParameterDefinitions[ParameterId.Source];
 
             parsingEntries.Add(new ExerciserScheduleEntry(param1, param2, param3, param4, param5, param6, param7, param8, param9));
 

@@ -531,7 +531,7 @@ namespace Brivetia.SiteTech.Network
 		/// </summary>
 		public static ProductId GetFirmwareProductId(ProductId firmwareProductId, ProductId physicalProductId, Version Mpacversion)
 		{
-			// Case Mention: SFI-4035 For MPAC DM 1200 and MPAC DM 1500 Physical Products (MPAC DM 1200 V2 and MPAC DM 1500 V2 Firmware Product) 
+			// For MPAC DM 1200 and MPAC DM 1500 Physical Products (MPAC DM 1200 V2 and MPAC DM 1500 V2 Firmware Product) 
 			if (firmwareProductId == ProductId.MpacDm750)
 			{
 				switch (physicalProductId)
@@ -612,12 +612,12 @@ namespace Brivetia.SiteTech.Network
 					return firmwareProductId;
 				}
 			}
-			// Case Mention: KRC-3784 For DC Hardware Firmware Product will be RDC hardware Firmware and physical Product of a Device will be DC  
+			// For DC Hardware Firmware Product will be RDC hardware Firmware and physical Product of a Device will be DC  
 			if (firmwareProductId == ProductId.Rdc && physicalProductId == ProductId.DC)
 			{
 				firmwareProductId = physicalProductId;
 			}
-			//// Case Mention: SFI NO: 4007828 For Modbus relay Board Physical  Products (ModbusRelayBoard Firmware Product) 
+			//// SFI NO: 4007828 For Modbus relay Board Physical  Products (ModbusRelayBoard Firmware Product) 
 			else if (firmwareProductId == ProductId.Rsa2 && physicalProductId == ProductId.ModbusRelayBoard)
 			{
 				firmwareProductId = physicalProductId;
@@ -647,7 +647,6 @@ namespace Brivetia.SiteTech.Network
 			{
 				return new UpgradeValidationInfo(false, "Invalid Firmware Update!");
 			}
-			//reason: SFI:3102 && CLC:13540  
 			if (device.ActualProductId == ProductId.Apm402)
 			{
 				if (device.IsBootloader == true)
@@ -669,7 +668,6 @@ namespace Brivetia.SiteTech.Network
 				}
 			}
 
-			//reason: SFI-4024 && KSSS-1423
 			if (rdc2ComplexFirmwareProducts.Contains(device.ActualProductId))
 			{
 				// The 6.0.0 boundary is exclusive on the from side. A device already at exactly

@@ -45,7 +45,7 @@ namespace Brivetia.SiteTech.UI.Windows
         {
             int action = 0x00;                                      // Command byte = 0x00
             int unlockCode;                                         // Numeric unlockCode
-            string str = DataEntry.Text.ToString();                 // element in window = unlockCode
+            string str = DataEntry.Text;                            // element in window = unlockCode
 
             if (!Int32.TryParse(str, out unlockCode))
             {
@@ -72,7 +72,7 @@ namespace Brivetia.SiteTech.UI.Windows
         /// </summary>
         private void UnlockCode_TextChanged(object sender, TextChangedEventArgs e)
         {           
-            string str = DataEntry.Text.ToString();
+            string str = DataEntry.Text;
             if (str.Length == MaxUnlockCodeSize)
             {
                 UnlockButton.IsEnabled = true;

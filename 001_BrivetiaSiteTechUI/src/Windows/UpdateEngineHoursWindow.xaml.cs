@@ -50,7 +50,7 @@ namespace Brivetia.SiteTech.UI.Windows
             int index = 0x00;                                       // Device Index = 0x00 (Only one firmware component to update for system management,
                                                                     // so set to 0x00.
 
-            string str = DataEntry.Text.ToString();                 // Engine hours in element DataEntry. 
+            string str = DataEntry.Text;                            // Engine hours in element DataEntry. 
             
             Double hours;
             // Double.TryParse uses the current culture, so the decimal separator follows the

@@ -11,8 +11,7 @@ namespace Brivetia.SiteTech.Network
         /// </summary>
         public static ParameterId GetId([Annotations.CanBeNull] this Parameter parameter)
             {
-            var id = (parameter != null) ? (ParameterId)parameter.Definition.Id : default(ParameterId);
-            return id;
+            return (parameter != null) ? parameter.Definition.Id : default(ParameterId);
             }
 
         [Annotations.CanBeNull]

@@ -14,7 +14,6 @@ using Telerik.Windows.Controls;
 
 using Path=System.IO.Path;
 
-using fluent = System.Windows.Controls.Ribbon;
 
 
 using Brivetia.SiteTech.UI.DeviceSpecific;

@@ -37,12 +37,9 @@ namespace Brivetia.SiteTech.UI
         {
             InitializeComponent();
             _parameterSet = parameterSet;
-            // Devices already in the list and those added later get a ConnectionState handler.
+            // Loaded gives the devices already in the list a ConnectionState handler; those added
+            // later get one in KnownDevices_CollectionChanged.
             Device.KnownDevices.CollectionChanged += KnownDevices_CollectionChanged;
-            foreach (Device dev in Device.KnownDevices)
-            {
-                dev.PropertyChanged += device_PropertyChanged;
-            }
             Unloaded += LoadShareView_Unloaded;
         }
 

@@ -280,11 +280,7 @@ namespace Brivetia.SiteTech.UI
                 }
                 else
                 {
-                    // The read-only check runs second and also covers factory write-only
-                    // parameters.
-                    if (IsFactoryWriteOnly(device, parameter))
-                        Background = ReadOnlyBrush;
-
+                    // Factory write-only parameters are shaded like read-only ones.
                     if (IsReadOnly(device, parameter) || IsFactoryWriteOnly(device, parameter))
                         Background = ReadOnlyBrush; 
                     else

@@ -24,10 +24,9 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Pages
     {
 
         /// <summary>
-        /// Counts distinct controls that have raised UserUpdatedControl, so one control updated
-        /// twice adds one.
+        /// The distinct controls that have raised UserUpdatedControl, so one control updated
+        /// twice counts once.
         /// </summary>
-        int totalDirtyControls = 0;
         private HashSet<object> dirtyControls = new HashSet<object>();
 
         public static readonly RoutedEvent allComponentsHaveBeenValidatedEvent =
@@ -631,10 +630,9 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Pages
         private void UserUpdatedControl(object sender, RoutedEventArgs e)
         {
             dirtyControls.Add(e.Source);
-            totalDirtyControls = dirtyControls.Count;
             // Fires once every control has been updated at least once, and again on each later
             // update.
-            if (totalDirtyControls >= items.Count)
+            if (dirtyControls.Count >= items.Count)
                 AllComponentsHaveBeenValidated();
         }
 

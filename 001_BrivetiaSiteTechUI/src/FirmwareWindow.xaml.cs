@@ -205,7 +205,7 @@ namespace Brivetia.SiteTech.UI
                 fileVersion = apm603FirmwarePackage.ValidateFirmwareZipPackage();
                 ShowNewVersion(fileVersion);
 
-                if (fileVersion.Major > 100 || _versionBefore.Major > 100)
+                if (fileVersion.Major > 100 || _versionBefore?.Major > 100)
                 {
                     return;
                 }
@@ -385,7 +385,7 @@ namespace Brivetia.SiteTech.UI
         {
             this.UpdateButton.Visibility = Visibility.Hidden;
 
-            if (this.SelectedFile.Contains(this.FirmwarePackageExtension))
+            if (this.SelectedFile.Contains(this.FirmwarePackageExtension) || this.SelectedFile.Contains(this.FirmwareApm603PackageExtension))
             {
                 ExecuteFirmwarePackage(this.SelectedFile);
             }
@@ -454,6 +454,7 @@ namespace Brivetia.SiteTech.UI
                 case ComponentUpdateStatus.TimedOut:
                     return true;
                 case ComponentUpdateStatus.Error:
+                    this.packageError = true;
                     this.ShowUpdateStatus(new Exception("Component firmware update failed unexpectedly."));
                     return true;
                 case ComponentUpdateStatus.Success:
@@ -604,6 +605,11 @@ namespace Brivetia.SiteTech.UI
 
             this.UpdatingPanel.Visibility = Visibility.Collapsed;
 
+            if (asyncResult.Error == null)
+            {
+                this.RunNextFirmwarePackageAction();
+            }
+
             if (SelectedFile.Contains(this.FirmwareDec3500PackageExtension) && asyncResult.Error == null)
             {
                 UiFirmwareWindow.retryCount = 2;
@@ -663,6 +669,8 @@ namespace Brivetia.SiteTech.UI
             {
                 this._updateFileStream.Close();
             }
+
+            base.OnClosed(e);
         }
     }
 }

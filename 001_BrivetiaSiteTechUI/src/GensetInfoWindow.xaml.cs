@@ -84,9 +84,8 @@ namespace Brivetia.SiteTech.UI
                         GensetModelCbx.ItemsSource = new ObservableCollection<System.Collections.Generic.KeyValuePair<long, string>>( DeviceSpecifics.GetCustomEnumFields(ParameterId.GensetModel, _Device.Product.ParameterDefinitions[ParameterId.GensetModel].ParameterEnum.Entries, _Device));
                         GensetModelCbx.SelectedValuePath = "Key";
                         GensetModelCbx.DisplayMemberPath = "Value";
-                        value3 = Device.GetNullableParameterValue<GensetModel>(ParameterId.GensetModel);
-                        // The nullable result is cast straight to GensetModel, so it must hold a
-                        // value here.
+                        // A model the device hasn't reported yet counts as None.
+                        value3 = Device.GetGensetModelSelect();
                         GensetModelCbx.SelectedValue = (long)((GensetModel)value3);
                         break;
                     // With neither parameter supported the model row is hidden and

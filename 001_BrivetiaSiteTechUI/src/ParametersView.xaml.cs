@@ -242,10 +242,10 @@ namespace Brivetia.SiteTech.UI
                         break;
                     }
 
-                    // The loop stops at the first device that has no product or lacks this
-                    // definition. Devices after it are not examined for this row.
+                    // A device that has no product or lacks this definition is skipped; the
+                    // devices after it are still examined for this row.
                     if (device.Product == null || !device.Product.ParameterDefinitions.ContainsKey(definition.Id))
-                        break;
+                        continue;
 
                     var writeAccess = device.GetParameterWriteAccess(definition);
 
@@ -321,6 +321,8 @@ namespace Brivetia.SiteTech.UI
         {
             if (e.NewItems != null)
             {
+                foreach (Device device in e.NewItems)
+                    parallelledDevices[device] = device.Product != null && device.Product.Id == ProductId.Apm603;
                 AddColumns(e.NewItems);
             }
 
@@ -328,6 +330,7 @@ namespace Brivetia.SiteTech.UI
             {
                 foreach (Device device in e.OldItems)
                 {
+                    parallelledDevices.Remove(device);
                     // Skip(1) leaves out the fixed Parameter name column, which is not a
                     // ParameterValueColumn and would fail the cast.
                     _dataGrid.Columns.Remove(_dataGrid.Columns.Skip(1).FirstOrDefault(c => ((ParameterValueColumn)c).Device == device));
@@ -383,9 +386,8 @@ namespace Brivetia.SiteTech.UI
 
                 int i = 0;
 
-                // If any device was flagged in the constructor, the rows come from the next-gen
-                // catalogue, otherwise from the legacy one. The flags are built only there, so
-                // devices added later do not change this choice.
+                // If any device is flagged, the rows come from the next-gen catalogue, otherwise
+                // from the legacy one. A device is flagged when it joins the view.
                 if (parallelledDevices.Values.Contains(true))
                 {
                     foreach (ParameterDefinition definition in Product.AllNextGenParameters)

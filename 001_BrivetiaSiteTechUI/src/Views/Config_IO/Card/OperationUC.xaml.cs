@@ -158,12 +158,13 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Card
             if (OpsCardData.GetCurrentPageName() == "SummaryPage")
             {
                 // Clearing the caption means the next Forward click no longer takes the "Finished"
-                // branch. The operation flags are reset so the input wizard stops using the timer
-                // and map pages.
+                // branch.
                 ForwardButton.Content = "";
-                OpsCardData.isTimeFunction = false;
-                OpsCardData.isMapFunction = false;
             }
+            // The operation flags are reset on every page so the input wizard stops using the
+            // timer and map pages.
+            OpsCardData.isTimeFunction = false;
+            OpsCardData.isMapFunction = false;
             ForwardButton.Visibility = Visibility.Hidden;
             this.OperationPagesList.Clear();
             OperationWizardSelectionsList.Clear();

@@ -235,14 +235,14 @@ namespace Brivetia.SiteTech.UI.Views.Config_IO.Pages
                 }
                 if (isInputCard)
                 {
-                    // For input cards on "Choose Event", the event-name check replaces the
-                    // parameter result for this entry.
-                    if (cardData.GetCurrentPageName() == "Choose Event")
+                    // For an input card's event ("Evt." and its name, as the event page lists
+                    // it), the event-name check replaces the parameter result for this entry.
+                    if (optionSelected.StartsWith("Evt."))
                     {
                         SortedList<Apm603EventId, string> evtDefs = cardData.GetEventDefs(controllerFwVer);
                         foreach (var evt in evtDefs)
                         {
-                            if (evt.Value.Contains(optionSelected))
+                            if (("Evt." + evt.Value).Contains(optionSelected))
                             {
                                 cardData.IsValidCard = true;
                                 break;

@@ -143,6 +143,9 @@ namespace BrivetiaSiteTech.Tests
 
             Set(41500, 0);
             Assert.True(Pump.Until(() => device.ActiveAlerts.Length == 0));
+
+            Set(40879, (int)SystemMessageCode.OverCurrent << 8, 14 << 8 | 45, 5 << 8 | 3, 2024); // history slot 2
+            Assert.True(Pump.Until(() => Device.KnownEvents.Any(e => e.Device == device && e.ParameterId == ParameterId.GeneratorCurrentAverage)));
         }
 
         [Fact]

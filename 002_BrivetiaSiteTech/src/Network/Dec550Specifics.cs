@@ -285,7 +285,7 @@ namespace Brivetia.SiteTech.Network
             deviceEventsBySystemMessageCode.Add(SystemMessageCode.UnderFrequency, new DeviceEvent(DeviceEventId.ParameterValueAbnormal, DeviceEventLevel.Shutdown, Fmi.Low, ParameterId.GeneratorFrequency));
             deviceEventsBySystemMessageCode.Add(SystemMessageCode.LoadShedKWOverload, new DeviceEvent(DeviceEventId.LoadShedKwOverload, DeviceEventLevel.Warning, Fmi.NotApplicable, ParameterId.None));
             deviceEventsBySystemMessageCode.Add(SystemMessageCode.LoadShedUnderFrequency, new DeviceEvent(DeviceEventId.LoadShedUnderFrequency, DeviceEventLevel.Warning, Fmi.NotApplicable, ParameterId.None));
-            deviceEventsBySystemMessageCode.Add(SystemMessageCode.OverCurrent, new DeviceEvent(DeviceEventId.ParameterValueAbnormal, DeviceEventLevel.Warning, Fmi.High, ParameterId.BatteryVoltage));
+            deviceEventsBySystemMessageCode.Add(SystemMessageCode.OverCurrent, new DeviceEvent(DeviceEventId.ParameterValueAbnormal, DeviceEventLevel.Warning, Fmi.High, ParameterId.GeneratorCurrentAverage));
             deviceEventsBySystemMessageCode.Add(SystemMessageCode.InternalFault, new DeviceEvent(DeviceEventId.InternalFailure, DeviceEventLevel.Shutdown, Fmi.NotApplicable, ParameterId.None));
             deviceEventsBySystemMessageCode.Add(SystemMessageCode.GroundFault, new DeviceEvent(DeviceEventId.GroundFaultInput, DeviceEventLevel.Warning, Fmi.NotApplicable, ParameterId.None));
             deviceEventsBySystemMessageCode.Add(SystemMessageCode.EepromWriteFailure, new DeviceEvent(DeviceEventId.EepromWriteFailure, DeviceEventLevel.Shutdown, Fmi.NotApplicable, ParameterId.None));

@@ -164,6 +164,14 @@ namespace BrivetiaSiteTech.Tests
 
             Pump.Complete(cb => device.SetParametersAsync(new[] { Change(device, ParameterId.MeasurementSystem, (int)MeasurementSystem.Metric) }, cb, null));
             Assert.Equal("60.00 °C", device.GetParameterDisplayValue(ParameterId.EngineCoolantTemperature));
+
+            // A value already in the target's units passes through unchanged.
+            double quantity;
+            string units;
+            MeasurementConverter.ToEnglish(100, "PSI", out quantity, out units);
+            Assert.Equal(Tuple.Create(100.0, "PSI"), Tuple.Create(quantity, units));
+            MeasurementConverter.FromEnglish(100, "kPa/Cycle", out quantity, out units);
+            Assert.Equal(Tuple.Create(100.0, "kPa/Cycle"), Tuple.Create(quantity, units));
         }
 
         [Fact]

@@ -57,9 +57,9 @@ namespace Brivetia.SiteTech.Network
         };
 
         /// <summary>
-        /// One table serves both directions, so ToEnglish also accepts an English unit such as
-        /// "PSI" and converts it again. The metric term is only guaranteed when the caller passes a
-        /// metric unit. Keys are case-sensitive, so "Kpa" does not match "kPa".
+        /// One table serves both directions; each conversion checks that the unit it finds is on
+        /// its own side, so ToEnglish leaves an English unit such as "PSI" unchanged. Keys are
+        /// case-sensitive, so "Kpa" does not match "kPa".
         /// </summary>
         private static IDictionary<string, Conversion> ConversionLookup = Conversions.ToDictionary(c => c.MetricUnit).Merge(Conversions.ToDictionary(c => c.EnglishUnit));
 
@@ -82,7 +82,7 @@ namespace Brivetia.SiteTech.Network
             // Get the unit of measure that we are converting and lookup a conversion for it.
             string initialUnitTerm = GetInitialUnit(metricUnitOfMeasure);
             Conversion conversion;
-            if (initialUnitTerm != null && ConversionLookup.TryGetValue(initialUnitTerm, out conversion))
+            if (initialUnitTerm != null && ConversionLookup.TryGetValue(initialUnitTerm, out conversion) && conversion.MetricUnit == initialUnitTerm)
             {
                 convertedUnit = conversion.EnglishUnit;
                 // Divide first, then add the offset: 0 °C gives 0 / (5/9) + 32 = 32 °F.
@@ -112,7 +112,7 @@ namespace Brivetia.SiteTech.Network
             // Get the unit of measure that we are converting and lookup a conversion for it.
             string initialUnitTerm = GetInitialUnit(englishUnitOfMeasure);
             Conversion conversion;
-            if (initialUnitTerm != null && ConversionLookup.TryGetValue(initialUnitTerm, out conversion))
+            if (initialUnitTerm != null && ConversionLookup.TryGetValue(initialUnitTerm, out conversion) && conversion.EnglishUnit == initialUnitTerm)
             {
                 convertedUnit = conversion.MetricUnit;
                 // Subtract the offset before scaling, the exact inverse of ToEnglish. For pressure

@@ -162,6 +162,10 @@ namespace BrivetiaSiteTech.Tests
             Assert.True(Pump.Until(() => device.IsBootloader && device.ConnectionState == DeviceConnectionState.ConnectedNormally));
             Assert.Equal(ProductId.MpacDm1200V2, device.ActualProductId);
             Assert.Equal(new Version(1, 0, 0), device.GetParameterValue(0, ParameterId.FirmwareVersion));
+
+            // Another board's lookup doesn't change what this device's checks see.
+            Assert.Throws<InvalidDataException>(() => device.VerifyFirmwareCompatibility(Image((ushort)MainBoardId.NewAdc2D, 5, 0, 0)));
+            Assert.False(DeviceSpecifics.IsAdc2DFileUpgradeValid(device));
         }
 
         static MemoryStream Image(ushort board, byte major, byte minor, ushort build)

@@ -305,6 +305,11 @@ namespace Brivetia.SiteTech.Network
         public bool IsBootloader { get; protected set; }
 
         /// <summary>
+        /// The main board this device's bootloader last reported, or None.
+        /// </summary>
+        public MainBoardId MainBoardId { get; protected set; }
+
+        /// <summary>
         /// The hash of the password the device is connected with, or null for none.
         /// </summary>
         public byte[] PasswordHash { get; protected set; }

@@ -247,9 +247,8 @@ namespace Brivetia.SiteTech.Network
 
 		internal static ProductId GetProductIdFromMainBoardId(this MainBoardId boardId)
 		{
-			// This records the last board id looked up, as a side effect. GetFirmwareProductId,
-			// IsUpgradeValid and the Adc2D checks read it later, so this lookup must run first for
-			// those checks to see the connected board.
+			// This records the last board id looked up, as a side effect, for the
+			// GetFirmwareProductId call that follows the lookup.
 			productBoardId = boardId;
 			return BoardIdToProductIdMap.ContainsKey(boardId) ? BoardIdToProductIdMap[boardId] : ProductId.Invalid;
 		}
@@ -495,7 +494,8 @@ namespace Brivetia.SiteTech.Network
 
 		/// <summary>
 		/// This is process-wide state shared by every device. It holds whichever board id went
-		/// through GetProductIdFromMainBoardId most recently.
+		/// through GetProductIdFromMainBoardId most recently; the device checks below read the
+		/// device's own MainBoardId instead.
 		/// </summary>
 		private static MainBoardId productBoardId { get; set; }
 
@@ -654,7 +654,7 @@ namespace Brivetia.SiteTech.Network
 					// In bootloader mode, versions below 1.8.0 are refused only on the
 					// Apm402UIFLcd board, regardless of fromVersion. Outside bootloader mode, any
 					// downgrade is refused.
-					if (toVersion < new System.Version(1, 8, 0) && productBoardId == MainBoardId.Apm402UIFLcd)
+					if (toVersion < new System.Version(1, 8, 0) && device.MainBoardId == MainBoardId.Apm402UIFLcd)
 					{
 						return new UpgradeValidationInfo(false, "Downgrading APM402 firmware to earlier firmware version is not allowed.");
 					}
@@ -694,7 +694,7 @@ namespace Brivetia.SiteTech.Network
 			if (device.ActualProductId == ProductId.Adc2D)
 			{
 				//For ADC2D hardware Id[28416]
-				if (productBoardId == MainBoardId.NewAdc2D || hardwareVersion != null)
+				if (device.MainBoardId == MainBoardId.NewAdc2D || hardwareVersion != null)
 				{
 					if (toVersion >= new System.Version(5, 0, 0))
 					{
@@ -730,7 +730,7 @@ namespace Brivetia.SiteTech.Network
 			else
 			{
 				//For ADC2D hardware Id[28416]
-				if (productBoardId == MainBoardId.NewAdc2D)
+				if (device.MainBoardId == MainBoardId.NewAdc2D)
 				{
 					return true;
 				}

@@ -261,7 +261,8 @@ namespace Brivetia.SiteTech.Network
             }
 
             var version = new Version(bootloader.Version.Major, bootloader.Version.Minor, bootloader.Version.BuildNumber);
-            SetProduct(((MainBoardId)(ushort)bootloader.MainboardId).GetProductIdFromMainBoardId(), version);
+            MainBoardId = (MainBoardId)(ushort)bootloader.MainboardId;
+            SetProduct(MainBoardId.GetProductIdFromMainBoardId(), version);
             if (HasParameter(ParameterId.FirmwareVersion))
                 UpdateParameterValue(ParameterId.FirmwareVersion, version);
             SupportedServices = new[] { ServiceId.UpdateFirmwareUsingBootloader, ServiceId.Reset };
